@@ -1,0 +1,45 @@
+using System;
+
+public sealed partial class CollectionValuesObserver : System.IDisposable
+{
+#pragma warning disable 169
+    private unsafe NativeLayouts.NativeZenith* pPtr;
+#pragma warning restore 169
+
+    public unsafe ManagedUI.Interop.NativeValueCollection* op_MemberSelection()
+    {
+        // The first 8 bytes of the native layout are read as the collection pointer. This requires
+        // 64-bit pointers.
+        ManagedUI.Interop.NativeValueCollection* result= (ManagedUI.Interop.NativeValueCollection*)(((long*)this.pPtr)[0]);
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    public unsafe void reset()
+    {
+        // Releases the native link. Callers read op_MemberSelection before this, not after.
+        global::Module1.adbo(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+        // The disposing and finalizer paths call separate release routines.
+        if (disposing)
+        {
+            alcs();
+        }
+        else
+        {
+            alcr();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

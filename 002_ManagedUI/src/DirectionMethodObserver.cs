@@ -1,0 +1,38 @@
+using System;
+
+public sealed partial class DirectionMethodObserver : System.IDisposable
+{
+#pragma warning disable 169
+    /// <summary>
+    /// Native observer state. It is released through Dispose or reset.
+    /// </summary>
+    private unsafe NativeLayouts.NativeMantelpiece* pPtr;
+#pragma warning restore 169
+
+    public unsafe void reset()
+    {
+        global::Module1.adbj(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+        // Explicit disposal and finalization take separate release paths.
+        if (disposing)
+        {
+            alcm();
+        }
+        else
+        {
+            alcl();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

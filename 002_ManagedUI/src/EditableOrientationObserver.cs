@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+/// <summary>
+/// Owns the native observer of an editable orientation.
+/// </summary>
+public sealed unsafe partial class EditableOrientationObserver : IDisposable
+{
+	/// <summary>The native holder of the observer.</summary>
+	private NativeLayouts.NativeVane* pPtr;
+
+	/// <summary>Releases the native observer.</summary>
+	public void reset()
+	{
+		NativeMethods.Reset(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>Releases the native holder.</summary>
+	/// <param name="disposing">true: Call from public Dispose method.</param>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool disposing)
+	{
+		// Explicit disposal and finalization take separate native release paths.
+		if (disposing)
+		{
+			DisposeCore();
+		}
+		else
+		{
+			FinalizeCore();
+		}
+	}
+
+	/// <summary>Disposes this instance.</summary>
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class FaceColorObserverHandle : IDisposable
+{
+   /// <summary>
+   /// Native pointer released only through reset and Dispose.
+   /// </summary>
+   private unsafe NativeLayouts.NativeEntablature* pPtr;
+
+   public unsafe void reset()
+   {
+      try {
+         Module1.aazz(this.pPtr);
+      }
+      finally
+      {
+         GC.KeepAlive(this);
+      }
+   }
+   
+   [HandleProcessCorruptedStateExceptions]
+   protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+   {
+      // The explicit and non-explicit paths call different release routines.
+      if (disposing)
+      {
+         this.akex();
+      }
+      else
+      {
+         this.akew();
+      }
+   }
+   
+   public void Dispose()
+   {
+      try {
+         this.Dispose(true);
+         // Prevents the finalizer from releasing the native object again.
+         GC.SuppressFinalize(this);
+      }
+      finally
+      {
+         GC.KeepAlive(this);
+      }
+   }
+}

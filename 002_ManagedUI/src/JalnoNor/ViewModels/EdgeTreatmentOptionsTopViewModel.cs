@@ -1,0 +1,191 @@
+using ManagedUI.Interop;
+using System;
+
+namespace JalnoNor.ViewModels
+{
+	/// <summary>
+	/// Provides logic for displaying a list of chamfer and fillet edge treatment options.
+	/// </summary>
+	public class EdgeTreatmentOptionsTopViewModel : EdgeTreatmentOptionsTopViewModel2
+	{
+		#region Methods
+
+		/// <summary>
+		/// Releases the resources held by this view model.
+		/// </summary>
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(System.Boolean disposeManagedObjects)
+		{
+			// Explicit disposal marks this level disposed, then always hands off to the base for
+			// the native cleanup.
+			if (disposeManagedObjects)
+			{
+				try
+				{
+					if (!m_IsDisposed)
+					{
+						m_IsDisposed = true;
+					}
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+
+		#endregion
+
+		#region member variables
+
+		private System.Boolean m_IsDisposed;
+
+		#endregion
+
+		#region Private methods
+
+		private void MarkDisposed()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		/// <summary>
+		/// Performs any wrapper level initialization of properties.
+		/// </summary>
+		private void InitializeProperties()
+		{
+		}
+
+		#endregion
+
+		#region Chamfer
+
+		private ChamferEdgeTreatmentOptionViewModel m_Chamfer;
+		/// <summary>
+		/// Each destroyer nulls its field and raises the change before disposing the old child, so
+		/// bindings never see a disposed child.
+		/// </summary>
+		private void DestroyChamferProperty()
+		{
+			m_InPropertyDestroyer = true;
+			var backupPtr = m_Chamfer;
+			m_Chamfer = null;
+			RaisePropertyChanged("Chamfer");
+			if (backupPtr != null)
+			{
+				((System.IDisposable)backupPtr).Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+		#endregion
+		#region Fillet
+
+		private FilletEdgeTreatmentOptionViewModel m_Fillet;
+		private void DestroyFilletProperty()
+		{
+			m_InPropertyDestroyer = true;
+			var backupPtr = m_Fillet;
+			m_Fillet = null;
+			RaisePropertyChanged("Fillet");
+			if (backupPtr != null)
+			{
+				((System.IDisposable)backupPtr).Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+		#endregion
+		#region UsingOption
+
+		private EditableOptionMethodViewModel m_UsingOption;
+		private void DestroyUsingOptionProperty()
+		{
+			m_InPropertyDestroyer = true;
+			var backupPtr = m_UsingOption;
+			m_UsingOption = null;
+			RaisePropertyChanged("UsingOption");
+			if (backupPtr != null)
+			{
+				((System.IDisposable)backupPtr).Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+		#endregion
+
+		#region EditableOptionMethodViewModel
+
+		/// <summary>
+		/// Nested editor bound to the top-level OptionMethod; disposal only sets its own flag and
+		/// then defers to TopOptionEditor.
+		/// </summary>
+		public class EditableOptionMethodViewModel : TopOptionEditor
+		{
+			#region Methods
+
+			[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+			protected override void Dispose(System.Boolean disposeManagedObjects)
+			{
+				if (disposeManagedObjects)
+				{
+					try
+					{
+						if (!m_IsDisposed)
+						{
+							m_IsDisposed = true;
+						}
+					}
+					finally
+					{
+						base.Dispose(true);
+					}
+				}
+				else
+				{
+					base.Dispose(false);
+				}
+			}
+
+			#endregion
+
+			#region member variables
+
+			private System.Boolean m_IsDisposed;
+
+			#endregion
+
+			#region Private methods
+
+			private void MarkDisposed()
+			{
+				if (!m_IsDisposed)
+				{
+					m_IsDisposed = true;
+				}
+			}
+
+			private void InitializeProperties()
+			{
+			}
+
+			#endregion
+		}
+		#endregion
+
+
+		/// <summary>
+		/// Values that OnAssignValueCommand accepts by name; the names are case-sensitive under
+		/// Enum.Parse.
+		/// </summary>
+		public enum OptionMethod
+		{
+			Chamfer,Fillet
+		};
+
+	}
+}

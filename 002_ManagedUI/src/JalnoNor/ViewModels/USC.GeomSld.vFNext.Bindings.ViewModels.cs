@@ -1,0 +1,215 @@
+namespace JalnoNor.ViewModels {
+    using ManagedUI.Interop;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+    using System.ComponentModel;
+    using System.Windows.Input;
+    using System.Windows;
+    using System;
+    
+    public partial class SolidsMoveManagerViewModel : MoveDialogViewModelBase {
+        
+        private bool m_IsDisposed;
+        
+        private System.Windows.Input.ICommand m_ApplyCommand;
+        
+        /// <summary>
+        /// Teardown order is clear, notify, then dispose, so bindings never see a disposed apply
+        /// command.
+        /// </summary>
+        private void DestroyApplyCommandProperty() {
+            this.m_InPropertyDestroyer = true;
+            System.Windows.Input.ICommand destroyed = this.m_ApplyCommand;
+            this.m_ApplyCommand = null;
+            this.RaisePropertyChanged("ApplyCommand");
+            System.IDisposable disposable = (destroyed as System.IDisposable);
+            if ((disposable != null)) {
+                disposable.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        [DisplayNameAttribute("ApplyCommand")]
+        public System.Windows.Input.ICommand ApplyCommand {
+            get {
+                return this.m_ApplyCommand;
+            }
+        }
+        
+        private System.Windows.Input.ICommand m_RevertModelCommand;
+        
+        /// <summary>
+        /// The revert command follows the same teardown order as the other commands.
+        /// </summary>
+        private void DestroyRevertModelCommandProperty() {
+            this.m_InPropertyDestroyer = true;
+            System.Windows.Input.ICommand destroyed = this.m_RevertModelCommand;
+            this.m_RevertModelCommand = null;
+            this.RaisePropertyChanged("RevertModelCommand");
+            System.IDisposable disposable = (destroyed as System.IDisposable);
+            if ((disposable != null)) {
+                disposable.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        [DisplayNameAttribute("RevertModelCommand")]
+        public System.Windows.Input.ICommand RevertModelCommand {
+            get {
+                return this.m_RevertModelCommand;
+            }
+        }
+        
+        private System.Windows.Input.ICommand m_SetGrowMethodCommand;
+        
+        private void DestroySetGrowMethodCommandProperty() {
+            this.m_InPropertyDestroyer = true;
+            System.Windows.Input.ICommand destroyed = this.m_SetGrowMethodCommand;
+            this.m_SetGrowMethodCommand = null;
+            this.RaisePropertyChanged("SetGrowMethodCommand");
+            System.IDisposable disposable = (destroyed as System.IDisposable);
+            if ((disposable != null)) {
+                disposable.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        [DisplayNameAttribute("SetGrowMethodCommand")]
+        public System.Windows.Input.ICommand SetGrowMethodCommand {
+            get {
+                return this.m_SetGrowMethodCommand;
+            }
+        }
+        
+        private System.Windows.Input.ICommand m_SetStepMethodCommand;
+        
+        private void DestroySetStepMethodCommandProperty() {
+            this.m_InPropertyDestroyer = true;
+            System.Windows.Input.ICommand destroyed = this.m_SetStepMethodCommand;
+            this.m_SetStepMethodCommand = null;
+            this.RaisePropertyChanged("SetStepMethodCommand");
+            System.IDisposable disposable = (destroyed as System.IDisposable);
+            if ((disposable != null)) {
+                disposable.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        [DisplayNameAttribute("SetStepMethodCommand")]
+        public System.Windows.Input.ICommand SetStepMethodCommand {
+            get {
+                return this.m_SetStepMethodCommand;
+            }
+        }
+        
+        private System.Windows.Input.ICommand m_SetEntityModeCommand;
+        
+        private void DestroySetEntityModeCommandProperty() {
+            this.m_InPropertyDestroyer = true;
+            System.Windows.Input.ICommand destroyed = this.m_SetEntityModeCommand;
+            this.m_SetEntityModeCommand = null;
+            this.RaisePropertyChanged("SetEntityModeCommand");
+            System.IDisposable disposable = (destroyed as System.IDisposable);
+            if ((disposable != null)) {
+                disposable.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        [DisplayNameAttribute("SetEntityModeCommand")]
+        public System.Windows.Input.ICommand SetEntityModeCommand {
+            get {
+                return this.m_SetEntityModeCommand;
+            }
+        }
+        
+        private ManagedUI.Interop.EditableBoolViewModel m_MaintainFilletRadius;
+        
+        /// <summary>
+        /// Each editable option is nulled and announced before disposal, so no binding writes to a
+        /// disposed value.
+        /// </summary>
+        private void DestroyMaintainFilletRadiusProperty() {
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableBoolViewModel destroyed = this.m_MaintainFilletRadius;
+            this.m_MaintainFilletRadius = null;
+            this.RaisePropertyChanged("MaintainFilletRadius");
+            if ((destroyed != null)) {
+                destroyed.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        private ManagedUI.Interop.EditableBoolViewModel m_SnapToAutoCursorPos;
+        
+        private void DestroySnapToAutoCursorPosProperty() {
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableBoolViewModel destroyed = this.m_SnapToAutoCursorPos;
+            this.m_SnapToAutoCursorPos = null;
+            this.RaisePropertyChanged("SnapToAutoCursorPos");
+            if ((destroyed != null)) {
+                destroyed.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        private ManagedUI.Interop.EditableBoolViewModel m_RepairFaces;
+        
+        private void DestroyRepairFacesProperty() {
+            this.m_InPropertyDestroyer = true;
+            ManagedUI.Interop.EditableBoolViewModel destroyed = this.m_RepairFaces;
+            this.m_RepairFaces = null;
+            this.RaisePropertyChanged("RepairFaces");
+            if ((destroyed != null)) {
+                destroyed.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+        
+        /// <summary>
+        /// The command argument is passed straight through to GrowMethod with no range check here;
+        /// any validation happens in that setter.
+        /// </summary>
+        private void OnSetGrowMethodCommand(int value) {
+            this.GrowMethod = value;
+        }
+        
+        /// <summary>
+        /// Forwards the selected step method unchanged.
+        /// </summary>
+        private void OnSetStepMethodCommand(int value) {
+            this.StepMethod = value;
+        }
+        
+        /// <summary>
+        /// Forwards the entity mode unchanged.
+        /// </summary>
+        private void OnSetEntityModeCommand(int value) {
+            this.EntityMode = value;
+        }
+        
+        [HandleProcessCorruptedStateExceptions()]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+            if (A_0) {
+                try {
+                    if ((this.m_IsDisposed == false)) {
+                        this.m_IsDisposed = true;
+                    }
+                }
+                finally {
+                    // Placed in finally so the move manager and its observer handles are released
+                    // even if this level throws.
+                    base.Dispose(true);
+                }
+            }
+            else {
+                try {
+                }
+                finally {
+                    base.Dispose(false);
+                }
+            }
+        }
+    }
+}

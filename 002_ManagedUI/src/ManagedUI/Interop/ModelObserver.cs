@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeLayouts;
+using static NativeModule;
+
+namespace ManagedUI.Interop
+{
+    public sealed partial class ModelObserver : IDisposable
+    {
+        private unsafe NativeBlock16_08* pPtr;
+
+        public unsafe void reset()
+        {
+            // Releases the native observer block; no release happens here unless reset is called
+            // or the object is disposed.
+            ReleaseModelObserver(pPtr);
+            GC.KeepAlive(this);
+        }
+
+        [HandleProcessCorruptedStateExceptions()]
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            // Dispose(true) runs the managed disposal path, while a call from a finalizer runs
+            // only the finalization cleanup.
+            if (A_0)
+            {
+                OnDispose();
+            }
+            else
+            {
+                OnFinalize();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+namespace ManagedUI.Interop { 
+	/// <summary>
+	/// Concrete option editor whose assign command parses an option name into Value.
+	/// </summary>
+	public class OptionEditor : OptionEditorBase
+	{
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+		{
+			// Sets this level's flag and always passes disposal on to OptionEditorBase through
+			// finally.
+			if (System.Convert.ToBoolean(A_0))
+			{
+				try
+				{
+					if (!System.Convert.ToBoolean(m_IsDisposed))
+					{
+						m_IsDisposed = true;
+					}
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+
+		private void MarkDisposed()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		private void InitializeProperties()
+		{
+		}
+
+		#region AssignValueCommand
+
+		[System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DisplayName("AssignValueCommand")]
+		public System.Windows.Input.ICommand AssignValueCommand
+		{
+			get
+			{
+				return m_AssignValueCommand;
+			}
+		}
+		private System.Windows.Input.ICommand m_AssignValueCommand;
+		private void DestroyAssignValueCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			System.Windows.Input.ICommand backupPtr = m_AssignValueCommand;
+			m_AssignValueCommand = null;
+			RaisePropertyChanged("AssignValueCommand");
+			System.IDisposable disposable = backupPtr as System.IDisposable;
+			try {
+				if (disposable != null) {
+					disposable.Dispose();
+				}
+			}
+			finally {
+				GC.KeepAlive(this);
+			}
+		}
+		private void OnAssignValueCommand(string value)
+		{
+			// Accepts only names of EdgeTreatmentOptionsViewModel.OptionMethod members; any other
+			// text throws from Enum.Parse.
+			Value = (global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod)Enum.Parse((((System.Object)((global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod)(global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod.Chamfer))).GetType()), value);
+			GC.KeepAlive(this);
+			return;
+		}
+		public override global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod Value
+		{
+			get;set;
+		}
+
+		#endregion
+
+		private bool m_IsDisposed;
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using NativeLayouts;
+using static NativeModule;
+
+namespace ManagedUI.Interop
+{
+	public sealed partial class ValueCollectionObserver : IDisposable
+	{
+		private unsafe NativeEaves* pPtr;
+
+		[SpecialName]
+		public unsafe PtrE* op_MemberSelection()
+		{
+			try
+			{
+				// Reads the first pointer stored at the start of the native block, which is the
+				// observer interface.
+				return *(PtrE**)pPtr;
+			}
+			finally
+			{
+				GC.KeepAlive(this);
+			}
+		}
+
+		public unsafe void reset()
+		{
+			// Releases the native observer; after this, the pointer from op_MemberSelection must
+			// not be used.
+			ReleaseValueCollectionObserver(pPtr);
+			GC.KeepAlive(this);
+		}
+
+		[HandleProcessCorruptedStateExceptions()]
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			// Dispose(true) runs the managed disposal path, while a call from a finalizer runs
+			// only the finalization cleanup.
+			if (A_0)
+			{
+				OnDispose();
+			}
+			else
+			{
+				OnFinalize();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}
+}

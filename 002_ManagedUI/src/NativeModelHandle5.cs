@@ -1,0 +1,52 @@
+using System;
+
+public sealed partial class NativeModelHandle5 : IDisposable
+{
+	private unsafe NativeLayouts.NativeIsthmus* pPtr;
+
+	/// <summary>
+	/// Reads the first pointer stored in the native block; valid only while this handle is
+	/// undisposed.
+	/// </summary>
+	public unsafe ISolidsRevolveManager* GetRevolveManager()
+	{
+		ISolidsRevolveManager* result = *(ISolidsRevolveManager**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe ISolidsRevolveManager* GetPointer()
+	{
+		ISolidsRevolveManager* result = *(ISolidsRevolveManager**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe void reset()
+	{
+		NativeModule.ResetNativeModel(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Explicit disposal and finalization take different native release paths.
+	/// </summary>
+	protected void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			DisposeNativePointer();
+		}
+		else
+		{
+			FinalizeNativePointer();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

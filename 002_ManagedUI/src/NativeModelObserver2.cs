@@ -1,0 +1,37 @@
+using System;
+
+public sealed partial class NativeModelObserver2 : IDisposable
+{
+	/// <summary>
+	/// Native observer storage; reset and disposal both act through this pointer.
+	/// </summary>
+	private unsafe NativeLayouts.NativeIntrados* pPtr;
+
+	public unsafe void reset()
+	{
+		NativeModule.ResetObserverPointer(pPtr);
+		// Keeps the wrapper alive until the native reset has returned.
+		GC.KeepAlive(this);
+	}
+
+	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			ReleaseOnDispose();
+		}
+		else
+		{
+			ReleaseOnFinalize();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		// Suppresses the finalizer so ReleaseOnFinalize does not run after ReleaseOnDispose.
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

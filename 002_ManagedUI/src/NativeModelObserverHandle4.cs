@@ -1,0 +1,34 @@
+using System;
+
+public sealed partial class NativeModelObserverHandle4 : IDisposable
+{
+	private unsafe NativeLayouts.NativeBlock16_24* pPtr;
+
+	public unsafe void reset()
+	{
+		NativeModule.ResetModelObserver(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Same split as the model handle: explicit disposal versus the finalizer path.
+	/// </summary>
+	protected void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			DisposeNativePointer();
+		}
+		else
+		{
+			FinalizeNativePointer();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed unsafe partial class NativeThreadDirectionHandle : IDisposable
+{
+  #region Members
+
+  private NativeLayouts.NativePrism* pPtr;
+
+  #endregion
+
+  #region Methods
+
+  public ISolidsHoleThreadedStyle.IEditableThreadDirectionEnum* GetNativePointer()
+  {
+    // Dereferenced under a keep-alive so the finalizer cannot free the slot mid-read.
+    var pointer = *(ISolidsHoleThreadedStyle.IEditableThreadDirectionEnum**)pPtr;
+    GC.KeepAlive(this);
+    return pointer;
+  } // end of GetNativePointer
+
+  [SpecialName]
+  public ISolidsHoleThreadedStyle.IEditableThreadDirectionEnum* op_MemberSelection()
+  {
+    var pointer = *(ISolidsHoleThreadedStyle.IEditableThreadDirectionEnum**)pPtr;
+    GC.KeepAlive(this);
+    return pointer;
+  } // end of op_MemberSelection
+
+  public void reset()
+  {
+    // Releases the native reference; later pointer reads are invalid.
+    Module1.zcv(pPtr);
+    GC.KeepAlive(this);
+  } // end of reset
+
+  #endregion
+
+  #region Constructor/Destructor
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  {
+    // True from Dispose, false from the finalizer, each with its own cleanup.
+    if (A_0)
+      DisposeManaged();
+    else
+      DisposeUnmanaged();
+  } // end of Dispose
+
+  public void Dispose()
+  {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
+  } // end of Dispose
+
+  #endregion
+} // end of NativeThreadDirectionHandle

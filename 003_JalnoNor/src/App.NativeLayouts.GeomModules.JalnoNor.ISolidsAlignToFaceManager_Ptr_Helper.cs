@@ -1,0 +1,54 @@
+using global::System;
+using System.Runtime.InteropServices;
+using global::JalnoNor.Interop;
+using MCCoreBase.Interop;
+using ManagedUI.Interop;
+
+public sealed partial class NativeManagerHandle : IDisposable
+{
+	/// <summary>
+	/// Points to a native slot whose first field is the manager pointer, read through a double
+	/// dereference.
+	/// </summary>
+	unsafe App.NativeLayouts.NativeManagerPointer* pPtr = null;
+
+	
+	unsafe public ISolidsAlignToFaceManager* GetNativeManager()
+	{
+		// The pointer is read on every call and never cached, so a reset is seen by later callers.
+		var result = *(ISolidsAlignToFaceManager**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	unsafe public ISolidsAlignToFaceManager* op_MemberSelection()
+	{
+		var result = *(ISolidsAlignToFaceManager**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	unsafe public void reset()
+	{
+		// Resets the native smart pointer in place; GetNativeManager reads the slot again on its
+		// next call.
+		GeomModules_JalnoNor_ISolidsAlignToFaceManager_Ptr__resetptr(pPtr);
+		GC.KeepAlive(this);
+	}
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+			// The disposing path returns early, so InternalFinalize runs only from a finalizer.
+			if (disposing) {
+				InternalRelease();
+				return;
+			}
+			InternalFinalize();
+		}
+
+		public void Dispose() {
+			Dispose(true);
+			global::System.GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}

@@ -1,0 +1,64 @@
+using App.NativeLayouts;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class DisassembleManagerHandle : IDisposable
+{
+  /// <summary>
+  /// Native storage whose first field is read as the manager pointer.
+  /// </summary>
+  private unsafe NativeDisassembleManager* pPtr;
+
+  /// <summary>
+  /// Reads the manager pointer out of the native storage each time it is called. KeepAlive stops
+  /// this wrapper from being finalized while pPtr is still being read.
+  /// </summary>
+  public unsafe ISolidsDisassembleManager* GetHandle()
+  {
+    ISolidsDisassembleManager* managerPtr = *(ISolidsDisassembleManager**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return managerPtr;
+  }
+
+  /// <summary>
+  /// Operator-style accessor. It returns the same pointer as GetHandle.
+  /// </summary>
+  [SpecialName]
+  public unsafe ISolidsDisassembleManager* op_MemberSelection()
+  {
+    ISolidsDisassembleManager* managerPtr = *(ISolidsDisassembleManager**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return managerPtr;
+  }
+
+  /// <summary>
+  /// Resets the native manager held by pPtr. The wrapper itself stays usable until it is disposed.
+  /// </summary>
+  public unsafe void reset()
+  {
+    NativeModule.ResetDisassembleManager(this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  /// <summary>
+  /// A true argument releases on explicit disposal, and false releases on the finalizer path.
+  /// </summary>
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    if (disposing)
+      this.ReleaseOnDispose();
+    else
+      this.ReleaseOnFinalize();
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    // Once released explicitly, the finalizer must not release again.
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

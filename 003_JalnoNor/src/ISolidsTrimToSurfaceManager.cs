@@ -1,0 +1,95 @@
+using ManagedUI.Interop;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposable
+{
+    /// <summary>
+    /// Points to a native cell whose first field holds the manager pointer, read by the two
+    /// accessors below.
+    /// </summary>
+    private App.NativeLayouts.MapleCell* pPtr;
+
+    public ISolidsTrimToSurfaceManager* GetNativeModel()
+    {
+        // Reads the stored pointer each time, so callers see whatever the cell holds after a
+        // reset.
+        ISolidsTrimToSurfaceManager* result = *(ISolidsTrimToSurfaceManager**)pPtr;
+        GC.KeepAlive((object)this);
+        return result;
+    }
+
+    public ISolidsTrimToSurfaceManager* op_MemberSelection()
+    {
+        ISolidsTrimToSurfaceManager* result = *(ISolidsTrimToSurfaceManager**)pPtr;
+        GC.KeepAlive((object)this);
+        return result;
+    }
+
+    public void reset()
+    {
+        // Called by the base view model after all commands and properties are set to null, so the
+        // wrappers are released before the native model is reset.
+        global::Module1.qwx(pPtr);
+        GC.KeepAlive((object)this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // Managed and finalizer disposal take different native release routines.
+        if (disposing)
+        {
+            vbs();
+        }
+        else
+        {
+            vbr();
+        }
+    }
+
+    public void Dispose()
+    {
+        // SuppressFinalize follows the managed release, so the finalizer path never runs a second
+        // release afterwards.
+        Dispose(true);
+        GC.SuppressFinalize((object)this);
+        GC.KeepAlive((object)this);
+    }
+}
+
+public unsafe sealed partial class ModelObserverHandle6 : IDisposable
+{
+    private App.NativeLayouts.KestrelChunk* pPtr;
+
+    /// <summary>
+    /// Points this observer at the given sink through the native cell.
+    /// </summary>
+    public void reset(ModelObserverSink* ptr)
+    {
+        global::Module1.qxl(pPtr, ptr);
+        GC.KeepAlive((object)this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            vbu();
+        }
+        else
+        {
+            vbt();
+        }
+    }
+
+    public void Dispose()
+    {
+        // Same order as the model handle: release first, then suppress finalization.
+        Dispose(true);
+        GC.SuppressFinalize((object)this);
+        GC.KeepAlive((object)this);
+    }
+}

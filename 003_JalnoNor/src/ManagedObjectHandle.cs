@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using App.NativeLayouts;
+using ManagedUI.Interop;
+
+public sealed partial class ManagedObjectHandle : IDisposable
+{
+    private unsafe BirchChunk* pPtr;
+
+    ~ManagedObjectHandle()
+    {
+        Dispose(false);
+    }
+
+    /// <summary>
+    /// Passes the new native object to pPtr through the native reset; the handle has to stay
+    /// reachable until that call is finished.
+    /// </summary>
+    public unsafe void reset(NativeManagedObject* ptr)
+    {
+        NativeFunctions.ResetManagedObject(pPtr, ptr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            OnDispose();
+        }
+        else
+        {
+            OnFinalize();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        // After an explicit dispose the finalizer is skipped, so OnFinalize does not run as well.
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.ExceptionServices;
+using App.NativeLayouts;
+using ManagedUI.Interop;
+
+public unsafe sealed partial class ModelObserverHandle10 : IDisposable
+{
+	private UmberSlot* pPtr;
+
+    /// <summary>
+    /// Passes the new observer implementation to the native slot. The slot is reset to point at it.
+    /// </summary>
+    public void reset(NativeModelObserverImpl* ptr)
+	{
+		NativeMethods.ResetModelObserver(pPtr, ptr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool disposing)
+	{
+		// Explicit disposal releases the managed side. A finalizer run releases the native side
+		// instead.
+		if (disposing)
+			DisposeManaged();
+		else
+			DisposeNative();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,41 @@
+using App.NativeLayouts;
+using ManagedUI.Interop;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class ModelObserverHandle11 : IDisposable
+{
+  /// <summary>
+  /// Native slot that holds the observer target set by reset.
+  /// </summary>
+  private unsafe QuartzSlot* pPtr;
+
+  /// <summary>
+  /// Puts ptr into the native slot. The previous target is handled by the native side.
+  /// </summary>
+  public unsafe void reset(ModelObserverTarget* ptr)
+  {
+    NativeModule.ResetModelObserver(this.pPtr, ptr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    if (disposing)
+      this.ReleaseOnDispose();
+    else
+      this.ReleaseOnFinalize();
+  }
+
+  /// <summary>
+  /// Releases now and suppresses the finalizer, so the slot is not released twice.
+  /// </summary>
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}

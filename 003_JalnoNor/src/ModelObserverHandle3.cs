@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using ManagedUI.Interop;
+
+public sealed partial class ModelObserverHandle3 : IDisposable
+{
+	private unsafe App.NativeLayouts.SlateBlock* pPtr;
+
+	/// <summary>
+	/// Sets the observer pointer in the native record, replacing any previous one.
+	/// </summary>
+	public unsafe void reset(ModelObserverNative* ptr)
+	{
+		try
+		{
+			Module1.ResetModelObserver(pPtr, ptr);
+		}
+		finally
+		{
+			GC.KeepAlive(this);
+		}
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			// Dispose and finalize release through separate paths; only the dispose path may touch
+			// managed state.
+			ReleaseOnDispose();
+			return;
+		}
+		ReleaseOnFinalize();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using ManagedUI.Interop;
+public sealed partial class ModelObserverHandle5 : System.IDisposable
+{
+	private unsafe global::App.NativeLayouts.HollowChunk2* pPtr;
+	public unsafe void reset(NativeModel* ptr)
+	{
+		// Points the native observer at the given model; the cell pointer is cast to its own type
+		// before the call.
+		NativeMethods.ResetModelObserverPointer(((global::App.NativeLayouts.HollowChunk2*)pPtr), ptr);
+		GC.KeepAlive(this);
+	}
+	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	{
+		// Explicit dispose and finalization use separate release routines because only the
+		// explicit path may touch other managed objects.
+		if (A_0)
+		{
+			ReleaseOnDispose();
+		}
+		else
+		{
+			ReleaseOnFinalize();
+		}
+	}
+	public void Dispose()
+	{
+		// Same pattern as the manager handle: release first, then suppress the finalizer.
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using App.NativeLayouts;
+using ManagedUI.Interop;
+
+public sealed partial class NativeModelObserverHandle : IDisposable
+{
+    /// <summary>
+    /// Native storage holding the model observer.
+    /// </summary>
+    private unsafe RavenBlock* pPtr;
+
+    /// <summary>
+    /// Replaces the observed native observer pointer with the one passed in.
+    /// </summary>
+    public unsafe void reset(ModelObserverImpl* ptr)
+    {
+        NativeModule.ResetModelObserverPointer(this.pPtr, ptr);
+        GC.KeepAlive((object)this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            this.DestroyPointer();
+        }
+        else
+        {
+            this.FinalizePointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize((object)this);
+        GC.KeepAlive((object)this);
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using App.NativeLayouts;
+using ManagedUI.Interop;
+
+public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
+{
+    /// <summary>
+    /// Native storage for the model observer, released through uxv or uxu.
+    /// </summary>
+    private GraniteChunk* pPtr;
+
+    /// <summary>
+    /// Points the observer at the given native model through Module1.qrb.
+    /// </summary>
+    public void reset(NativeModelHandle* ptr)
+    {
+        Module1.qrb(pPtr, ptr);
+    }
+
+    protected void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            uxv();
+        }
+        else
+        {
+            uxu();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

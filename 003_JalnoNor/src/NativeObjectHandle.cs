@@ -1,0 +1,41 @@
+using App.NativeLayouts;
+using ManagedUI.Interop;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeObjectHandle : IDisposable
+{
+    private unsafe BirchBlock* pPtr;
+
+    public unsafe void reset(NativeObjectPointer* ptr)
+    {
+        // Replaces the held object with ptr through the native reset; the handle itself stays
+        // alive.
+        Module1.ResetNativeObject(pPtr, ptr);
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Managed disposal calls Destroy, while the finalizer path calls FinalizeNative.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            Destroy();
+        }
+        else
+        {
+            FinalizeNative();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,61 @@
+using App.NativeLayouts;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
+{
+    /// <summary>
+    /// Points at native storage whose first 8 bytes hold the model interface pointer.
+    /// </summary>
+    private unsafe ThistleRecord* pPtr;
+
+    public unsafe ISolidsModifySolidFeatureManager* GetNativeModel()
+    {
+        // Reads the first 64-bit word of the record as the interface pointer, so this assumes a
+        // 64-bit process.
+        ISolidsModifySolidFeatureManager* ptr = (ISolidsModifySolidFeatureManager*)*(long*)this.pPtr;
+        GC.KeepAlive((object)this);
+        return ptr;
+    }
+
+    [SpecialName]
+    public unsafe ISolidsModifySolidFeatureManager* op_MemberSelection()
+    {
+        ISolidsModifySolidFeatureManager* ptr = (ISolidsModifySolidFeatureManager*)*(long*)this.pPtr;
+        GC.KeepAlive((object)this);
+        return ptr;
+    }
+
+    /// <summary>
+    /// Clears the native model pointer without releasing the handle, so later reads return whatever
+    /// pointer the native reset leaves behind.
+    /// </summary>
+    public unsafe void reset()
+    {
+        NativeModule.ResetSolidFeatureManagerPointer(this.pPtr);
+        GC.KeepAlive((object)this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            // Explicit disposal destroys the native pointer; the finalizer path only finalizes it.
+            this.DestroyPointer();
+        }
+        else
+        {
+            this.FinalizePointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize((object)this);
+        GC.KeepAlive((object)this);
+    }
+}

@@ -1,0 +1,95 @@
+#pragma warning disable
+#nullable disable
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+public sealed partial class NativeModelPointer : IDisposable
+{
+  /// <summary>
+  /// pPtr points to native storage whose first field is read as the manager pointer.
+  /// </summary>
+  private unsafe App.NativeLayouts.ModelPointerSlot* pPtr;
+
+  public unsafe ISolidsChamferOneDistanceManager* GetModelPointer()
+  {
+    // The slot is dereferenced on every call, so a reset is seen at once. After a reset the
+    // returned pointer is whatever the slot then holds.
+    ISolidsChamferOneDistanceManager* distanceManagerPtr = *(ISolidsChamferOneDistanceManager**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return distanceManagerPtr;
+  }
+
+  [SpecialName]
+  public unsafe ISolidsChamferOneDistanceManager* op_MemberSelection()
+  {
+    ISolidsChamferOneDistanceManager* distanceManagerPtr = *(ISolidsChamferOneDistanceManager**) this.pPtr;
+    GC.KeepAlive((object) this);
+    return distanceManagerPtr;
+  }
+
+  public unsafe void reset()
+  {
+    NativeMethods.ResetModelPointer(this.pPtr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    // Disposing frees managed state. The finalizer path frees only the native memory.
+    if (disposing)
+    {
+      this.DestroyManaged();
+    }
+    else
+    {
+      this.ReleaseNative();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}
+
+#nullable disable
+public sealed partial class NativeTargetHolder : IDisposable
+{
+  private unsafe App.NativeLayouts.LumenSlot* pPtr;
+
+  /// <summary>
+  /// Replaces the held target with ptr through the native helper. The holder does not check ptr
+  /// here.
+  /// </summary>
+  public unsafe void reset(ManagedUI.Interop.NativeEntityReferenceCollection* ptr)
+  {
+    NativeMethods.ResetTarget(this.pPtr, ptr);
+    GC.KeepAlive((object) this);
+  }
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+  {
+    if (disposing)
+    {
+      this.DestroyManaged();
+    }
+    else
+    {
+      this.ReleaseNative();
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+    GC.KeepAlive((object) this);
+  }
+}
