@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+
+namespace JalnoNor.Example
+{
+   /// <summary>
+   /// The host's side of a dialog: its native manager, created on the stand-in host, and the
+   /// dialog's view model created on that manager.
+   /// </summary>
+   public sealed unsafe class Dialog : IDisposable
+   {
+      public readonly void* Manager;
+      public readonly object ViewModel;
+
+      public Dialog(void* manager, object viewModel)
+      {
+         Manager = manager;
+         ViewModel = viewModel;
+      }
+
+      public IReadOnlyList<string> HostCalls => StandInHost.Calls(Manager);
+
+      public void Dispose()
+      {
+         (ViewModel as IDisposable)?.Dispose();
+         StandInHost.Free(Manager);
+      }
+   }
+
+   /// <summary>The one table that joins each dialog to its native manager and its view model.</summary>
+   public static unsafe class Dialogs
+   {
+      public static readonly SortedDictionary<string, Func<Dialog>> Table = new()
+      {
+      };
+
+      static Func<Dialog> On<T>(Func<nint, object> open) where T : unmanaged => () =>
+      {
+         T* manager = StandInHost.Create<T>();
+         return new Dialog(manager, open((nint)manager));
+      };
+
+      public static Dialog Open(string name) => Table[name]();
+   }
+}
