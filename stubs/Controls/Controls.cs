@@ -9,7 +9,19 @@ namespace CNCSoftware.Controls
    public class EditableDoubleTextBox : System.Windows.Controls.TextBox { }
 
    /// <summary>Stand-in for the expander with a check box in its header: an expander.</summary>
-   public class AdvancedExpander : System.Windows.Controls.Expander { }
+   public class AdvancedExpander : System.Windows.Controls.Expander
+   {
+      /// <summary>The header check box's state; binds two-way like CheckBox.IsChecked.</summary>
+      public static readonly System.Windows.DependencyProperty IsCheckedProperty = System.Windows.DependencyProperty.Register(
+         nameof(IsChecked), typeof(bool), typeof(AdvancedExpander),
+         new System.Windows.FrameworkPropertyMetadata(false, System.Windows.FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+      public bool IsChecked
+      {
+         get { return (bool)GetValue(IsCheckedProperty); }
+         set { SetValue(IsCheckedProperty, value); }
+      }
+   }
 }
 
 namespace ActiproSoftware.Windows.Controls.Editors
