@@ -317,7 +317,7 @@ internal unsafe partial class Module1
         return (NativeLayouts.NativeValueHandle*)*(long*)@this;
     }
     
-    internal static unsafe ManagedUI.Interop.SweepClassicManagerHandle** ForwardSweepClassicSlot(ManagedUI.Interop.SweepClassicManagerHandle** _Arg)
+    internal static unsafe ManagedUI.Interop.SweepClassicManagerHandleLayout** ForwardSweepClassicSlot(ManagedUI.Interop.SweepClassicManagerHandleLayout** _Arg)
     {
         return _Arg;
     }
@@ -327,7 +327,7 @@ internal unsafe partial class Module1
         return _Arg;
     }
 
-    internal static unsafe NativeLayouts.CppLayoutBlock106* AssignSweepClassicHandle(NativeLayouts.CppLayoutBlock106* @this, ManagedUI.Interop.SweepClassicManagerHandle* _Ptr__)
+    internal static unsafe NativeLayouts.CppLayoutBlock106* AssignSweepClassicHandle(NativeLayouts.CppLayoutBlock106* @this, ManagedUI.Interop.SweepClassicManagerHandleLayout* _Ptr__)
     {
         *(long*)@this = (long)_Ptr__;
         // Overwrites the slot without releasing the old handle; returns the slot for chaining.
@@ -338,10 +338,10 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static unsafe void SwapSweepClassicHandles(ManagedUI.Interop.SweepClassicManagerHandle** _Left, ManagedUI.Interop.SweepClassicManagerHandle** _Right)
+    internal static unsafe void SwapSweepClassicHandles(ManagedUI.Interop.SweepClassicManagerHandleLayout** _Left, ManagedUI.Interop.SweepClassicManagerHandleLayout** _Right)
     {
         // Swaps the two stored handle addresses; neither is freed.
-        ManagedUI.Interop.SweepClassicManagerHandle* _Tmp = (ManagedUI.Interop.SweepClassicManagerHandle*)*(long*)_Left;
+        ManagedUI.Interop.SweepClassicManagerHandleLayout* _Tmp = (ManagedUI.Interop.SweepClassicManagerHandleLayout*)*(long*)_Left;
         *(long*)_Left = *(long*)_Right;
         *(long*)_Right = (long)_Tmp;
     }

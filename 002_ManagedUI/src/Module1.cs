@@ -4,6 +4,9 @@ using System.Runtime.InteropServices;
 using System.Security;
 using ManagedUI.Interop;
 using NativeLayouts;
+using System.Windows;
+using System.Windows.Controls;
+using System.Drawing;
 
 internal partial class Module1
 {

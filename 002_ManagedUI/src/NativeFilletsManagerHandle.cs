@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using QuameFen.MVVM;
 using ManagedUI.Interop;
-using ZalvoBex.ViewModels;
 using JalnoNor.ViewModels;
 
 

@@ -4,11 +4,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Security;
 using NativeLayouts;
-using System.Runtime.InteropServices.WindowsRuntime;
 using JalnoNor.ViewModels;
 using ManagedUI.Interop;
-using static CNCSoftware.MVVM.DataVisualizationHelper;
-using global:: CNCSoftware.MVVM;
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 

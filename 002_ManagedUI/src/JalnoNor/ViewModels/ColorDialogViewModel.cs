@@ -1,6 +1,5 @@
 using System;
 using ManagedUI;
-using ManagedUI.Dialogs;
 using System.Windows.Input;
 using JalnoNor.ViewModels;
 using MCCoreBase.ViewModels;

@@ -4,9 +4,7 @@ using System.Windows.Input;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
-using CNCSoftware.MVVM;
 
-using ManagedUI.ModelingInterop;
 using ManagedUI.Interop;
 using JalnoNor.Interop;
 using MCCoreBase.ViewModels;

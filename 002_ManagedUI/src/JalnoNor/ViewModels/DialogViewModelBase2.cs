@@ -1,8 +1,6 @@
 namespace JalnoNor.ViewModels
 {
-   using global::MC.API.ManagedHelpersNS;
    using ManagedUI.Interop;
-   using MCInterop.MarshalP;
    using System;
    using System.ComponentModel;
    using System.Runtime.CompilerServices;

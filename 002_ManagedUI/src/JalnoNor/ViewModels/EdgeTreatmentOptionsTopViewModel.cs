@@ -1,3 +1,4 @@
+using JalnoNor.Interop;
 using ManagedUI.Interop;
 using System;
 

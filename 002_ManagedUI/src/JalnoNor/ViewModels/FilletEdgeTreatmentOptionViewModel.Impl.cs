@@ -3,9 +3,7 @@ using System.Linq.Expressions;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
-using CNCSoftware.MVVM;
 
-using ManagedUI.ModelingInterop;
 using ManagedUI.Interop;
 using JalnoNor.Interop;
 using MCCoreBase.ViewModels;

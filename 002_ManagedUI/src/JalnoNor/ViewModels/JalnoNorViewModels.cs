@@ -1,3 +1,4 @@
+using JalnoNor.Interop;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -6,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using CNCSoftware.MVVM;
 using NativeLayouts;
 # pragma warning disable 1591
 namespace JalnoNor.ViewModels

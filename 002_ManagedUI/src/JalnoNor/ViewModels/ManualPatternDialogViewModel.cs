@@ -7,7 +7,6 @@ namespace JalnoNor.ViewModels {
     using System.Security;
     using System.CodeDom.Compiler;
     using System.Windows;
-    using CNCSoftware.MVVM;
     using ManagedUI.Interop;
     using MCCoreBase.ViewModels;
     

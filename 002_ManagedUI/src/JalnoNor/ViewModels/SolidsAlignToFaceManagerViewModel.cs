@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Runtime.ExceptionServices;
 using ManagedUI.Interop;
-using QuameFen.MVVM;
 using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.ViewModels

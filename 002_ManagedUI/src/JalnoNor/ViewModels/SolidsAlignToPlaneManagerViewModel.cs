@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 
-using CNCSoftware.MVVM;
 
 using ManagedUI.Interop;
 

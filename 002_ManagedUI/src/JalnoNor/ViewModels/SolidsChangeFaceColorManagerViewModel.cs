@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 
 using ManagedUI;
-using ManagedUI.Dialogs;
 using System.ComponentModel;
 using JalnoNor.ViewModels;
 

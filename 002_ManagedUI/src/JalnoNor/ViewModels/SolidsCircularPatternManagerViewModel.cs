@@ -1,4 +1,3 @@
-using QuameFen.MVVM;
 using System;
 using System.ComponentModel;
 using System.Windows.Input;

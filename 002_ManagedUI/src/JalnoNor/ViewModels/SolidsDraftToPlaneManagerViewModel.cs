@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using CNCSoftware.MVVM;
 
 namespace JalnoNor.ViewModels
 {

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using ManagedUI;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels;
-using MCCoreBase.ViewModels.Chaining;
+using MCCoreBase.Interop.Chaining;
 
 namespace JalnoNor.ViewModels
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using QuameFen.MVVM;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels.Entity;
 using JalnoNor.ViewModels;

@@ -472,6 +472,17 @@ namespace JalnoNor.ViewModels
                     base.Dispose(false);
                 }
             }
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<Orientation> collection, NativeLayouts.NativeValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((Orientation)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<Orientation> collection, NativeLayouts.NativeValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((Orientation)(*(int*)spValue));
+        }
         }
 
         /// <summary>

@@ -344,6 +344,17 @@ namespace JalnoNor.ViewModels
             }
 
             #endregion
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleCustomStyleViewModel.SegmentStyleEnum> collection, NativeSegmentStyleItem* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsHoleCustomStyleViewModel.SegmentStyleEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleCustomStyleViewModel.SegmentStyleEnum> collection, NativeSegmentStyleItem* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsHoleCustomStyleViewModel.SegmentStyleEnum)(*(int*)spValue));
+        }
         }
 
         /// <summary>

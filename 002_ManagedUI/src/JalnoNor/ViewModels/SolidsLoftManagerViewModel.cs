@@ -9,8 +9,7 @@ namespace JalnoNor.ViewModels {
     using System.CodeDom.Compiler;
     using System.Windows;
     using MCCoreBase.ViewModels;
-    using MCCoreBase.ViewModels.Chaining;
-    using CNCSoftware.MVVM;
+    using MCCoreBase.Interop.Chaining;
     using ManagedUI.Interop;
     
     

@@ -4,9 +4,7 @@ namespace JalnoNor.ViewModels {
     using System.Windows.Input;
     using System.ComponentModel;
     
-    using QuameFen.MVVM;
     using ManagedUI.Interop;
-    using ZalvoBex.ViewModels;
     using JalnoNor.ViewModels;
     
     

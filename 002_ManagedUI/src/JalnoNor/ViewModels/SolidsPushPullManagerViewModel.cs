@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Windows;
 using System.Windows.Input;
-using QuameFen.MVVM;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels;
 

@@ -1,5 +1,5 @@
 using ManagedUI.Interop;
-using MCCoreBase.ViewModels.Chaining;
+using MCCoreBase.Interop.Chaining;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -16,7 +16,7 @@ namespace JalnoNor.ViewModels
     /// </summary>
     public class SolidsSplitManagerViewModel : SolidsConfirmViewModel
     {
-        public class EditableOperationMethodViewModel : OperationMethodViewModelBase
+        public class EditableOperationMethodViewModel : EditableOperationViewModelBase
         {
             #region IDisposable Support
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Input;
-using MCCoreBase.ViewModels.Chaining;
+using MCCoreBase.Interop.Chaining;
 using ManagedUI.Interop;
 namespace JalnoNor.ViewModels;
 

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Input;
-using MCCoreBase.ViewModels.Chaining;
+using MCCoreBase.Interop.Chaining;
 using ManagedUI.Interop;
 
 namespace JalnoNor.ViewModels;

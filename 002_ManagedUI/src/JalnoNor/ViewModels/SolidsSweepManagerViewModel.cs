@@ -4,7 +4,7 @@ using System.Windows.Input;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using ManagedUI.Interop;
-using MCCoreBase.ViewModels.Chaining;
+using MCCoreBase.Interop.Chaining;
 
 namespace JalnoNor.ViewModels {
 	/// <summary>

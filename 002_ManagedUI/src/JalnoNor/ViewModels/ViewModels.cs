@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
-using CNCSoftware.MVVM;
 using ManagedUI.Interop;
 
 namespace JalnoNor.ViewModels
@@ -622,9 +621,9 @@ namespace JalnoNor.ViewModels
         /// </summary>
         private void OnSetDirectionCommand(Int32 value)
         {
-            ((EditableIntValue)Direction).Value = value;
+            ((EditableIntViewModel)Direction).Value = value;
 
-            // The value is written through the EditableIntValue cast of Direction. KeepAlive holds
+            // The value is written through the EditableIntViewModel cast of Direction. KeepAlive holds
             // this view model until the write has finished.
             GC.KeepAlive(this);
         }
@@ -637,15 +636,15 @@ namespace JalnoNor.ViewModels
             // Reverse only toggles Direction when it is not 2; a value of 0 becomes 1 and 1
             // becomes 0, while 2 is left as it is. The thickness swap below runs in every case,
             // including when Direction is 2.
-            if (((EditableIntValue)Direction).Value != 2)
-                ((EditableIntValue)Direction).Value = (((EditableIntValue)Direction).Value + 1) % 2; // Swap value between 0 and 1
+            if (((EditableIntViewModel)Direction).Value != 2)
+                ((EditableIntViewModel)Direction).Value = (((EditableIntViewModel)Direction).Value + 1) % 2; // Swap value between 0 and 1
 
             // The Direction2 value is saved first because the next line overwrites
             // Direction2Thickness with the Direction1 value. Without the temporary, both fields
             // would end up holding the Direction1 thickness. For example 1.5 and 0.25 become 0.25
             // and 1.5.
-            double val = ((EditableDoubleValue)Direction2Thickness).Value;
-            ((EditableDoubleValue)Direction2Thickness).Value = ((EditableDoubleValue)Direction1Thickness).Value; ((EditableDoubleValue)Direction1Thickness).Value = val;
+            double val = ((EditableDoubleViewModel)Direction2Thickness).Value;
+            ((EditableDoubleViewModel)Direction2Thickness).Value = ((EditableDoubleViewModel)Direction1Thickness).Value; ((EditableDoubleViewModel)Direction1Thickness).Value = val;
 
             // This flips IsDirection1: true gives 0 and so false, false gives 1 and so true. Going
             // through the private setter raises "IsDirection1" only because the value always

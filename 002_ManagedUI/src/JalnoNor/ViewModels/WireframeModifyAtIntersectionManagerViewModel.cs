@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using QuameFen.MVVM;
 using System.ComponentModel;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels.Entity;

@@ -96,4 +96,15 @@ public partial class AssignableDisplayedDiameterViewModel : EditableDisplayedDia
       }
     }
   } // end of Dispose
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<DisplayedDiameterEnum> collection, NativeLayouts.CollectionValueNativeStruct* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((DisplayedDiameterEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<DisplayedDiameterEnum> collection, NativeLayouts.CollectionValueNativeStruct* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((DisplayedDiameterEnum)(*(int*)spValue));
+        }
 } // end of AssignableDisplayedDiameterViewModel

@@ -100,5 +100,16 @@ namespace ManagedUI.Interop
             }
         }
         #endregion
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleOperationViewModel.DepthToEnum> collection, NativeLayouts.DepthToEnumObserverPointer* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsHoleOperationViewModel.DepthToEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleOperationViewModel.DepthToEnum> collection, NativeLayouts.DepthToEnumObserverPointer* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsHoleOperationViewModel.DepthToEnum)(*(int*)spValue));
+        }
     }
 }

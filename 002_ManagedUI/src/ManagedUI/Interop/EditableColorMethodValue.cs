@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
-using QuameFen.MVVM;
 using ManagedUI.Interop;
 
 namespace ManagedUI.Interop

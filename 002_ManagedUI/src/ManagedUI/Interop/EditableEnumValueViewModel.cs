@@ -109,5 +109,16 @@ namespace ManagedUI.Interop
 
 
 		#endregion // Dispose
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<ThreadDirectionEnum> collection, SegStyleRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((ThreadDirectionEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<ThreadDirectionEnum> collection, SegStyleRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((ThreadDirectionEnum)(*(int*)spValue));
+        }
 	}
 }

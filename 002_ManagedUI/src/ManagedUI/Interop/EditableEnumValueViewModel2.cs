@@ -93,5 +93,16 @@ namespace ManagedUI.Interop
                 base.Dispose(false);
             }
         }
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleTaperStyleViewModel.SetByEnum> collection, NativeLayouts.DiameterRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsHoleTaperStyleViewModel.SetByEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleTaperStyleViewModel.SetByEnum> collection, NativeLayouts.DiameterRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsHoleTaperStyleViewModel.SetByEnum)(*(int*)spValue));
+        }
     }
 }

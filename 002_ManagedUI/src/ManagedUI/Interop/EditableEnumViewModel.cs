@@ -65,4 +65,15 @@ public class EditableEnumViewModel : EditableEnumViewModelBase2
 	{
 		Value = (SolidsHoleFitViewModel.FitEnum)Enum.Parse(SolidsHoleFitViewModel.FitEnum.None.GetType(), value);
 	}
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleFitViewModel.FitEnum> collection, NativeValueItem2* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsHoleFitViewModel.FitEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleFitViewModel.FitEnum> collection, NativeValueItem2* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsHoleFitViewModel.FitEnum)(*(int*)spValue));
+        }
 }

@@ -71,4 +71,15 @@ public class EditableSegmentStyleBase : SegmentStyleValueViewModelBase
     }
 
   }
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleCustomSegmentViewModel.SegmentStyleEnum> collection, NativeLayouts.NativeSegmentStyleItem* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((JalnoNor.ViewModels.SolidsHoleCustomSegmentViewModel.SegmentStyleEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleCustomSegmentViewModel.SegmentStyleEnum> collection, NativeLayouts.NativeSegmentStyleItem* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((JalnoNor.ViewModels.SolidsHoleCustomSegmentViewModel.SegmentStyleEnum)(*(int*)spValue));
+        }
 }

@@ -331,6 +331,17 @@ namespace ManagedUI.Interop
                 base.Dispose(false);
             }
         }
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsAddHistoryManagerViewModel.OperationType> collection, NativeValue2* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsAddHistoryManagerViewModel.OperationType)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsAddHistoryManagerViewModel.OperationType> collection, NativeValue2* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsAddHistoryManagerViewModel.OperationType)(*(int*)spValue));
+        }
     }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
-using QuameFen.MVVM;
 using ManagedUI.Interop;
 
 namespace ManagedUI.Interop
@@ -90,5 +89,16 @@ namespace ManagedUI.Interop
             get; set;
         }
         #endregion
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.ColorMethod> collection, NativeLayouts.NativeValueHandle* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.ColorMethod)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.ColorMethod> collection, NativeLayouts.NativeValueHandle* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.ColorMethod)(*(int*)spValue));
+        }
     }
 }

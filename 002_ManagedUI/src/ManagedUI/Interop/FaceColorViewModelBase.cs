@@ -1,7 +1,5 @@
 namespace ManagedUI.Interop
 {
-   using global::MC.API.ManagedHelpersNS;
-   using MCInterop.MarshalP;
    using System;
    using System.ComponentModel;
    using System.Runtime.CompilerServices;

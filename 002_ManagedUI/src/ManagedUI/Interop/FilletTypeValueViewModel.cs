@@ -78,5 +78,16 @@ namespace ManagedUI.Interop
             this.Value = (FilletTypeEnum) Enum.Parse(typeof(FilletTypeEnum), value);
             GC.KeepAlive(this);
         }
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<FilletTypeEnum> collection, NativeLayouts.NativeFilletTypeValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((FilletTypeEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<FilletTypeEnum> collection, NativeLayouts.NativeFilletTypeValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((FilletTypeEnum)(*(int*)spValue));
+        }
     }
 }

@@ -1001,6 +1001,17 @@ namespace ManagedUI.Interop
 			Value = (SolidsHoleLibrarySubTypeViewModel.SubTypeEnum)Enum.Parse(typeof(SolidsHoleLibrarySubTypeViewModel.SubTypeEnum), value);
 			GC.KeepAlive(this);
 		}
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleLibrarySubTypeViewModel.SubTypeEnum> collection, NativeIteratorRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsHoleLibrarySubTypeViewModel.SubTypeEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleLibrarySubTypeViewModel.SubTypeEnum> collection, NativeIteratorRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsHoleLibrarySubTypeViewModel.SubTypeEnum)(*(int*)spValue));
+        }
 	}
 }
 

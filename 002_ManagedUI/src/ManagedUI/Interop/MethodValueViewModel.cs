@@ -304,5 +304,16 @@ namespace ManagedUI.Interop
                 base.Dispose(false);
             }
         }
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsAddHistoryManagerViewModel.FeaturesFindMethod> collection, NativeFindMethod* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsAddHistoryManagerViewModel.FeaturesFindMethod)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsAddHistoryManagerViewModel.FeaturesFindMethod> collection, NativeFindMethod* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsAddHistoryManagerViewModel.FeaturesFindMethod)(*(int*)spValue));
+        }
     }
 }

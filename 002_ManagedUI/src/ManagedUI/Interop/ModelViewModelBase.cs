@@ -5,9 +5,7 @@ namespace ManagedUI.Interop {
     using System.ComponentModel;
     using System.Collections.Generic;
     
-    using QuameFen.MVVM;
     using ManagedUI.Interop;
-    using ZalvoBex.ViewModels;
     using JalnoNor.ViewModels;
     
     

@@ -19,7 +19,7 @@ namespace ManagedUI.Interop
         /// Shared handle to the native editable set-by object; the native pointer returned by
         /// RawNativeModel comes from it and is disposed last in Dispose.
         /// </summary>
-        protected readonly EditableSetByEnumObserver m_spNativeModel;
+        protected readonly NativeSetByEnumHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
         protected bool m_InPropertyDestroyer;
         private readonly NativeResetGuard m_spModelObserver;

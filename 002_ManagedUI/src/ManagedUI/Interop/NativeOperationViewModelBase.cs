@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using CNCSoftware.MVVM;
 using System.Runtime.ExceptionServices;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -570,6 +569,17 @@ namespace ManagedUI.Interop
 				base.Dispose(false);
 			}
 		}
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<OperationType> collection, NativeLayouts.NativeOperationValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((OperationType)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<OperationType> collection, NativeLayouts.NativeOperationValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((OperationType)(*(int*)spValue));
+        }
 	}
 }
 

@@ -4,7 +4,6 @@ namespace ManagedUI.Interop
 {
     using System;
     using System.ComponentModel;
-    using QuameFen.MVVM;
     
     
     [global::System.ComponentModel.TypeConverterAttribute(typeof(global::System.ComponentModel.ExpandableObjectConverter))]

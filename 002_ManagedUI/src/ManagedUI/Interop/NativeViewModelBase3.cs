@@ -1,8 +1,6 @@
 namespace ManagedUI.Interop
 {
-   using global::MC.API.ManagedHelpersNS;
    using JalnoNor.ViewModels;
-   using MCInterop.MarshalP;
    using System;
    using System.ComponentModel;
    using System.Runtime.CompilerServices;

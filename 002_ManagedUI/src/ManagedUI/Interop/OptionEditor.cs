@@ -86,5 +86,16 @@ namespace ManagedUI.Interop {
 		#endregion
 
 		private bool m_IsDisposed;
+        protected override unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod> collection, global::NativeLayouts.SharedValuePointer* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod> collection, global::NativeLayouts.SharedValuePointer* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod)(*(int*)spValue));
+        }
 	}
 }

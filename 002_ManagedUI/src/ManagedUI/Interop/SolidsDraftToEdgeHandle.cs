@@ -8,7 +8,6 @@ using global::System.Threading;
 using global::System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using QuameFen.MVVM;
 using System.Windows.Input;
 using System.Windows;
 

@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices; 
 using ManagedUI.Interop;
-using QuameFen.Applications.MVVM;
 
 public sealed partial class NativeWrapper : IDisposable
 {
@@ -602,5 +601,16 @@ namespace ManagedUI.Interop
       private void FinalizeNative() { }
       private bool m_IsDisposed;
       private ICommand m_AssignValueCommand;
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource> collection, NativeLayouts.NativeNodeRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource> collection, NativeLayouts.NativeNodeRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource)(*(int*)spValue));
+        }
   }
 }

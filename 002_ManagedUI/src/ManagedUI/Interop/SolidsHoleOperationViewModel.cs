@@ -437,5 +437,16 @@ namespace ManagedUI.Interop
         public override JalnoNor.ViewModels.SolidsHoleOperationViewModel.SubTypeEnum Value { get; set; }
 
         #endregion
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleOperationViewModel.SubTypeEnum> collection, NativeLayouts.NativeIteratorRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((JalnoNor.ViewModels.SolidsHoleOperationViewModel.SubTypeEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleOperationViewModel.SubTypeEnum> collection, NativeLayouts.NativeIteratorRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((JalnoNor.ViewModels.SolidsHoleOperationViewModel.SubTypeEnum)(*(int*)spValue));
+        }
     }
 }

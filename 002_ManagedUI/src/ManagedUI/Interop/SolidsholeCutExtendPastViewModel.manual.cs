@@ -102,5 +102,16 @@ namespace ManagedUI.Interop
             }
         }
         #endregion
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleOperationViewModel.DepthMethod> collection, NativeLayouts.DepthMethodObserverPointer* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsHoleOperationViewModel.DepthMethod)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleOperationViewModel.DepthMethod> collection, NativeLayouts.DepthMethodObserverPointer* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsHoleOperationViewModel.DepthMethod)(*(int*)spValue));
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.CompilerServices;
-using CNCSoftware.MVVM;
 
 namespace ManagedUI.Interop
 {

@@ -108,5 +108,16 @@ namespace ManagedUI.Interop
             }
         }
         #endregion
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleManagerViewModel.DirectionMethod> collection, global::NativeLayouts.NativeValueItem* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((SolidsHoleManagerViewModel.DirectionMethod)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SolidsHoleManagerViewModel.DirectionMethod> collection, global::NativeLayouts.NativeValueItem* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((SolidsHoleManagerViewModel.DirectionMethod)(*(int*)spValue));
+        }
     }
 }

@@ -105,7 +105,6 @@ namespace ManagedUI.Interop
 {
     using System;
     using System.ComponentModel;
-    using QuameFen.MVVM;
     
     
     [global::System.ComponentModel.TypeConverterAttribute(typeof(global::System.ComponentModel.ExpandableObjectConverter))]

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Collections.Generic;
-using QuameFen.MVVM;
 using System.Windows.Controls;
 using System.Runtime.ExceptionServices;
 

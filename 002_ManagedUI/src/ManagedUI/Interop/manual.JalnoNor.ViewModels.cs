@@ -343,8 +343,8 @@ namespace ManagedUI.Interop {
 public sealed partial class ValuesObserverHandle : IDisposable {
     private unsafe NativeLayouts.NativeFacade* pPtr;
     [global::System.Runtime.CompilerServices.SpecialName]
-    public unsafe ManagedUI.Interop.NativeValuesObserver* op_MemberSelection() {
-        var __retVal = *((ManagedUI.Interop.NativeValuesObserver**) pPtr);
+    public unsafe ManagedUI.Interop.NativeValuesObserverLayout* op_MemberSelection() {
+        var __retVal = *((ManagedUI.Interop.NativeValuesObserverLayout**) pPtr);
         GC.KeepAlive(this);
         return __retVal;
     }
@@ -592,6 +592,17 @@ namespace ManagedUI.Interop {
         }
         private bool m_IsDisposed;
         private System.Windows.Input.ICommand m_AssignValueCommand;
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsPushPullManagerViewModel.EdgeMethod> collection, NativeLayouts.NativeEdgeMethodValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((JalnoNor.ViewModels.SolidsPushPullManagerViewModel.EdgeMethod)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsPushPullManagerViewModel.EdgeMethod> collection, NativeLayouts.NativeEdgeMethodValue* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((JalnoNor.ViewModels.SolidsPushPullManagerViewModel.EdgeMethod)(*(int*)spValue));
+        }
     } // class "AssignableEdgeMethodViewModel"
     #endregion
 }

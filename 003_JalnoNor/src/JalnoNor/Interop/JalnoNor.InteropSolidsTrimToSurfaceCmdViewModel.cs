@@ -876,9 +876,9 @@ namespace JalnoNor.Interop
     /// <param name="value">The value.</param>
 	private void OnSetTrimmedSurfaceOptionCommand(int value)
 	{
-		    // The cast assumes that the current TrimmedSurfaceOption converts to IntValueAccessor.
+		    // The cast assumes that the current TrimmedSurfaceOption converts to EditableIntViewModel.
 		    // If the option is null or does not convert, the assignment fails.
-		    var NativeEditableInt = (IntValueAccessor)m_TrimmedSurfaceOption;
+		    var NativeEditableInt = (EditableIntViewModel)m_TrimmedSurfaceOption;
             // Writing through the accessor sets the underlying value directly. No PropertyChanged
             // is raised here for TrimmedSurfaceOption itself.
             NativeEditableInt.Value = value;

@@ -24,7 +24,7 @@ namespace ManagedUI.Interop
     /// Owned by this view model and disposed last in Dispose(true).
     /// </summary>
     protected readonly global::SolidsLoftManagerHandle m_spNativeModel;
-    private readonly global::ModelObserverHandle m_spModelObserverImpl;
+    private readonly global::LoftModelObserverHandle m_spModelObserverImpl;
     private bool m_IsDisposed;
     /// <summary>
     /// A multicast delegate: every registered command setter is combined here and called at once

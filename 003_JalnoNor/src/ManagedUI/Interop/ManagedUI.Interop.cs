@@ -881,7 +881,7 @@ namespace JalnoNor.Interop
         /// </summary>
         private void OnSetDirectionCommand(int value)
         {
-            ((ManagedUI.Interop.IntValueAccessor)m_Direction).Value = value;
+            ((ManagedUI.Interop.EditableIntViewModel)m_Direction).Value = value;
             GC.KeepAlive(this);
         }
         /// <summary>
@@ -892,16 +892,16 @@ namespace JalnoNor.Interop
         {
             // (0 + 1) % 2 = 1 and (1 + 1) % 2 = 0. The modulo keeps the result in the range 0 to
             // 1.
-            if (((ManagedUI.Interop.IntValueAccessor)m_Direction).Value != 2)
+            if (((ManagedUI.Interop.EditableIntViewModel)m_Direction).Value != 2)
             {
                 ManagedUI.Interop.EditableIntViewModel value1 = m_Direction;
-                ((ManagedUI.Interop.IntValueAccessor)value1).Value = (((ManagedUI.Interop.IntValueAccessor)value1).Value + 1) % 2;
+                ((ManagedUI.Interop.EditableIntViewModel)value1).Value = (((ManagedUI.Interop.EditableIntViewModel)value1).Value + 1) % 2;
             }
             // A temporary is needed because the first assignment overwrites Direction2Thickness.
             // For example, thicknesses 1.5 and 0.5 become 0.5 and 1.5.
-            double value2 = ((ManagedUI.Interop.DoubleValueAccessor)m_Direction2Thickness).Value;
-            ((ManagedUI.Interop.DoubleValueAccessor)m_Direction2Thickness).Value = ((ManagedUI.Interop.DoubleValueAccessor)m_Direction1Thickness).Value;
-            ((ManagedUI.Interop.DoubleValueAccessor)m_Direction1Thickness).Value = value2;
+            double value2 = ((ManagedUI.Interop.EditableDoubleViewModel)m_Direction2Thickness).Value;
+            ((ManagedUI.Interop.EditableDoubleViewModel)m_Direction2Thickness).Value = ((ManagedUI.Interop.EditableDoubleViewModel)m_Direction1Thickness).Value;
+            ((ManagedUI.Interop.EditableDoubleViewModel)m_Direction1Thickness).Value = value2;
             // This flips on every reverse, even when Direction is 2 and was left unchanged.
             IsDirection1 = !m_IsDirection1;
         }

@@ -69,7 +69,7 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
 
 
 
-public sealed partial class ModelObserverHandle : global::System.IDisposable
+public sealed partial class LoftModelObserverHandle : global::System.IDisposable
 {
     private unsafe App.NativeLayouts.PineBlock* pPtr;
 
