@@ -59,4 +59,24 @@ public sealed unsafe partial class SolidsChamferManagerHandle : IDisposable
   }
 
   #endregion
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

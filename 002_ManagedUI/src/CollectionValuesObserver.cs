@@ -42,4 +42,24 @@ public sealed partial class CollectionValuesObserver : System.IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void alcs()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void alcr()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

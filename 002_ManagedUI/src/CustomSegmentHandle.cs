@@ -68,4 +68,24 @@ public sealed partial class CustomSegmentHandle : IDisposable
     {
         this.Dispose(false);
     }
+
+    private unsafe void ReleaseHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -60,4 +60,24 @@ public sealed unsafe partial class EditableOrientationHandle : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+   private unsafe void DisposeCore()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizeCore()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }

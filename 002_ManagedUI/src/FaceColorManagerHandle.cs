@@ -79,4 +79,24 @@ public sealed partial class FaceColorManagerHandle : IDisposable
          GC.KeepAlive(this);
       }
    }
+
+    private unsafe void akev()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void akeu()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -46,4 +46,24 @@ public sealed partial class FaceColorObserverHandle : IDisposable
          GC.KeepAlive(this);
       }
    }
+
+    private unsafe void akex()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void akew()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -65,6 +65,26 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
       GC.SuppressFinalize((object) this);
       GC.KeepAlive((object) this);
     }
+
+    private unsafe void Destroy()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void DestroyNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 
@@ -103,5 +123,25 @@ public sealed partial class LoftModelObserverHandle : global::System.IDisposable
       // Explicit disposal has already cleaned up, so the finalizer is skipped.
       GC.SuppressFinalize((object) this);
       GC.KeepAlive((object) this);
+    }
+
+    private unsafe void Destroy()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void DestroyNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

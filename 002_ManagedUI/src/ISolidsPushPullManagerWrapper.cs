@@ -52,6 +52,26 @@ public sealed partial class SolidsPushPullManagerHandle : System.IDisposable {
     ~SolidsPushPullManagerHandle() {
         this.Dispose(false);
     }
+
+    private unsafe void dispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void finalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class PushPullObserverHandle : System.IDisposable {
@@ -82,5 +102,25 @@ public sealed partial class PushPullObserverHandle : System.IDisposable {
     
     ~PushPullObserverHandle() {
         this.Dispose(false);
+    }
+
+    private unsafe void dispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void finalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

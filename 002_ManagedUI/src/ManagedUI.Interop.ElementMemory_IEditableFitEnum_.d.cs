@@ -35,4 +35,24 @@ public sealed unsafe partial class ModelPointerHandle : System.IDisposable
 		System.GC.SuppressFinalize( this );
 		System.GC.KeepAlive( this );
 	}
+
+   private unsafe void DestroyPointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizePointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 } // class ModelPointerHandle

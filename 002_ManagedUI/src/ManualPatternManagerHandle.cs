@@ -44,6 +44,26 @@ public sealed partial class ManualPatternManagerHandle : System.IDisposable {
         System.GC.SuppressFinalize(this);
         System.GC.KeepAlive(this);
     }
+
+    private unsafe void OnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void OnProcessExit()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 public sealed partial class ModelObserverHandle10 : System.IDisposable {
     private unsafe NativeLayouts.NativeBlock16_14* pPtr;
@@ -71,5 +91,25 @@ public sealed partial class ModelObserverHandle10 : System.IDisposable {
         this.Dispose(true);
         System.GC.SuppressFinalize(this);
         System.GC.KeepAlive(this);
+    }
+
+    private unsafe void OnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void OnProcessExit()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

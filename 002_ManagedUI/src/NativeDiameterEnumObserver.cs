@@ -41,4 +41,24 @@ public sealed unsafe partial class NativeDiameterEnumObserver : IDisposable
   } // end of Dispose
 
   #endregion
+
+    private unsafe void DisposeManaged()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void DisposeUnmanaged()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 } // end of NativeDiameterEnumObserver

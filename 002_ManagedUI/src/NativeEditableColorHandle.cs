@@ -70,4 +70,24 @@ public sealed partial class NativeEditableColorHandle : IDisposable
         GC.KeepAlive(this);
     }
     #endregion // Methods
+
+    private unsafe void Dispose_Release_Glue()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void Dispose_Finalize_Glue()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -49,4 +49,24 @@ public sealed partial class NativeModelHandle5 : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+   private unsafe void DisposeNativePointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizeNativePointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }

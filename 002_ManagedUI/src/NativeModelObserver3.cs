@@ -44,4 +44,24 @@ public sealed partial class NativeModelObserver3 : IDisposable
         GC.KeepAlive(this);
     }
     #endregion // Methods
+
+    private unsafe void Dispose_Release_Glue()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void Dispose_Finalize_Glue()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

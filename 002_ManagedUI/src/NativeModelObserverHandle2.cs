@@ -46,4 +46,24 @@ public sealed unsafe partial class NativeModelObserverHandle2 : System.IDisposab
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void OnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void OnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -56,6 +56,26 @@ public sealed partial class NativeModelHolder : IDisposable
 		GC.KeepAlive( this );
 	}
 	#endregion //IDisposable Support
+
+   private unsafe void ReleaseManagedResources()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void ReleaseUnmanagedResources()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 
@@ -87,4 +107,14 @@ public sealed partial class NativeModelObserverHolder : IDisposable
 		GC.KeepAlive( this );
 	}
 	#endregion //IDisposable Support
+
+   private void ReleaseManagedResources()
+   {
+      // Nothing native is held here.
+   }
+
+   private void ReleaseUnmanagedResources()
+   {
+      // Nothing native is held here.
+   }
 }

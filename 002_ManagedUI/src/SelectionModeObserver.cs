@@ -35,4 +35,24 @@ public sealed partial class SelectionModeObserver : System.IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void aldd()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void aldc()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -53,4 +53,24 @@ public sealed partial class SolidsAlignToFaceManagerHandle : IDisposable
 		GC.SuppressFinalize( this );
 		GC.KeepAlive( this );
 	}
+
+   private unsafe void DisposeManaged()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void DisposeUnmanaged()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }

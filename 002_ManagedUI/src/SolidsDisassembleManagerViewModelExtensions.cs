@@ -62,6 +62,26 @@ public sealed partial class SolidsExtrudeManagerHandle : IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void ReleasePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 /// <summary>
@@ -95,5 +115,25 @@ public sealed partial class ModelObserverHandle8 : IDisposable
         Dispose(disposing: true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
+    }
+
+    private unsafe void ReleasePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

@@ -68,6 +68,26 @@ public sealed partial class SolidsRepairSmallFacesNativeModel : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+   private unsafe void ReleaseManaged()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void ReleaseNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 public sealed partial class SolidsRepairSmallFacesObserverHandle : IDisposable
@@ -104,4 +124,24 @@ public sealed partial class SolidsRepairSmallFacesObserverHandle : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+   private unsafe void ReleaseManaged()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void ReleaseNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }

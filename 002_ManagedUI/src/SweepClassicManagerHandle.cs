@@ -59,4 +59,24 @@ public sealed partial class SweepClassicManagerHandle : IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void ReleasePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

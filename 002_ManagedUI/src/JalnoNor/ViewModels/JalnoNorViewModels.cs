@@ -366,6 +366,26 @@ namespace ManagedUI.Interop
 		}
 
 		private unsafe EdgeTreatmentNative* pPtr;
+
+		private unsafe void ahyu()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void ahyt()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 
 	public sealed partial class EdgeTreatmentObserverHandle : IDisposable
@@ -397,6 +417,26 @@ namespace ManagedUI.Interop
 		}
 
 		private unsafe NativeKeystone* pPtr;
+
+		private unsafe void ahyw()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void ahyv()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 
 	public sealed partial class SolidsAddHistoryNativeHandle : IDisposable
@@ -445,6 +485,26 @@ namespace ManagedUI.Interop
 		}
 
 		private unsafe SolidsAddHistoryNative* pPtr;
+
+		private unsafe void aiav()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void aiau()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 
 	public sealed partial class SolidsAddHistoryObserverHandle : IDisposable
@@ -476,6 +536,26 @@ namespace ManagedUI.Interop
 		}
 
 		private unsafe NativeTransom* pPtr;
+
+		private unsafe void aiax()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void aiaw()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 
 	public sealed partial class EditableOperationNativeHandle : IDisposable
@@ -524,6 +604,26 @@ namespace ManagedUI.Interop
 		}
 
 		private unsafe EditableOperationNative* pPtr;
+
+		private unsafe void aibk()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void aibj()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 
 	public sealed partial class EditableOperationObserverHandle : IDisposable
@@ -555,6 +655,26 @@ namespace ManagedUI.Interop
 		}
 
 		private unsafe NativeSill* pPtr;
+
+		private unsafe void aibm()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void aibl()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 }
 
@@ -597,6 +717,26 @@ public sealed partial class ValuesObserver : IDisposable
 	}
 
 	private unsafe NativeSpar* pPtr;
+
+   private unsafe void aibs()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void aibr()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 namespace ManagedUI.Interop
@@ -748,6 +888,14 @@ namespace ManagedUI.Interop
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}
+
+		private void ahyz()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	}
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public partial class SolidsAddHistoryViewModelBase : IViewModelBase, IDisposable
@@ -883,6 +1031,14 @@ namespace ManagedUI.Interop
 			Dispose(A_0: true);
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
+		}
+
+		private void aiba()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
 		}
 	}
 	[TypeConverter(typeof(ExpandableObjectConverter))]
@@ -1024,6 +1180,14 @@ namespace ManagedUI.Interop
 			Dispose(A_0: true);
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
+		}
+
+		private void aibp()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
 		}
 	}
 }

@@ -181,6 +181,14 @@ namespace ManagedUI.Interop
       // All native work is done once Dispose(true) runs, so finalization is skipped.
       GC.SuppressFinalize(this);
     }
+
+      private void Destruct()
+      {
+          // Runs each registered property destroyer once.
+          Action destroyer = this.m_PropertyDestroyer;
+          this.m_PropertyDestroyer = null;
+          destroyer?.Invoke();
+      }
   }
 
 }

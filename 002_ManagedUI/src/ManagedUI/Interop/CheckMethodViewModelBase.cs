@@ -104,5 +104,10 @@ namespace ManagedUI.Interop
 		private readonly CheckMethodObserverHandle m_spModelObserver;
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer = null;
+
+		private void DisposeResources()
+		{
+			// Nothing native is held here.
+		}
 	}  // CheckMethodViewModelBase
 }

@@ -158,5 +158,13 @@ namespace ManagedUI.Interop
         {
             this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
+
+        private void Destroy()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

@@ -188,5 +188,13 @@ namespace ManagedUI.Interop
         }
 
         #endregion
+
+        private void DisposeModel()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

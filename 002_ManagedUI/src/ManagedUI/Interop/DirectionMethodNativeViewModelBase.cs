@@ -270,5 +270,13 @@ namespace ManagedUI.Interop
             }
         }
         #endregion
+
+        private void alcp()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

@@ -137,6 +137,11 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        private void OnDispose()
+        {
+            // Nothing native is held here.
+        }
     }
 }
 namespace JalnoNor.ViewModels

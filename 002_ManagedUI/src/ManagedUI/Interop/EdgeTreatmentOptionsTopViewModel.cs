@@ -145,6 +145,14 @@ namespace ManagedUI.Interop {
 		protected bool m_InPropertyDestroyer;
 		private bool m_IsDisposed;
 		private System.Action m_PropertyDestroyer;
+
+		private void DestroyProperties()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	}
 }
 public sealed partial class EdgeTreatmentOptionsPointer : System.IDisposable
@@ -203,6 +211,26 @@ public sealed partial class EdgeTreatmentOptionsPointer : System.IDisposable
 		GC.KeepAlive(this);
 	}
 	#endregion
+
+		private unsafe void DestroyPointer()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void FinalizePointer()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 public sealed partial class ModelObserverPointer : System.IDisposable
 	{
@@ -235,6 +263,26 @@ public sealed partial class ModelObserverPointer : System.IDisposable
 		GC.KeepAlive(this);
 	}
 	#endregion
+
+		private unsafe void DestroyPointer()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void FinalizePointer()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 public sealed partial class ValuesObserverPointer : System.IDisposable
 	{
@@ -280,6 +328,26 @@ public sealed partial class ValuesObserverPointer : System.IDisposable
 		GC.KeepAlive(this);
 	}
 	#endregion
+
+		private unsafe void DestroyPointer()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void FinalizePointer()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
 	}
 namespace ManagedUI.Interop {
 	/// <summary>

@@ -150,4 +150,12 @@ public partial class EditableViewModelBase : IViewModelBase, IDisposable
     }
     GC.KeepAlive(this);
   }
+
+   private void ReleaseModel()
+   {
+      // Runs each registered property destroyer once.
+      Action destroyer = this.m_PropertyDestroyer;
+      this.m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+   }
 }

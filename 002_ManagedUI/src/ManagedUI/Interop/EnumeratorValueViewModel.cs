@@ -531,6 +531,11 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        private void releaseNativeReferences()
+        {
+            // Nothing native is held here.
+        }
     }
 }
 
@@ -608,6 +613,26 @@ public sealed partial class NativeModelWrapper : IDisposable
     {
         Dispose(false);
     }
+
+    private unsafe void DestroyNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class NativeObserverWrapper : IDisposable
@@ -656,5 +681,25 @@ public sealed partial class NativeObserverWrapper : IDisposable
     ~NativeObserverWrapper()
     {
         Dispose(false);
+    }
+
+    private unsafe void DestroyNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

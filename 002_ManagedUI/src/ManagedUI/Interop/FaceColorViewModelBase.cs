@@ -211,5 +211,13 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
          }
       }
+
+       private void akfa()
+       {
+           // Runs each registered property destroyer once.
+           Action destroyer = this.m_PropertyDestroyer;
+           this.m_PropertyDestroyer = null;
+           destroyer?.Invoke();
+       }
    }
 }

@@ -212,6 +212,26 @@ public sealed partial class NativeModelHandle11 : IDisposable
 	}
 
 	private unsafe NativeModelStorage* pPtr;
+
+   private unsafe void DestroyNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizeNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 public sealed partial class ModelObserverHandle20 : IDisposable
@@ -241,6 +261,26 @@ public sealed partial class ModelObserverHandle20 : IDisposable
 	}
 
 	private unsafe NativeLedgerstone* pPtr;
+
+   private unsafe void DestroyNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizeNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 namespace ManagedUI.Interop
@@ -406,6 +446,14 @@ namespace ManagedUI.Interop
 			}
 			GC.KeepAlive(this);
 		}
+
+		private void DestroyProperties()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	}
 }
 
@@ -451,6 +499,26 @@ public sealed partial class EditableSubTypeEnumHandle : IDisposable
 	}
 
 	private unsafe NativeCursorA* pPtr;
+
+   private unsafe void DestroyNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizeNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 public sealed partial class SubTypeObserverHandle : IDisposable
@@ -480,6 +548,26 @@ public sealed partial class SubTypeObserverHandle : IDisposable
 	}
 
 	private unsafe NativeJetty* pPtr;
+
+   private unsafe void DestroyNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizeNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 namespace ManagedUI.Interop
@@ -648,6 +736,14 @@ namespace ManagedUI.Interop
 			}
 			GC.KeepAlive(this);
 		}
+
+		private void DestroyProperties()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	}
 }
 
@@ -686,6 +782,26 @@ public sealed partial class CollectionValueObserverHandle : IDisposable
 	}
 
 	private unsafe NativeNook* pPtr;
+
+   private unsafe void DestroyNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizeNative()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 }
 
 namespace ManagedUI.Interop

@@ -170,6 +170,14 @@ namespace ManagedUI.Interop {
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        private void OnDispose()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
     
     [TypeConverterAttribute(typeof(ExpandableObjectConverter))]
@@ -297,6 +305,14 @@ namespace ManagedUI.Interop {
             this.Dispose(true);
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
+        }
+
+        private void OnDispose()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
         }
     }
 }
@@ -542,6 +558,26 @@ public sealed partial class SolidsMoveManagerHandle : System.IDisposable {
     ~SolidsMoveManagerHandle() {
         this.Dispose(false);
     }
+
+    private unsafe void dispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void finalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class ModelObserverHandle11 : System.IDisposable {
@@ -573,5 +609,25 @@ public sealed partial class ModelObserverHandle11 : System.IDisposable {
     
     ~ModelObserverHandle11() {
         this.Dispose(false);
+    }
+
+    private unsafe void dispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void finalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

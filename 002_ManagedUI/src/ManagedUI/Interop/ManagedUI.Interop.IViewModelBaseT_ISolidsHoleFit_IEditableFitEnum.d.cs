@@ -121,6 +121,14 @@ namespace ManagedUI.Interop
 			GC.SuppressFinalize( this );
 			GC.KeepAlive( this );
 		}
+
+		private void ReleaseResources()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	} // class EditableFitEnumViewModel2
 } // namespace ManagedUI.Interop
 
@@ -171,6 +179,26 @@ public sealed unsafe partial class EditableFitEnumHandle : System.IDisposable
 		System.GC.SuppressFinalize( this );
 		System.GC.KeepAlive( this );
 	}
+
+   private unsafe void DestroyPointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizePointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 } // class EditableFitEnumHandle
 
 public sealed unsafe partial class FitEnumObserverHandle : System.IDisposable
@@ -202,4 +230,24 @@ public sealed unsafe partial class FitEnumObserverHandle : System.IDisposable
 		System.GC.SuppressFinalize( this );
 		System.GC.KeepAlive( this );
 	}
+
+   private unsafe void DestroyPointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizePointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 } // class FitEnumObserverHandle

@@ -123,6 +123,14 @@ namespace ManagedUI.Interop
 			GC.SuppressFinalize( this );
 			GC.KeepAlive( this );
 		}
+
+		private void ReleaseResources()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	} // class NativeModelViewModel8
 } // namespace ManagedUI.Interop
 
@@ -175,6 +183,26 @@ public sealed unsafe partial class SolidsHoleFitHandle : System.IDisposable
 		System.GC.SuppressFinalize( this );
 		System.GC.KeepAlive( this );
 	}
+
+   private unsafe void DestroyPointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizePointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 } // class SolidsHoleFitHandle
 
 public sealed unsafe partial class ModelObserverHandle19 : System.IDisposable
@@ -206,4 +234,24 @@ public sealed unsafe partial class ModelObserverHandle19 : System.IDisposable
 		System.GC.SuppressFinalize( this );
 		System.GC.KeepAlive( this );
 	}
+
+   private unsafe void DestroyPointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
+
+   private unsafe void FinalizePointer()
+   {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+         this.pPtr = null;
+      }
+   }
 } // class ModelObserverHandle19

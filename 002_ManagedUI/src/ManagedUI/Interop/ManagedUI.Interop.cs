@@ -146,4 +146,12 @@ public partial class ViewModelBase : IViewModelBase, IDisposable
     // Assigns a new wrapper to field; any collection already in field is not disposed here.
     field = new JalnoNor.ViewModels.SolidsHoleCustomSegmentViewModelCollection(collection);
   }
+
+   private void ReleaseModel()
+   {
+      // Runs each registered property destroyer once.
+      Action destroyer = this.m_PropertyDestroyer;
+      this.m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+   }
 }

@@ -177,5 +177,13 @@ namespace ManagedUI.Interop
             System.GC.SuppressFinalize(this);
             System.GC.KeepAlive(this);
         }
+
+        private void DestroyViewModel()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

@@ -156,5 +156,10 @@ namespace ManagedUI.Interop
         {
             field = new ViewModelProxyCollection((NativeRecord36*)collection, wrapping, option);
         }
+
+        private void DestroyNativeState()
+        {
+            // Nothing native is held here.
+        }
     }
 }

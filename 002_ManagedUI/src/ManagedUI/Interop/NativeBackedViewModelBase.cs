@@ -205,5 +205,13 @@ namespace ManagedUI.Interop
       private Action m_PropertyDestroyer;
 
       #endregion
+
+       private void ReleaseManagedResources()
+       {
+           // Runs each registered property destroyer once.
+           Action destroyer = this.m_PropertyDestroyer;
+           this.m_PropertyDestroyer = null;
+           destroyer?.Invoke();
+       }
    }
 }

@@ -206,4 +206,12 @@ public partial class NativeEditableViewModelBase : IViewModelBase, IDisposable
   private Action m_PropertyDestroyer;
 
   #endregion
+
+    private void DisposeManaged()
+    {
+        // Runs each registered property destroyer once.
+        Action destroyer = this.m_PropertyDestroyer;
+        this.m_PropertyDestroyer = null;
+        destroyer?.Invoke();
+    }
 } // end of NativeEditableViewModelBase

@@ -132,5 +132,13 @@ public partial class NativeManagerViewModel : IViewModelBase, IDisposable
 		GC.SuppressFinalize( this );
 		GC.KeepAlive( this );
 	}
+
+   private void DisposeManaged()
+   {
+      // Runs each registered property destroyer once.
+      Action destroyer = this.m_PropertyDestroyer;
+      this.m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+   }
 }
 }

@@ -54,5 +54,25 @@ namespace ManagedUI.Interop
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        private unsafe void DestroyPointer()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
+
+        private unsafe void ReleasePointer()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
     }
 }

@@ -177,5 +177,13 @@ namespace ManagedUI.Interop
             [return: MarshalAs(UnmanagedType.U1)]
             get;
         }
+
+        private void Destroy()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

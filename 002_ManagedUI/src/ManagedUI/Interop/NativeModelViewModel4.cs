@@ -211,5 +211,13 @@ namespace ManagedUI.Interop
         }
         #endregion // Methods
 
+
+        private void Dispose_Glue()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

@@ -116,5 +116,10 @@ namespace ManagedUI.Interop
 		private readonly ModelObserverHandle16 m_spModelObserver;
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer = null;
+
+		private void DisposeResources()
+		{
+			// Nothing native is held here.
+		}
 	}  // NativeModelViewModel5
 }

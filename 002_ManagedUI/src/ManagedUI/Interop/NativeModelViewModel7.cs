@@ -133,5 +133,13 @@ public partial class NativeModelViewModel7 : IViewModelBase, IDisposable
 	{
 		raise_ErrorsChanged( this, new DataErrorsChangedEventArgs( propertyName ) );
 	}
+
+   private void DisposeManaged()
+   {
+      // Runs each registered property destroyer once.
+      Action destroyer = this.m_PropertyDestroyer;
+      this.m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+   }
 }
 }

@@ -201,5 +201,13 @@ namespace ManagedUI.Interop
 
 
         #endregion // Dispose
+
+       private void OnDispose()
+       {
+          // Runs each registered property destroyer once.
+          Action destroyer = this.m_PropertyDestroyer;
+          this.m_PropertyDestroyer = null;
+          destroyer?.Invoke();
+       }
     }
 }

@@ -136,5 +136,13 @@ namespace ManagedUI.Interop
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}
+
+		private void DisposeManagedResources()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	}
 }

@@ -36,5 +36,25 @@ namespace ManagedUI.Interop
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        private unsafe void DestroyPointer()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
+
+        private unsafe void ReleasePointer()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
     }
 }

@@ -61,6 +61,26 @@ public sealed partial class NativePointerHolder : IDisposable
     {
         Dispose(false);
     }
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class CollectionObserverHandle : IDisposable
@@ -111,6 +131,26 @@ public sealed partial class CollectionObserverHandle : IDisposable
     ~CollectionObserverHandle()
     {
         Dispose(false);
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 
@@ -179,6 +219,26 @@ public sealed partial class NativeCopyHandle : IDisposable
     {
         Dispose(false);
     }
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class OperationObserverHandle : IDisposable
@@ -229,6 +289,26 @@ public sealed partial class OperationObserverHandle : IDisposable
     ~OperationObserverHandle()
     {
         Dispose(false);
+    }
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 
@@ -281,6 +361,26 @@ public sealed partial class SolidsHoleManagerHandle : IDisposable
     {
         Dispose(false);
     }
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class NativeStateHandle : IDisposable
@@ -316,6 +416,26 @@ public sealed partial class NativeStateHandle : IDisposable
     ~NativeStateHandle()
     {
         Dispose(false);
+    }
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 

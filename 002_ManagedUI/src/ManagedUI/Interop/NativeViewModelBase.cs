@@ -192,4 +192,12 @@ public partial class NativeViewModelBase : IViewModelBase, IDisposable
   private Action m_PropertyDestroyer;
 
   #endregion
+
+    private void DisposeManaged()
+    {
+        // Runs each registered property destroyer once.
+        Action destroyer = this.m_PropertyDestroyer;
+        this.m_PropertyDestroyer = null;
+        destroyer?.Invoke();
+    }
 } // end of NativeViewModelBase

@@ -154,4 +154,12 @@ public partial class NativeViewModelBase12 : IViewModelBase, IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private void ReleaseResources()
+    {
+        // Runs each registered property destroyer once.
+        Action destroyer = this.m_PropertyDestroyer;
+        this.m_PropertyDestroyer = null;
+        destroyer?.Invoke();
+    }
 }

@@ -199,6 +199,14 @@ namespace ManagedUI.Interop
             global::System.GC.KeepAlive(this);
         }
         #endregion
+
+        private void DestroyMembers()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }
 

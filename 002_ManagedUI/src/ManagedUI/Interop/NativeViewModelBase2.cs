@@ -162,5 +162,13 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        private void ReleaseResources()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

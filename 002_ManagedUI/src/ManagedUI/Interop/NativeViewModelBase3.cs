@@ -225,5 +225,13 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
          }
       }
+
+       private void akdw()
+       {
+           // Runs each registered property destroyer once.
+           Action destroyer = this.m_PropertyDestroyer;
+           this.m_PropertyDestroyer = null;
+           destroyer?.Invoke();
+       }
    }
 }

@@ -152,6 +152,14 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed = false;
 
         private Action m_PropertyDestroyer;
+
+        private void ReleaseProperties()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
     #endregion
 }

@@ -281,5 +281,13 @@ namespace ManagedUI.Interop
             }
         }
         #endregion
+
+        private void albr()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

@@ -116,5 +116,13 @@ namespace ManagedUI.Interop
         }
 
         #endregion
+
+        private void ReleaseManagedState()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

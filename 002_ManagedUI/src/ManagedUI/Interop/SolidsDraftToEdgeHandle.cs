@@ -85,6 +85,26 @@ using System.Windows;
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+        private unsafe void DisposeManaged()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
+
+        private unsafe void DisposeUnmanaged()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
     }
 
     public sealed partial class ModelObserverHandle6 : IDisposable 
@@ -116,6 +136,26 @@ using System.Windows;
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+        private unsafe void DisposeManaged()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
+
+        private unsafe void DisposeUnmanaged()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
     }
 namespace ManagedUI.Interop
 {
@@ -236,6 +276,14 @@ namespace ManagedUI.Interop
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+        private void DisposeManaged()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }
 namespace JalnoNor.ViewModels

@@ -66,6 +66,26 @@ public sealed partial class NativeModelHandle2 : System.IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void DestroyHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 public sealed partial class NativeObserverHandle : System.IDisposable
 {
@@ -92,5 +112,25 @@ public sealed partial class NativeObserverHandle : System.IDisposable
         Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
+    }
+
+    private unsafe void DestroyHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

@@ -74,6 +74,26 @@ public sealed partial class NativeWrapper : IDisposable
     /// a second time by the finalizer.
     /// </summary>
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class CollectionObserverHandle3 : IDisposable
@@ -108,6 +128,26 @@ public sealed partial class CollectionObserverHandle3 : IDisposable
    }
     private unsafe NativeLayouts.NativeBastion* pPtr;
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop
@@ -221,6 +261,26 @@ public sealed partial class SolidsHoleLibraryHandle : IDisposable
    }
     private unsafe NativeLayouts.NativeLibraryRef* pPtr;
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class ModelObserverHandle21 : IDisposable
@@ -243,6 +303,26 @@ public sealed partial class ModelObserverHandle21 : IDisposable
    }
     private unsafe NativeLayouts.NativeInglenook* pPtr;
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop
@@ -316,6 +396,14 @@ namespace ManagedUI.Interop
     private readonly ModelObserverHandle21 m_spModelObserver;
     private bool m_IsDisposed;
     private Action m_PropertyDestroyer;
+
+      private void Destruct()
+      {
+          // Runs each registered property destroyer once.
+          Action destroyer = this.m_PropertyDestroyer;
+          this.m_PropertyDestroyer = null;
+          destroyer?.Invoke();
+      }
   }
 }
 
@@ -351,6 +439,26 @@ public sealed partial class EditableLibrarySourceHandle : IDisposable
    }
     private unsafe NativeLayouts.NativeCursorB* pPtr;
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class EditableSourceObserverHandle : IDisposable
@@ -373,6 +481,26 @@ public sealed partial class EditableSourceObserverHandle : IDisposable
    }
     private unsafe NativeLayouts.NativeHelix* pPtr;
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop
@@ -432,6 +560,14 @@ namespace ManagedUI.Interop
     private readonly EditableSourceObserverHandle m_spModelObserver;
     private bool m_IsDisposed;
     private Action m_PropertyDestroyer;
+
+      private void Destruct()
+      {
+          // Runs each registered property destroyer once.
+          Action destroyer = this.m_PropertyDestroyer;
+          this.m_PropertyDestroyer = null;
+          destroyer?.Invoke();
+      }
   }
 }
 
@@ -461,6 +597,26 @@ public sealed partial class ValuesObserverHandle3 : IDisposable
    }
     private unsafe NativeLayouts.NativeJunction* pPtr;
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); GC.KeepAlive(this); }
+
+    private unsafe void Destruct()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop

@@ -51,6 +51,26 @@ public sealed partial class CounterboreStyleHandle : IDisposable
         // Suppresses the finalizer because the handle has already been destroyed.
         GC.SuppressFinalize(this);
     }
+
+    private unsafe void DestroyHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class CounterboreObserverHandle : IDisposable
@@ -81,6 +101,26 @@ public sealed partial class CounterboreObserverHandle : IDisposable
     {
         Dispose(true);
         GC.SuppressFinalize(this);
+    }
+
+    private unsafe void DestroyHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 
@@ -196,6 +236,14 @@ namespace ManagedUI.Interop
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private void ReleaseModel()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
         }
     }
 }

@@ -45,6 +45,26 @@ public sealed partial class CountersinkStyleHandle : IDisposable
         Dispose(true);
         GC.SuppressFinalize(this);
     }
+
+    private unsafe void DestroyHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class CountersinkObserverHandle : IDisposable
@@ -72,6 +92,26 @@ public sealed partial class CountersinkObserverHandle : IDisposable
     {
         Dispose(true);
         GC.SuppressFinalize(this);
+    }
+
+    private unsafe void DestroyHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 
@@ -177,6 +217,14 @@ namespace ManagedUI.Interop
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private void ReleaseModel()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
         }
     }
 }

@@ -175,5 +175,13 @@ namespace ManagedUI.Interop
 		{
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
+
+		private void OnDispose()
+		{
+			// Runs each registered property destroyer once.
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+		}
 	}
 }

@@ -57,5 +57,25 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        private unsafe void DestroyNative()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
+
+        private unsafe void FinalizeNative()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
     }
 }

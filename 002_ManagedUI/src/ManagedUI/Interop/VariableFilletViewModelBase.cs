@@ -61,6 +61,26 @@ public sealed partial class VariableFilletNativeHandle : global::System.IDisposa
         global::System.GC.SuppressFinalize(this);
         global::System.GC.KeepAlive(this);
     }
+
+    private unsafe void DestroyPointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class VariableFilletObserverHandle : global::System.IDisposable
@@ -98,6 +118,26 @@ public sealed partial class VariableFilletObserverHandle : global::System.IDispo
         this.Dispose(true);
         global::System.GC.SuppressFinalize(this);
         global::System.GC.KeepAlive(this);
+    }
+
+    private unsafe void DestroyPointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizePointer()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 
@@ -282,6 +322,14 @@ namespace ManagedUI.Interop
             global::System.GC.KeepAlive(this);
         }
         #endregion
+
+        private void DestroyMembers()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }
 

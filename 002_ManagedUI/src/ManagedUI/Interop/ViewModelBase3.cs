@@ -208,5 +208,13 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
         }
         #endregion
+
+        private void ReleaseModel()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

@@ -163,5 +163,13 @@ namespace ManagedUI.Interop
             global::System.GC.SuppressFinalize(this);
             global::System.GC.KeepAlive(this);
         }
+
+        private void OnDispose()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }

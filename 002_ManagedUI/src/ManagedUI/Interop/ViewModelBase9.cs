@@ -143,4 +143,12 @@ public partial class ViewModelBase9 : IViewModelBase, IDisposable
 	{
 		raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 	}
+
+   private void aipi()
+   {
+      // Runs each registered property destroyer once.
+      Action destroyer = this.m_PropertyDestroyer;
+      this.m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+   }
 }

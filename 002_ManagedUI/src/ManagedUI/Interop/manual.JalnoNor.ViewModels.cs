@@ -92,6 +92,14 @@ namespace ManagedUI.Interop {
         private readonly global::PushPullObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private System.Action m_PropertyDestroyer;
+
+        private void ReleaseManagedResources()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     } // class "NativeViewModelBase10"
     #endregion
 }
@@ -233,6 +241,26 @@ public sealed partial class EdgeMethodHandle : IDisposable {
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void ReleaseManagedResources()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseUnmanagedResources()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 public sealed partial class ValueObserverHandle : IDisposable {
     private unsafe NativeLayouts.NativeBlock16_18* pPtr;
@@ -253,6 +281,26 @@ public sealed partial class ValueObserverHandle : IDisposable {
         Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
+    }
+
+    private unsafe void ReleaseManagedResources()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseUnmanagedResources()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 namespace ManagedUI.Interop {
@@ -337,6 +385,14 @@ namespace ManagedUI.Interop {
         private readonly global::ValueObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private System.Action m_PropertyDestroyer;
+
+        private void ReleaseManagedResources()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     } // class "EditableViewModelBase2"
     #endregion
 }
@@ -367,6 +423,26 @@ public sealed partial class ValuesObserverHandle : IDisposable {
         Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
+    }
+
+    private unsafe void ReleaseManagedResources()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseUnmanagedResources()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }
 namespace ManagedUI.Interop {

@@ -125,6 +125,11 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        private void DestroyOnDispose()
+        {
+            // Nothing native is held here.
+        }
     }
 }
 

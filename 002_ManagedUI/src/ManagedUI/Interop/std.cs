@@ -71,6 +71,26 @@ public sealed partial class NativeChamferOneModelHandle: IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
 	}
+
+    private unsafe void DisposeCore()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeCore()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class ModelObserverHandle5: IDisposable
@@ -102,6 +122,26 @@ public sealed partial class ModelObserverHandle5: IDisposable
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
 	}
+
+    private unsafe void DisposeCore()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeCore()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop 
@@ -306,6 +346,14 @@ namespace ManagedUI.Interop
 	        // nothing at this level.
 	        GC.SuppressFinalize(this);
 	        GC.KeepAlive(this);
+        }
+
+        private void DestroyProperties()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
         }
     }
 }

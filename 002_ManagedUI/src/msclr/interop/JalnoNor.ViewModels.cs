@@ -323,6 +323,16 @@ internal static partial class Module1
         return
             (delegate*<void*>)functionPointer.ToPointer();
     }
+
+    private static void ahjp()
+    {
+        // Nothing native is held here.
+    }
+
+    private static void ahjq()
+    {
+        // Nothing native is held here.
+    }
 }
 
 namespace msclr.interop
@@ -523,6 +533,26 @@ public sealed partial class SolidEntityReferenceHandle : IDisposable
 
     // Fields
     private unsafe NativeLayouts.NativeEntityReferenceHandle* pPtr;
+
+    private unsafe void ahkm()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ahkl()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class SolidEntityObserverHandle : IDisposable
@@ -556,6 +586,26 @@ public sealed partial class SolidEntityObserverHandle : IDisposable
 
     // Fields
     private unsafe NativeLayouts.NativePier* pPtr;
+
+    private unsafe void ahko()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ahkn()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop
@@ -711,6 +761,14 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         private Action m_PropertyDestroyer;
+
+        private void ahkr()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }
 
@@ -826,6 +884,26 @@ public sealed partial class WrappingHandle : IDisposable
 
     // Fields
     private unsafe NativeLayouts.NativeBlock16_37* pPtr;
+
+    private unsafe void ahkw()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ahkv()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class CollectionObserverHandle4 : IDisposable
@@ -874,6 +952,26 @@ public sealed partial class CollectionObserverHandle4 : IDisposable
 
     // Fields
     private unsafe NativeLayouts.NativeWillow* pPtr;
+
+    private unsafe void ahky()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ahkx()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop
@@ -1059,6 +1157,26 @@ public sealed partial class InstanceReferenceHandle : IDisposable
 
     // Fields
     private unsafe NativeLayouts.NativeInstanceReferenceHandle* pPtr;
+
+    private unsafe void ahlc()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ahlb()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public sealed partial class InstanceObserverHandle : IDisposable
@@ -1092,6 +1210,26 @@ public sealed partial class InstanceObserverHandle : IDisposable
 
     // Fields
     private unsafe NativeLayouts.NativeQuoin* pPtr;
+
+    private unsafe void ahle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ahld()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 namespace ManagedUI.Interop
@@ -1241,6 +1379,14 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         private Action m_PropertyDestroyer;
+
+        private void ahlh()
+        {
+            // Runs each registered property destroyer once.
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
     }
 }
 
