@@ -32,6 +32,13 @@ namespace JalnoNor.Example
    {
       public static readonly SortedDictionary<string, Func<Dialog>> Table = new()
       {
+         ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
+         // chamfer, boolean, align, position, move
+         // hole, hole axis, find holes
+         // fillets
+         // extrude, revolve, loft, sweep, from surfaces, thicken, shell
+         // draft, push-pull, remove faces, repair, modify feature
+         // pattern, split, trim, disassemble, add history, wireframe
       };
 
       static Func<Dialog> On<T>(Func<nint, object> open) where T : unmanaged => () =>

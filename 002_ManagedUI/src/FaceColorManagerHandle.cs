@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 public sealed partial class FaceColorManagerHandle : IDisposable
 {
    /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe FaceColorManagerHandle(void* p)
+   {
+      this.pPtr = (NativeLayouts.FaceColorManagerNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
+   /// <summary>
    /// Points at native memory whose first field holds the face colour manager interface pointer.
    /// </summary>
    private unsafe NativeLayouts.FaceColorManagerNative* pPtr;

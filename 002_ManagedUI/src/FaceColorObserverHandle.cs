@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 public sealed partial class FaceColorObserverHandle : IDisposable
 {
    /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe FaceColorObserverHandle(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeEntablature*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
+   /// <summary>
    /// Native pointer released only through reset and Dispose.
    /// </summary>
    private unsafe NativeLayouts.NativeEntablature* pPtr;

@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeCollectionObserverHandle : IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeCollectionObserverHandle(void* p)
+  {
+     this.pPtr = (NativeLayouts.NativeYarrow*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   private unsafe NativeLayouts.NativeYarrow* pPtr;
 
   /// <summary>

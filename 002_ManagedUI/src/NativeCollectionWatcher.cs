@@ -8,6 +8,15 @@ using System.Runtime.InteropServices;
 /// </summary>
 public sealed class NativeCollectionWatcher : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeCollectionWatcher(void* p)
+	{
+		this.pPtr = (NativeLayouts.NativeDonjon*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe NativeLayouts.NativeDonjon* pPtr;
 
 	~NativeCollectionWatcher()

@@ -15,10 +15,10 @@ internal partial class Module1
       return NativeMemory.AllocZeroed((nuint)p0);
    }
 
-   internal static unsafe NativeLayouts.NativeBlock16_38* ConstructNativeBlock(void* p0, void* p1 = null, void* p2 = null)
+   internal static unsafe T* ConstructNativeBlock<T>(T* p0, void* p1 = null, void* p2 = null) where T : unmanaged
    {
       *(void**)p0 = p1;
-      return (NativeLayouts.NativeBlock16_38*)p0;
+      return p0;
    }
 
    internal static unsafe NativeBlock16_43* ConstructNativeCopy(void* p0, void* p1 = null)
@@ -1252,6 +1252,36 @@ internal static unsafe partial class NativeMethods
 
 internal static unsafe partial class NativeModule
 {
+   internal static unsafe void DetachObserver(void* p0)
+   {
+      if (p0 != null)
+         *(void**)p0 = null;
+   }
+
+   internal static unsafe void ReleaseModelObserver(void* p0)
+   {
+      if (p0 != null)
+         *(void**)p0 = null;
+   }
+
+   internal static unsafe void ReleaseTaperStyleNativeHandle(void* p0)
+   {
+      if (p0 != null)
+         *(void**)p0 = null;
+   }
+
+   internal static unsafe void ReleaseValueCollectionObserver(void* p0)
+   {
+      if (p0 != null)
+         *(void**)p0 = null;
+   }
+
+   internal static unsafe void ReleaseSetByEnumHandle(void* p0)
+   {
+      if (p0 != null)
+         *(void**)p0 = null;
+   }
+
    internal static unsafe void ReleaseFilletTypeValuesObserver(void* p0)
    {
       if (p0 != null)
@@ -1399,5 +1429,206 @@ internal static unsafe partial class kernelCast
    {
       if (p0 != null)
          *(void**)p0 = null;
+   }
+}
+
+// Calls inside Module1 that assign one native record to another, or destroy one.
+internal partial class Module1
+{
+   internal static unsafe void DestroyHoleCore(void* p0)
+   {
+      if (p0 != null)
+         *(void**)p0 = null;
+   }
+
+   internal static unsafe void adau(void* p0)
+   {
+      if (p0 != null)
+         *(void**)p0 = null;
+   }
+
+   internal static unsafe void adje(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjf(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjg(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjh(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adji(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjj(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjk(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjl(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjm(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjn(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjo(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjp(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjq(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjr(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjs(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjt(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adju(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjv(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjw(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjx(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjy(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adjz(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adka(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adkb(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adkc(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void adkd(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agto(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agbq(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agbr(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agdz(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agea(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void aggk(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void aggl(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agiu(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agiv(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void agle(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
+   }
+
+   internal static unsafe void aglf(void* p0, void* p1)
+   {
+      *(void**)p0 = *(void**)p1;
    }
 }

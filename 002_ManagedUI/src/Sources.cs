@@ -185,6 +185,15 @@ public sealed partial class ModelObserverHandle16 : IDisposable
 
 public sealed partial class CollectionObserverHandle2 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CollectionObserverHandle2(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeXenon*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private NativeLayouts.NativeXenon* pPtr;
 
     /// <summary>

@@ -39,6 +39,12 @@ public unsafe struct IObservableModelProxy
 public unsafe struct IRotatedSolidDialog
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
 }
 
 public unsafe struct ISolidEntityReference
@@ -114,6 +120,14 @@ public unsafe struct ISolidsChamferTwoDistanceManager
 public unsafe struct ISolidsChangeFaceColorManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectColorCommand() => StandInHost.Call(Self, nameof(OnSelectColorCommand));
 }
 
 public unsafe struct ISolidsCircularPatternManager

@@ -49,6 +49,20 @@ namespace JalnoNor.ViewModels
         }
         #endregion
     
+        private readonly unsafe IRotatedSolidDialog* m_pDialog;
+
+        /// <summary>
+        /// The native dialog, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref IRotatedSolidDialog NativeModel => ref *m_pDialog;
+
+        /// <summary>
+        /// For a derived dialog that has no rotated-solid dialog of its own.
+        /// </summary>
+        protected ColorDialogViewModel()
+        {
+        }
+
         /// <summary>
         /// Constructor.
         /// </summary>
@@ -56,6 +70,8 @@ namespace JalnoNor.ViewModels
         public unsafe ColorDialogViewModel(IRotatedSolidDialog* pNativeModel )
             : base(  )
         {
+            m_pDialog = pNativeModel;
+
             // OK, Cancel and Help each forward straight to the matching handler on the native
             // model.
             m_OKCommand = new DelegateCommand( 

@@ -25,6 +25,18 @@ namespace JalnoNor.ViewModels
 
       private ICommand m_HelpCommand;
       
+      public unsafe FaceColorDialogViewModel(ISolidsChangeFaceColorManager* pNativeModel)
+         : base(pNativeModel)
+      {
+         // OK, Cancel and Help each forward straight to the native manager.
+         this.m_OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+         this.m_CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+         this.m_HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+         this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+         this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+         this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+      }
+
       // PROPERTIES
       [DisplayName("OKCommand")]
       public ICommand OKCommand

@@ -892,7 +892,7 @@ namespace ManagedUI.Interop
 		private void ahyz()
 		{
 			// Runs each registered property destroyer once.
-			Action destroyer = this.m_PropertyDestroyer;
+			System.Action destroyer = this.m_PropertyDestroyer;
 			this.m_PropertyDestroyer = null;
 			destroyer?.Invoke();
 		}
@@ -1036,7 +1036,7 @@ namespace ManagedUI.Interop
 		private void aiba()
 		{
 			// Runs each registered property destroyer once.
-			Action destroyer = this.m_PropertyDestroyer;
+			System.Action destroyer = this.m_PropertyDestroyer;
 			this.m_PropertyDestroyer = null;
 			destroyer?.Invoke();
 		}
@@ -1185,7 +1185,7 @@ namespace ManagedUI.Interop
 		private void aibp()
 		{
 			// Runs each registered property destroyer once.
-			Action destroyer = this.m_PropertyDestroyer;
+			System.Action destroyer = this.m_PropertyDestroyer;
 			this.m_PropertyDestroyer = null;
 			destroyer?.Invoke();
 		}

@@ -290,5 +290,29 @@ namespace JalnoNor.ViewModels
 		#endregion
 
 
+
+		private AlignmentMode m_AlignBodiesBy;
+
+		public AlignmentMode AlignBodiesBy
+		{
+			get { return m_AlignBodiesBy; }
+			set
+			{
+				m_AlignBodiesBy = value;
+				RaisePropertyChanged("AlignBodiesBy");
+			}
+		}
+
+		private ResultMethod m_CreateResultBy;
+
+		public ResultMethod CreateResultBy
+		{
+			get { return m_CreateResultBy; }
+			set
+			{
+				m_CreateResultBy = value;
+				RaisePropertyChanged("CreateResultBy");
+			}
+		}
 	}
 }

@@ -513,5 +513,29 @@ namespace JalnoNor.ViewModels
 				base.Dispose( disposing );
 			}
 		} // Dispose
+
+		private AlignToPlaneMode m_DefineAlignToPlaneBy;
+
+		public AlignToPlaneMode DefineAlignToPlaneBy
+		{
+			get { return m_DefineAlignToPlaneBy; }
+			set
+			{
+				m_DefineAlignToPlaneBy = value;
+				RaisePropertyChanged("DefineAlignToPlaneBy");
+			}
+		}
+
+		private RectangularOriginType m_RectangularOrigin;
+
+		public RectangularOriginType RectangularOrigin
+		{
+			get { return m_RectangularOrigin; }
+			set
+			{
+				m_RectangularOrigin = value;
+				RaisePropertyChanged("RectangularOrigin");
+			}
+		}
 	} // class SolidsAlignToPlaneManagerViewModel
 } // namespace JalnoNor.ViewModels

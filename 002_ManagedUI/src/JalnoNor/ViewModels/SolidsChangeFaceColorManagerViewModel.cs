@@ -61,6 +61,13 @@ namespace JalnoNor.ViewModels
             // The command parameter is typed int, so the bound CommandParameter must convert to an
             // int for execution to reach OperationType.
             m_SetOperationTypeCommand = new DelegateCommand<int>((value) => OnSetOperationTypeCommand(value));
+
+            m_FaceColor = new ManagedUI.Interop.EditableColorViewModel();
+
+            RegisterPropertyDestroyer(DestroyOKNewCommandProperty);
+            RegisterPropertyDestroyer(DestroySetOperationTypeCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+            RegisterPropertyDestroyer(DestroyFaceColorProperty);
         }
 
         #region OKNewCommand Property
@@ -150,6 +157,12 @@ namespace JalnoNor.ViewModels
         #region FaceColor Property
         private ManagedUI.Interop.EditableColorViewModel m_FaceColor = null;
 
+        [DisplayName("FaceColor")]
+        public ManagedUI.Interop.EditableColorViewModel FaceColor
+        {
+            get { return m_FaceColor; }
+        }
+
         private void DestroyFaceColorProperty()
         {
             m_InPropertyDestroyer = true;
@@ -174,6 +187,18 @@ namespace JalnoNor.ViewModels
         private void OnSetOperationTypeCommand(int value)
         {
             this.OperationType = value;
+        }
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set
+            {
+                m_OperationType = value;
+                RaisePropertyChanged("OperationType");
+            }
         }
     }
 }

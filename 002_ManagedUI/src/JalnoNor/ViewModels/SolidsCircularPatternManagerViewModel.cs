@@ -480,5 +480,29 @@ namespace JalnoNor.ViewModels {
     					}
 			}
 		}
+
+		private int m_Distribution;
+
+		public int Distribution
+		{
+			get { return m_Distribution; }
+			set
+			{
+				m_Distribution = value;
+				RaisePropertyChanged("Distribution");
+			}
+		}
+
+		private int m_OperationType;
+
+		public int OperationType
+		{
+			get { return m_OperationType; }
+			set
+			{
+				m_OperationType = value;
+				RaisePropertyChanged("OperationType");
+			}
+		}
 	}
 }

@@ -85,7 +85,7 @@ namespace JalnoNor.ViewModels
                 }
                 finally
                 {
-                    base.Dispose(disposing: true);
+                    base.Dispose(true);
                 }
             }
             else
@@ -97,7 +97,7 @@ namespace JalnoNor.ViewModels
                 }
                 finally
                 {
-                    base.Dispose(disposing: false);
+                    base.Dispose(false);
                 }
             }
         }
@@ -445,6 +445,52 @@ namespace JalnoNor.ViewModels
             // LevelIncrementStrategy member name or Enum.Parse throws.
             IncrementLevelsBy = (LevelIncrementStrategy)Enum.Parse(LevelIncrementStrategy.BySolidBody.GetType(), value);
             GC.KeepAlive(this);
+        }
+
+        public EditableBoolViewModel IncrementLevelNumbers
+        {
+            get { return m_IncrementLevelNumbers; }
+        }
+
+        private LevelIncrementStrategy m_IncrementLevelsBy;
+
+        public LevelIncrementStrategy IncrementLevelsBy
+        {
+            get { return m_IncrementLevelsBy; }
+            set
+            {
+                m_IncrementLevelsBy = value;
+                RaisePropertyChanged("IncrementLevelsBy");
+            }
+        }
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set
+            {
+                m_OperationType = value;
+                RaisePropertyChanged("OperationType");
+            }
+        }
+
+        private PlacementStrategy m_PlacementBy;
+
+        public PlacementStrategy PlacementBy
+        {
+            get { return m_PlacementBy; }
+            set
+            {
+                m_PlacementBy = value;
+                RaisePropertyChanged("PlacementBy");
+            }
+        }
+
+        public EditableBoolViewModel UseLevels
+        {
+            get { return m_UseLevels; }
         }
     }
 }

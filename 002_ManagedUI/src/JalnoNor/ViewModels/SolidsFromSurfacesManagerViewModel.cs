@@ -382,5 +382,17 @@ namespace JalnoNor.ViewModels
             }
         }
         #endregion
+
+        private int m_OriginalSurface;
+
+        public int OriginalSurface
+        {
+            get { return m_OriginalSurface; }
+            set
+            {
+                m_OriginalSurface = value;
+                RaisePropertyChanged("OriginalSurface");
+            }
+        }
     }
 }

@@ -504,5 +504,41 @@ namespace JalnoNor.ViewModels
             Cplane = 1,
             Axis = 2,
         }
+
+        private int m_CirclesLocation;
+
+        public int CirclesLocation
+        {
+            get { return m_CirclesLocation; }
+            set
+            {
+                m_CirclesLocation = value;
+                RaisePropertyChanged("CirclesLocation");
+            }
+        }
+
+        private OperationType m_DefineOperationBy;
+
+        public OperationType DefineOperationBy
+        {
+            get { return m_DefineOperationBy; }
+            set
+            {
+                m_DefineOperationBy = value;
+                RaisePropertyChanged("DefineOperationBy");
+            }
+        }
+
+        private int m_PointsLocation;
+
+        public int PointsLocation
+        {
+            get { return m_PointsLocation; }
+            set
+            {
+                m_PointsLocation = value;
+                RaisePropertyChanged("PointsLocation");
+            }
+        }
     }
 }

@@ -217,6 +217,8 @@ namespace JalnoNor.ViewModels
             }
         }
 
+        private ViewModelCollection m_SegmentStyles;
+
         public ViewModelCollection SegmentStyles
         {
             get

@@ -419,5 +419,17 @@ namespace JalnoNor.ViewModels {
                 base.Dispose(false);
             }
         }
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set
+            {
+                m_OperationType = value;
+                RaisePropertyChanged("OperationType");
+            }
+        }
     }
 }

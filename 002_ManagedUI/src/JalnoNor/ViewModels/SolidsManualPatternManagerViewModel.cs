@@ -450,5 +450,17 @@ namespace JalnoNor.ViewModels {
             OperationType = value;
         }
         #endregion Functions
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set
+            {
+                m_OperationType = value;
+                RaisePropertyChanged("OperationType");
+            }
+        }
     }
 }

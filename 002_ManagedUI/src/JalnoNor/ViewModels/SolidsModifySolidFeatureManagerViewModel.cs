@@ -96,5 +96,17 @@ namespace JalnoNor.ViewModels {
                 }
             }
         }
+
+        private int m_FeatureOption;
+
+        public int FeatureOption
+        {
+            get { return m_FeatureOption; }
+            set
+            {
+                m_FeatureOption = value;
+                RaisePropertyChanged("FeatureOption");
+            }
+        }
     }
 }

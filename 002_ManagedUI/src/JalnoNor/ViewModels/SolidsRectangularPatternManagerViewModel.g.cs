@@ -590,5 +590,17 @@ namespace JalnoNor.ViewModels
                 }
             }
         }
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set
+            {
+                m_OperationType = value;
+                RaisePropertyChanged("OperationType");
+            }
+        }
     }
 }

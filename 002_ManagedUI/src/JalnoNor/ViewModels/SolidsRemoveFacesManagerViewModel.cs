@@ -279,5 +279,17 @@ namespace JalnoNor.ViewModels
 				base.Dispose(false);
 			}
 		}
+
+		private int m_OriginalSolid;
+
+		public int OriginalSolid
+		{
+			get { return m_OriginalSolid; }
+			set
+			{
+				m_OriginalSolid = value;
+				RaisePropertyChanged("OriginalSolid");
+			}
+		}
 	}
 }

@@ -457,5 +457,29 @@ namespace JalnoNor.ViewModels {
                 }
             }
         }
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set
+            {
+                m_OperationType = value;
+                RaisePropertyChanged("OperationType");
+            }
+        }
+
+        private int m_ThinWallDirection;
+
+        public int ThinWallDirection
+        {
+            get { return m_ThinWallDirection; }
+            set
+            {
+                m_ThinWallDirection = value;
+                RaisePropertyChanged("ThinWallDirection");
+            }
+        }
     }
 }

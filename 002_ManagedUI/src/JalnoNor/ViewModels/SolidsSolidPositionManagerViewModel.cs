@@ -439,6 +439,18 @@ namespace JalnoNor.ViewModels
                 base.Dispose(false);
             }
         }
+
+        private ResultMethod m_CreateResultBy;
+
+        public ResultMethod CreateResultBy
+        {
+            get { return m_CreateResultBy; }
+            set
+            {
+                m_CreateResultBy = value;
+                RaisePropertyChanged("CreateResultBy");
+            }
+        }
     }
 
 }

@@ -457,4 +457,16 @@ public partial class SolidsSweepClassicManagerViewModel : DialogViewModel3
             RaisePropertyChanged("EnableCutBoss");
         }
     }
+
+   private int m_OperationType;
+
+   public int OperationType
+   {
+      get { return m_OperationType; }
+      set
+      {
+         m_OperationType = value;
+         RaisePropertyChanged("OperationType");
+      }
+   }
 }

@@ -1353,5 +1353,32 @@ namespace JalnoNor.ViewModels {
 			}
 		} // OnDirectionLockingValuePropertyChanged
 
+
+		public EditableIntViewModel Alignment
+		{
+			get { return m_Alignment; }
+		}
+
+		public EditableIntViewModel DirectionLocking
+		{
+			get { return m_DirectionLocking; }
+		}
+
+		private int m_OperationType;
+
+		public int OperationType
+		{
+			get { return m_OperationType; }
+			set
+			{
+				m_OperationType = value;
+				RaisePropertyChanged("OperationType");
+			}
+		}
+
+		public EditableIntViewModel TwistType
+		{
+			get { return m_TwistType; }
+		}
 	} // SolidsSweepManagerViewModel
 } // JalnoNor.ViewModels

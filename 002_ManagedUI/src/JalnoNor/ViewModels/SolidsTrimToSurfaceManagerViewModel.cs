@@ -35,6 +35,11 @@ namespace JalnoNor.ViewModels
         private global::ManagedUI.Interop.EditableBoolViewModel m_Preview;
         private global::ManagedUI.Interop.EditableBoolViewModel m_SplitSolid;
         private global::ManagedUI.Interop.EditableIntViewModel m_TrimmedSurfaceOption;
+
+        public global::ManagedUI.Interop.EditableIntViewModel TrimmedSurfaceOption
+        {
+            get { return m_TrimmedSurfaceOption; }
+        }
         private global::ManagedUI.Interop.EditableStringViewModel m_Name;
         private global::ManagedUI.Interop.EditableStringViewModel m_SurfaceName;
         private global::ManagedUI.Interop.EditableBoolViewModel m_DoNotCreateModelHistory;

@@ -549,5 +549,17 @@ namespace JalnoNor.ViewModels
                 }
             }
         }
+
+        private int m_FlowType;
+
+        public int FlowType
+        {
+            get { return m_FlowType; }
+            set
+            {
+                m_FlowType = value;
+                RaisePropertyChanged("FlowType");
+            }
+        }
     }
 }

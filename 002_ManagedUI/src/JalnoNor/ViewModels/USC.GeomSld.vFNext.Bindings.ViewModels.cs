@@ -211,5 +211,41 @@ namespace JalnoNor.ViewModels {
                 }
             }
         }
+
+        private int m_EntityMode;
+
+        public int EntityMode
+        {
+            get { return m_EntityMode; }
+            set
+            {
+                m_EntityMode = value;
+                RaisePropertyChanged("EntityMode");
+            }
+        }
+
+        private int m_GrowMethod;
+
+        public int GrowMethod
+        {
+            get { return m_GrowMethod; }
+            set
+            {
+                m_GrowMethod = value;
+                RaisePropertyChanged("GrowMethod");
+            }
+        }
+
+        private int m_StepMethod;
+
+        public int StepMethod
+        {
+            get { return m_StepMethod; }
+            set
+            {
+                m_StepMethod = value;
+                RaisePropertyChanged("StepMethod");
+            }
+        }
     }
 }

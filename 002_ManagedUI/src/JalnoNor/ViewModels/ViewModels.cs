@@ -653,6 +653,21 @@ namespace JalnoNor.ViewModels
         }
 
         #endregion
+
+        public EditableIntViewModel Direction
+        {
+            get { return m_Direction; }
+        }
+
+        public EditableDoubleViewModel Direction1Thickness
+        {
+            get { return m_Direction1Thickness; }
+        }
+
+        public EditableDoubleViewModel Direction2Thickness
+        {
+            get { return m_Direction2Thickness; }
+        }
     }
 }
 namespace ManagedUI.Interop
@@ -839,7 +854,7 @@ namespace ManagedUI.Interop
         private void ReleaseManagedResources()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }
@@ -1174,7 +1189,7 @@ namespace ManagedUI.Interop
         private void ReleaseManagedResources()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }

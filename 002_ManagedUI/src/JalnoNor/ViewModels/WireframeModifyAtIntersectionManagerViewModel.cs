@@ -577,5 +577,17 @@ namespace JalnoNor.ViewModels
     }
 
 #endregion // EntityReferences Property
+
+        private ModifyAction m_ModifyBy;
+
+        public ModifyAction ModifyBy
+        {
+            get { return m_ModifyBy; }
+            set
+            {
+                m_ModifyBy = value;
+                RaisePropertyChanged("ModifyBy");
+            }
+        }
     }
 }

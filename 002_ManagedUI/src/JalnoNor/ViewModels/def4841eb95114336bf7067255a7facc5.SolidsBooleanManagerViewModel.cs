@@ -497,6 +497,18 @@ namespace JalnoNor.ViewModels
     }
 
     #endregion
+
+      private Int32 m_OperationType;
+
+      public Int32 OperationType
+      {
+          get { return m_OperationType; }
+          set
+          {
+              m_OperationType = value;
+              RaisePropertyChanged("OperationType");
+          }
+      }
   }
 
 }

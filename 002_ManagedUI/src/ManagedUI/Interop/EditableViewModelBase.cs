@@ -154,7 +154,7 @@ public partial class EditableViewModelBase : IViewModelBase, IDisposable
    private void ReleaseModel()
    {
       // Runs each registered property destroyer once.
-      Action destroyer = this.m_PropertyDestroyer;
+      System.Action destroyer = this.m_PropertyDestroyer;
       this.m_PropertyDestroyer = null;
       destroyer?.Invoke();
    }

@@ -49,6 +49,17 @@ namespace ManagedUI.Interop
       /// </summary>
       private Action m_PropertyDestroyer;
 
+      public unsafe FaceColorViewModelBase(ISolidsChangeFaceColorManager* pNativeModel)
+      {
+         this.m_spNativeModel = new FaceColorManagerHandle(pNativeModel);
+         this.m_spModelObserver = new FaceColorObserverHandle(null);
+      }
+
+      /// <summary>
+      /// The native manager, for calls such as NativeModel.OnOKCommand().
+      /// </summary>
+      protected unsafe ref ISolidsChangeFaceColorManager NativeModel => ref *this.RawNativeModel;
+
       public virtual event PropertyChangedEventHandler PropertyChanged
       {
          // Locks on this so concurrent subscriptions do not overwrite each other.
@@ -215,7 +226,7 @@ namespace ManagedUI.Interop
        private void akfa()
        {
            // Runs each registered property destroyer once.
-           Action destroyer = this.m_PropertyDestroyer;
+           System.Action destroyer = this.m_PropertyDestroyer;
            this.m_PropertyDestroyer = null;
            destroyer?.Invoke();
        }

@@ -318,26 +318,22 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
         }
 
-        private void GetHasErrors()
+        private bool GetHasErrors()
         {
-            // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
-            this.m_PropertyDestroyer = null;
-            destroyer?.Invoke();
+            // These models have no errors.
+            return false;
         }
 
-        private void GetIsInvalid()
+        private bool GetIsInvalid()
         {
-            // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
-            this.m_PropertyDestroyer = null;
-            destroyer?.Invoke();
+            // These models have no errors.
+            return false;
         }
 
         private void CleanupManagedObjects()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }

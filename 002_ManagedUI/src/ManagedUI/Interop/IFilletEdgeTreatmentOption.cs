@@ -322,7 +322,7 @@ namespace ManagedUI.Interop
         private void CleanupManagedObjects()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }

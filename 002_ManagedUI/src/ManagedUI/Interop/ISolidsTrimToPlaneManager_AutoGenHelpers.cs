@@ -269,7 +269,7 @@ namespace ManagedUI.Interop
         private void amlx()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }
@@ -742,6 +742,18 @@ namespace JalnoNor.ViewModels
             Entities = 1,
             DynamicPlane = 2,
             NamedPlane = 3,
+        }
+
+        private SelectMethod m_DefineSelectMethodAs;
+
+        public SelectMethod DefineSelectMethodAs
+        {
+            get { return m_DefineSelectMethodAs; }
+            set
+            {
+                m_DefineSelectMethodAs = value;
+                RaisePropertyChanged("DefineSelectMethodAs");
+            }
         }
     }
 

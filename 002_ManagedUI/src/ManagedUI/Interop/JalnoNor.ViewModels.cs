@@ -19,6 +19,22 @@ namespace ManagedUI.Interop
 	public partial class SolidsHolePresetCollectionBase : ReadOnlyObservableCollection<SolidsHolePresetViewModel>, IDisposable
 	{
 		/// <summary>
+		/// Wraps the native collection; its items come from the native side as they are added.
+		/// </summary>
+		unsafe public SolidsHolePresetCollectionBase(NativeRecord35* input)
+			: this(input, null, 0)
+		{
+		}
+
+		unsafe public SolidsHolePresetCollectionBase(NativeRecord35* input, ProxyWrapping wrapping, int unused)
+			: base(new System.Collections.ObjectModel.ObservableCollection<SolidsHolePresetViewModel>())
+		{
+			m_ProxyWrapping = wrapping;
+			m_spWrapping = new NativeWrappingReference((NativeLayouts.NativeBlockA*)input);
+			m_spCollectionObserver = new NativeCollectionWatcher(null);
+		}
+
+		/// <summary>
 		/// Teardown order is child view models, then the collection observer, then the wrapping
 		/// reference. Each step sits in a nested finally, so a throw from an earlier step still
 		/// lets the later handles be disposed. The finalizer path (disposing false) only calls
@@ -450,7 +466,7 @@ namespace ManagedUI.Interop
 		private void DestroyProperties()
 		{
 			// Runs each registered property destroyer once.
-			Action destroyer = this.m_PropertyDestroyer;
+			System.Action destroyer = this.m_PropertyDestroyer;
 			this.m_PropertyDestroyer = null;
 			destroyer?.Invoke();
 		}
@@ -740,7 +756,7 @@ namespace ManagedUI.Interop
 		private void DestroyProperties()
 		{
 			// Runs each registered property destroyer once.
-			Action destroyer = this.m_PropertyDestroyer;
+			System.Action destroyer = this.m_PropertyDestroyer;
 			this.m_PropertyDestroyer = null;
 			destroyer?.Invoke();
 		}

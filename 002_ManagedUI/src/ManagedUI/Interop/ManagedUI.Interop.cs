@@ -150,7 +150,7 @@ public partial class ViewModelBase : IViewModelBase, IDisposable
    private void ReleaseModel()
    {
       // Runs each registered property destroyer once.
-      Action destroyer = this.m_PropertyDestroyer;
+      System.Action destroyer = this.m_PropertyDestroyer;
       this.m_PropertyDestroyer = null;
       destroyer?.Invoke();
    }

@@ -136,7 +136,7 @@ public partial class NativeManagerViewModel : IViewModelBase, IDisposable
    private void DisposeManaged()
    {
       // Runs each registered property destroyer once.
-      Action destroyer = this.m_PropertyDestroyer;
+      System.Action destroyer = this.m_PropertyDestroyer;
       this.m_PropertyDestroyer = null;
       destroyer?.Invoke();
    }

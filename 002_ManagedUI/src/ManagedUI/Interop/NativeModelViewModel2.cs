@@ -113,7 +113,7 @@ namespace ManagedUI.Interop {
         [BrowsableAttribute(false)]
         public unsafe global::ISolidsLoftManager* RawNativeModel {
             get {
-                  global::ISolidsLoftManager* RetVal = this.m_spNativeModel.get();
+                  global::ISolidsLoftManager* RetVal = this.m_spNativeModel.GetNativeModel();
                 GC.KeepAlive(this);
                 return RetVal;
             }
@@ -166,7 +166,7 @@ namespace ManagedUI.Interop {
         private void OnDispose()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }

@@ -190,7 +190,7 @@ namespace ManagedUI.Interop
 		private void amqb()
 		{
 			// Runs each registered property destroyer once.
-			Action destroyer = this.m_PropertyDestroyer;
+			System.Action destroyer = this.m_PropertyDestroyer;
 			this.m_PropertyDestroyer = null;
 			destroyer?.Invoke();
 		}
@@ -880,7 +880,7 @@ namespace ManagedUI.Interop
 		private void amqs()
 		{
 			// Runs each registered property destroyer once.
-			Action destroyer = this.m_PropertyDestroyer;
+			System.Action destroyer = this.m_PropertyDestroyer;
 			this.m_PropertyDestroyer = null;
 			destroyer?.Invoke();
 		}

@@ -11,6 +11,15 @@ using NativeLayouts;
 public sealed partial class NativePointerHolder : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativePointerHolder(void* p)
+    {
+        this.pPtr = (NativeBlock16_46*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// This points to a native block whose first field holds the wrapped pointer; GetPointer
     /// dereferences it.
     /// </summary>
@@ -85,6 +94,15 @@ public sealed partial class NativePointerHolder : IDisposable
 
 public sealed partial class CollectionObserverHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CollectionObserverHandle(void* p)
+    {
+        this.pPtr = (NativeEclipse*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeEclipse* pPtr;
 
     public unsafe CollectionObserver2* GetPointer()
@@ -243,6 +261,15 @@ public sealed partial class NativeCopyHandle : IDisposable
 
 public sealed partial class OperationObserverHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe OperationObserverHandle(void* p)
+    {
+        this.pPtr = (NativeCalyx*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeCalyx* pPtr;
 
     public unsafe OperationCollectionObserver* GetPointer()
@@ -443,6 +470,22 @@ namespace ManagedUI.Interop
 {
     public partial class ViewModelProxyCollection : ReadOnlyObservableCollection<IViewModelBase>, IDisposable
     {
+        /// <summary>
+        /// Wraps the native collection; its items come from the native side as they are added.
+        /// </summary>
+        unsafe public ViewModelProxyCollection(NativeRecord36* input)
+            : this(input, null, 0)
+        {
+        }
+
+        unsafe public ViewModelProxyCollection(NativeRecord36* input, ProxyWrapping wrapping, int unused)
+            : base(new System.Collections.ObjectModel.ObservableCollection<IViewModelBase>())
+        {
+            m_ProxyWrapping = wrapping;
+            m_spWrapping = new NativePointerHolder(input);
+            m_spCollectionObserver = new CollectionObserverHandle(null);
+        }
+
         private bool m_IsDisposed;
         private ViewModelProxyCollection.ProxyWrapping m_ProxyWrapping;
         private readonly NativePointerHolder m_spWrapping;
@@ -546,6 +589,22 @@ namespace ManagedUI.Interop
 
     public partial class SolidsHoleOperationCollectionBase : ReadOnlyObservableCollection<SolidsHoleOperationViewModel>, IDisposable
     {
+        /// <summary>
+        /// Wraps the native collection; its items come from the native side as they are added.
+        /// </summary>
+        unsafe public SolidsHoleOperationCollectionBase(NativeRecord34* input)
+            : this(input, null, 0)
+        {
+        }
+
+        unsafe public SolidsHoleOperationCollectionBase(NativeRecord34* input, ProxyWrapping wrapping, int unused)
+            : base(new System.Collections.ObjectModel.ObservableCollection<SolidsHoleOperationViewModel>())
+        {
+            m_ProxyWrapping = wrapping;
+            m_spWrapping = new NativeCopyHandle((NativeCopySource*)input);
+            m_spCollectionObserver = new OperationObserverHandle(null);
+        }
+
         private bool m_IsDisposed;
         private SolidsHoleOperationCollectionBase.ProxyWrapping m_ProxyWrapping;
         private readonly NativeCopyHandle m_spWrapping;

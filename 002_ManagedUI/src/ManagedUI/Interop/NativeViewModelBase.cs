@@ -196,7 +196,7 @@ public partial class NativeViewModelBase : IViewModelBase, IDisposable
     private void DisposeManaged()
     {
         // Runs each registered property destroyer once.
-        Action destroyer = this.m_PropertyDestroyer;
+        System.Action destroyer = this.m_PropertyDestroyer;
         this.m_PropertyDestroyer = null;
         destroyer?.Invoke();
     }

@@ -158,7 +158,7 @@ public partial class NativeViewModelBase12 : IViewModelBase, IDisposable
     private void ReleaseResources()
     {
         // Runs each registered property destroyer once.
-        Action destroyer = this.m_PropertyDestroyer;
+        System.Action destroyer = this.m_PropertyDestroyer;
         this.m_PropertyDestroyer = null;
         destroyer?.Invoke();
     }

@@ -166,7 +166,7 @@ namespace ManagedUI.Interop
         private void ReleaseResources()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }

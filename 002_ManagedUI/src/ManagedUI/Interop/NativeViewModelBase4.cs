@@ -119,7 +119,7 @@ namespace ManagedUI.Interop
             }
         }
 
-        protected readonly NativeModelHandle m_spNativeModel;   // ATL Smart Pointer
+        protected readonly global::NativeModelHandle m_spNativeModel;   // ATL Smart Pointer
         protected unsafe IObservableModelProxy* m_pModelProxy;
         
         // Administrative variables
@@ -156,7 +156,7 @@ namespace ManagedUI.Interop
         private void ReleaseProperties()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }

@@ -11,6 +11,22 @@ namespace ManagedUI.Interop;
 /// </summary>
 public class SegmentViewModelCollectionBase : System.Collections.ObjectModel.ReadOnlyObservableCollection<JalnoNor.ViewModels.SolidsHoleCustomSegmentViewModel>, IDisposable
 {
+  /// <summary>
+  /// Wraps the native collection; its items come from the native side as they are added.
+  /// </summary>
+  unsafe public SegmentViewModelCollectionBase(NativeRecord30* input)
+      : this(input, null, 0)
+  {
+  }
+
+  unsafe public SegmentViewModelCollectionBase(NativeRecord30* input, ProxyWrapping wrapping, int unused)
+      : base(new System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleCustomSegmentViewModel>())
+  {
+      m_ProxyWrapping = wrapping;
+      m_spWrapping = new NativeObjectHandle((NativeLayouts.NativeBlock64*)input);
+      m_spCollectionObserver = new NativeCollectionObserverHandle(null);
+  }
+
   public unsafe delegate SolidsHoleCustomSegmentViewModel ProxyWrapping(IObservableModelProxy* proxy);
 
   private bool m_IsDisposed;

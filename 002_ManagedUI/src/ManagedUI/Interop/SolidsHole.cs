@@ -98,6 +98,15 @@ public sealed partial class NativeWrapper : IDisposable
 
 public sealed partial class CollectionObserverHandle3 : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe CollectionObserverHandle3(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeBastion*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
    public unsafe ManagedUI.Interop.InteropNodeF* GetNativeHandle()
    {
       var ret = (ManagedUI.Interop.InteropNodeF*)*(long*)pPtr;
@@ -155,6 +164,22 @@ namespace ManagedUI.Interop
   [DefaultMember("Item")]
   public partial class NativeBackedCollection : ReadOnlyObservableCollection<JalnoNor.ViewModels.SolidsHoleLibrarySubTypeViewModel>, IDisposable
   {
+    /// <summary>
+    /// Wraps the native collection; its items come from the native side as they are added.
+    /// </summary>
+    unsafe public NativeBackedCollection(NativeRecord33* input)
+        : this(input, null, 0)
+    {
+    }
+
+    unsafe public NativeBackedCollection(NativeRecord33* input, ProxyWrapping wrapping, int unused)
+        : base(new System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleLibrarySubTypeViewModel>())
+    {
+        m_ProxyWrapping = wrapping;
+        m_spWrapping = new NativeWrapper((NativeLayouts.NativeBlockB*)input);
+        m_spCollectionObserver = new CollectionObserverHandle3(null);
+    }
+
     public unsafe delegate JalnoNor.ViewModels.SolidsHoleLibrarySubTypeViewModel ProxyWrapping(IObservableModelProxy* proxy);
     /// <summary>
     /// Teardown order matters: Destruct detaches the native collection observer first, then the
@@ -400,7 +425,7 @@ namespace ManagedUI.Interop
       private void Destruct()
       {
           // Runs each registered property destroyer once.
-          Action destroyer = this.m_PropertyDestroyer;
+          System.Action destroyer = this.m_PropertyDestroyer;
           this.m_PropertyDestroyer = null;
           destroyer?.Invoke();
       }
@@ -564,7 +589,7 @@ namespace ManagedUI.Interop
       private void Destruct()
       {
           // Runs each registered property destroyer once.
-          Action destroyer = this.m_PropertyDestroyer;
+          System.Action destroyer = this.m_PropertyDestroyer;
           this.m_PropertyDestroyer = null;
           destroyer?.Invoke();
       }

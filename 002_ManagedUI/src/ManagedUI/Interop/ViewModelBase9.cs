@@ -147,7 +147,7 @@ public partial class ViewModelBase9 : IViewModelBase, IDisposable
    private void aipi()
    {
       // Runs each registered property destroyer once.
-      Action destroyer = this.m_PropertyDestroyer;
+      System.Action destroyer = this.m_PropertyDestroyer;
       this.m_PropertyDestroyer = null;
       destroyer?.Invoke();
    }

@@ -9,6 +9,22 @@ namespace ManagedUI.Interop
 {
 	public partial class ViewModelCollectionBase : ReadOnlyObservableCollection<SolidInstanceReferenceViewModel>, IDisposable
 	{
+		/// <summary>
+		/// Wraps the native collection; its items come from the native side as they are added.
+		/// </summary>
+		unsafe public ViewModelCollectionBase(NativeRecord29* input)
+			: this(input, null, 0)
+		{
+		}
+
+		unsafe public ViewModelCollectionBase(NativeRecord29* input, ProxyWrapping wrapping, int unused)
+			: base(new System.Collections.ObjectModel.ObservableCollection<SolidInstanceReferenceViewModel>())
+		{
+			m_ProxyWrapping = wrapping;
+			m_spWrapping = new NativeHandle((NativeLayouts.NativeCollectionSource*)input);
+			m_spCollectionObserver = new CollectionObserverHandle2(null);
+		}
+
 		unsafe public delegate SolidInstanceReferenceViewModel ProxyWrapping(global::IObservableModelProxy* pItem);
 
 		protected ObservableCollection<SolidInstanceReferenceViewModel> ObservableItems

@@ -14,6 +14,20 @@ namespace ManagedUI.Interop;
 [DefaultMember("Item")]
 public class ViewModelCollectionBase2 : ReadOnlyObservableCollection<SolidsHoleFitViewModel>, IDisposable
 {
+	/// <summary>
+	/// Wraps the native collection; its items come from the native side as they are added.
+	/// </summary>
+	unsafe public ViewModelCollectionBase2(NativeRecord31* input)
+		: this(input, null, 0)
+	{
+	}
+
+	unsafe public ViewModelCollectionBase2(NativeRecord31* input, ProxyWrapping wrapping, int unused)
+		: base(new System.Collections.ObjectModel.ObservableCollection<SolidsHoleFitViewModel>())
+	{
+		m_ProxyWrapping = wrapping;
+	}
+
 	public unsafe delegate SolidsHoleFitViewModel ProxyWrapping(IObservableModelProxy* proxy);
 
 	private bool m_IsDisposed;

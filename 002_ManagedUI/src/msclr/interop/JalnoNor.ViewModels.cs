@@ -323,16 +323,6 @@ internal static partial class Module1
         return
             (delegate*<void*>)functionPointer.ToPointer();
     }
-
-    private static void ahjp()
-    {
-        // Nothing native is held here.
-    }
-
-    private static void ahjq()
-    {
-        // Nothing native is held here.
-    }
 }
 
 namespace msclr.interop
@@ -765,7 +755,7 @@ namespace ManagedUI.Interop
         private void ahkr()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }
@@ -908,6 +898,15 @@ public sealed partial class WrappingHandle : IDisposable
 
 public sealed partial class CollectionObserverHandle4 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CollectionObserverHandle4(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeWillow*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     // Methods
     public unsafe ManagedUI.Interop.NativeCollectionItem* GetCollectionItem()
     {
@@ -980,6 +979,22 @@ namespace ManagedUI.Interop
     public partial class EntityReferenceViewModelCollectionBase :
         ReadOnlyObservableCollection<JalnoNor.ViewModels.SolidEntityReferenceViewModel>, IDisposable
     {
+        /// <summary>
+        /// Wraps the native collection; its items come from the native side as they are added.
+        /// </summary>
+        unsafe public EntityReferenceViewModelCollectionBase(NativeRecord28* input)
+            : this(input, null, false)
+        {
+        }
+
+        unsafe public EntityReferenceViewModelCollectionBase(NativeRecord28* input, ProxyWrapping wrapping, bool unused)
+            : base(new System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidEntityReferenceViewModel>())
+        {
+            m_ProxyWrapping = wrapping;
+            m_spWrapping = new WrappingHandle((NativeLayouts.NativeWrappedValue*)input);
+            m_spCollectionObserver = new CollectionObserverHandle4(null);
+        }
+
         /// <summary>
         /// Turns one native proxy into the view model that the collection stores.
         /// </summary>
@@ -1383,7 +1398,7 @@ namespace ManagedUI.Interop
         private void ahlh()
         {
             // Runs each registered property destroyer once.
-            Action destroyer = this.m_PropertyDestroyer;
+            System.Action destroyer = this.m_PropertyDestroyer;
             this.m_PropertyDestroyer = null;
             destroyer?.Invoke();
         }
