@@ -36,6 +36,7 @@ namespace JalnoNor.Example
          // chamfer, boolean, align, position, move
          // hole, hole axis, find holes
          // fillets
+         ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          // draft, push-pull, remove faces, repair, modify feature
          // pattern, split, trim, disassemble, add history, wireframe

@@ -4,6 +4,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeFilletManagerHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeFilletManagerHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeFilletManagerPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private NativeLayouts.NativeFilletManagerPointer* pPtr;
 
     /// <summary>
@@ -78,6 +87,15 @@ public sealed partial class NativeFilletManagerHandle : IDisposable
 
 public sealed partial class NativeCheckMethodHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeCheckMethodHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeCheckMethodPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private NativeLayouts.NativeCheckMethodPointer* pPtr;
 
     /// <summary>
@@ -135,6 +153,15 @@ public sealed partial class NativeCheckMethodHandle : IDisposable
 
 public sealed partial class ModelObserverHandle16 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ModelObserverHandle16(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeHeadroom*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private NativeLayouts.NativeHeadroom* pPtr;
 
     unsafe public void reset()
@@ -327,6 +354,15 @@ public sealed partial class NativeHandle : IDisposable
 
 public sealed partial class ValuesObserverHandle2 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ValuesObserverHandle2(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeTrellis*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private NativeLayouts.NativeTrellis* pPtr;
 
     unsafe public ManagedUI.Interop.ValuesObserverConnector* op_MemberSelection() { ManagedUI.Interop.ValuesObserverConnector* modReturn = *(ManagedUI.Interop.ValuesObserverConnector**)pPtr; GC.KeepAlive(this); return modReturn; }
@@ -377,6 +413,15 @@ public sealed partial class ValuesObserverHandle2 : IDisposable
 
 public sealed partial class CheckMethodObserverHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CheckMethodObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeGrout*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private NativeLayouts.NativeGrout* pPtr;
 
     unsafe public void reset()

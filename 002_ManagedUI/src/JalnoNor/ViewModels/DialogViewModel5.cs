@@ -13,6 +13,18 @@ namespace JalnoNor.ViewModels
 	/// </summary>
 	public class DialogViewModel5 : NativeModelViewModel5, IDisposable
 	{
+		public unsafe DialogViewModel5(ISolidsConstantFilletManager* pNativeModel)
+			: base(pNativeModel)
+		{
+			// OK, Cancel and Help each forward straight to the native manager.
+			m_OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			m_CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+			m_HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+			RegisterPropertyDestroyer(DestroyOKCommandProperty);
+			RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+			RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+		}
+
         [DisplayName("OKCommand")]
         public ICommand OKCommand
         {

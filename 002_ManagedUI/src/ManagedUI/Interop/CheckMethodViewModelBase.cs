@@ -18,6 +18,12 @@ namespace ManagedUI.Interop
 		public virtual event PropertyChangedEventHandler PropertyChanged;
 		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
 
+		unsafe public CheckMethodViewModelBase(global::ISolidsConstantFilletManager.IEditableCheckMethod* pNativeModel)
+		{
+			m_spNativeModel = new NativeCheckMethodHandle(pNativeModel);
+			m_spModelObserver = new CheckMethodObserverHandle(null);
+		}
+
         protected virtual void raise_PropertyChanged(Object value0, PropertyChangedEventArgs value1)
         {
             var handler = PropertyChanged;
@@ -107,7 +113,10 @@ namespace ManagedUI.Interop
 
 		private void DisposeResources()
 		{
-			// Nothing native is held here.
+			// Runs each registered property destroyer once.
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
 		}
 	}  // CheckMethodViewModelBase
 }

@@ -13,6 +13,13 @@ namespace ManagedUI.Interop
 	public abstract class EditableCheckMethodViewModel
 		: CheckMethodViewModelBase, IDisposable
 	{
+		unsafe protected EditableCheckMethodViewModel(global::ISolidsConstantFilletManager.IEditableCheckMethod* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new ValuesObserverHandle2(null);
+			m_spRecentValuesObserver = new ValuesObserverHandle2(null);
+		}
+
 		unsafe protected abstract void AddCollectionValue(ObservableCollection<SolidsConstantFilletManagerViewModel.CheckMethod> collection, NativeLayouts.NativeValuePointer* spValue);
 		unsafe protected abstract void RemoveCollectionValue(ObservableCollection<SolidsConstantFilletManagerViewModel.CheckMethod> collection, NativeLayouts.NativeValuePointer* spValue);
 

@@ -19,6 +19,17 @@ namespace ManagedUI.Interop
 		public virtual event PropertyChangedEventHandler PropertyChanged;
 		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
 
+		unsafe public NativeModelViewModel5(global::ISolidsConstantFilletManager* pNativeModel)
+		{
+			m_spNativeModel = new NativeFilletManagerHandle(pNativeModel);
+			m_spModelObserver = new ModelObserverHandle16(null);
+		}
+
+		/// <summary>
+		/// The native manager, for calls such as NativeModel.OnOKCommand().
+		/// </summary>
+		unsafe protected ref global::ISolidsConstantFilletManager NativeModel => ref *RawNativeModel;
+
         /// <summary>
         /// The handler is copied to a local first, so an unsubscribe on another thread cannot leave
         /// a null delegate between the check and the call.
@@ -119,7 +130,10 @@ namespace ManagedUI.Interop
 
 		private void DisposeResources()
 		{
-			// Nothing native is held here.
+			// Runs each registered property destroyer once.
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
 		}
 	}  // NativeModelViewModel5
 }
