@@ -35,6 +35,7 @@ namespace JalnoNor.Example
          ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
          // chamfer, boolean, align, position, move
          // hole, hole axis, find holes
+         ["SolidsHoleManager"] = On<ISolidsHoleManager>(p => new JalnoNor.ViewModels.SolidsHoleManagerViewModel((ISolidsHoleManager*)p)),
          // fillets
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          // draft, push-pull, remove faces, repair, modify feature

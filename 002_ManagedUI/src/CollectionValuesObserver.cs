@@ -2,6 +2,15 @@ using System;
 
 public sealed partial class CollectionValuesObserver : System.IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe CollectionValuesObserver(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeZenith*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
 #pragma warning disable 169
     private unsafe NativeLayouts.NativeZenith* pPtr;
 #pragma warning restore 169

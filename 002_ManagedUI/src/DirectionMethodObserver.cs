@@ -2,6 +2,15 @@ using System;
 
 public sealed partial class DirectionMethodObserver : System.IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe DirectionMethodObserver(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeMantelpiece*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
 #pragma warning disable 169
     /// <summary>
     /// Native observer state. It is released through Dispose or reset.

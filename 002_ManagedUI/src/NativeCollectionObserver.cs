@@ -8,6 +8,15 @@ using System.Runtime.InteropServices;
 /// </summary>
 public sealed class NativeCollectionObserver : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeCollectionObserver(void* p)
+	{
+		this.pPtr = (NativeLayouts.NativeZephyr*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe NativeLayouts.NativeZephyr* pPtr;
 
 	~NativeCollectionObserver()

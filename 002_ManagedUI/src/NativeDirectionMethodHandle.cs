@@ -2,6 +2,15 @@ using System;
 
 public sealed partial class NativeDirectionMethodHandle : System.IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe NativeDirectionMethodHandle(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeDirectionMethodModel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
 #pragma warning disable 169
     /// <summary>
     /// Points at a native layout whose first 8 bytes hold the interface pointer.

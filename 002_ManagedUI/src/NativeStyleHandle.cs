@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 
 public sealed unsafe partial class NativeStyleHandle : IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeStyleHandle(void* p)
+  {
+     this.pPtr = (NativeLayouts.NativeQuill*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   #region Members
 
   /// <summary>

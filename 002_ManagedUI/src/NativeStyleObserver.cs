@@ -4,6 +4,15 @@ using System.Runtime.InteropServices;
 
 public sealed unsafe partial class NativeStyleObserver : IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeStyleObserver(void* p)
+  {
+     this.pPtr = (NativeLayouts.NativeBlock16_11*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   #region Members
 
   private NativeLayouts.NativeBlock16_11* pPtr;

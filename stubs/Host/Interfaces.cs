@@ -318,6 +318,22 @@ public unsafe struct ISolidsHoleManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnTargetSelectionCommand() => StandInHost.Call(Self, nameof(OnTargetSelectionCommand));
+
+   public void OnAddLibraryCommand() => StandInHost.Call(Self, nameof(OnAddLibraryCommand));
+
+   public void OnAddPresetCommand() => StandInHost.Call(Self, nameof(OnAddPresetCommand));
+
+   public void OnSelectColorCommand() => StandInHost.Call(Self, nameof(OnSelectColorCommand));
+
+   public void OnSelectThreadedColorCommand() => StandInHost.Call(Self, nameof(OnSelectThreadedColorCommand));
 }
 
 public unsafe struct ISolidsHoleOperation

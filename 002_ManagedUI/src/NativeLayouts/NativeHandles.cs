@@ -168,6 +168,15 @@ public sealed partial class NativeHandleWrapper : IDisposable
 
 public sealed partial class NativeSimpleStyleHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeSimpleStyleHandle(void* p)
+    {
+        this.pPtr = (NativeProbe*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeProbe* pPtr;
 
     public unsafe ISolidsHoleSimpleStyle* GetModel()
@@ -222,6 +231,15 @@ public sealed partial class NativeSimpleStyleHandle : IDisposable
 
 public sealed partial class NativeModelObserverHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelObserverHandle(void* p)
+    {
+        this.pPtr = (NativeBlock16_04*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeBlock16_04* pPtr;
 
     public unsafe void reset()

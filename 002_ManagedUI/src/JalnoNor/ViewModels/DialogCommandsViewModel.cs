@@ -11,6 +11,18 @@ namespace JalnoNor.ViewModels
 /// </summary>
 public class DialogCommandsViewModel : NativeViewModelBase8, System.IDisposable
 {
+    public unsafe DialogCommandsViewModel(ISolidsHoleManager* pNativeModel)
+        : base(pNativeModel)
+    {
+        // OK, Cancel and Help each forward straight to the native manager.
+        m_OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+        m_CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+        m_HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        RegisterPropertyDestroyer(DestroyOKCommandProperty);
+        RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+        RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+    }
+
     #region bool m_IsDisposed
 
     private bool m_IsDisposed;

@@ -155,6 +155,11 @@ namespace JalnoNor.ViewModels
 
 		private EdgeTreatmentOptionsViewModel m_BottomTreatment;
 
+		public unsafe EdgeTreatmentViewModel(IEdgeTreatment* pNativeModel)
+			: base(pNativeModel)
+		{
+		}
+
 		private void DestroyTopTreatmentProperty()
 		{
 			// Set the flag, clear the field, notify, then dispose the old value. Listeners never
@@ -313,6 +318,15 @@ namespace ManagedUI.Interop
 {
 	public sealed partial class EdgeTreatmentNativeHandle : IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe EdgeTreatmentNativeHandle(void* p)
+		{
+			this.pPtr = (EdgeTreatmentNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		public unsafe IEdgeTreatment* @get()
 		{
 			// pPtr points at a native holder whose first field is the interface pointer. That
@@ -390,6 +404,15 @@ namespace ManagedUI.Interop
 
 	public sealed partial class EdgeTreatmentObserverHandle : IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe EdgeTreatmentObserverHandle(void* p)
+		{
+			this.pPtr = (NativeKeystone*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		public unsafe void reset()
 		{
 			Module1.vxw(pPtr);
@@ -840,6 +863,12 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 
 		private Action m_PropertyDestroyer;
+
+		public unsafe EdgeTreatmentViewModelBase(IEdgeTreatment* pNativeModel)
+		{
+			m_spNativeModel = new EdgeTreatmentNativeHandle(pNativeModel);
+			m_spModelObserver = new EdgeTreatmentObserverHandle(null);
+		}
 
 		protected void RegisterPropertyDestroyer(Action destroyer)
 		{

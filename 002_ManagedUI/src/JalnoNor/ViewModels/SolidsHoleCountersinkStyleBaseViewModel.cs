@@ -19,6 +19,11 @@ public abstract class SolidsHoleCountersinkStyleBaseViewModel : NativeViewModelB
 
   #endregion
 
+  protected unsafe SolidsHoleCountersinkStyleBaseViewModel(ISolidsHoleThreadedStyle* pNativeModel)
+    : base(pNativeModel)
+  {
+  }
+
   #region Methods
 
   void DestroyBaseProperty()

@@ -26,6 +26,11 @@ public class SolidsHoleCountersinkStyleViewModel : CountersinkStyleBaseViewModel
 
   #endregion
 
+  public unsafe SolidsHoleCountersinkStyleViewModel(ISolidsHoleCountersinkStyle* pNativeModel)
+    : base(pNativeModel)
+  {
+  }
+
   #region Methods
 
   void DestroyAngleProperty()

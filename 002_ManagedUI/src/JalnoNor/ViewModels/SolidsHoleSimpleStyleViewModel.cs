@@ -12,6 +12,11 @@ namespace JalnoNor.ViewModels
         private bool m_IsDisposed;
         private SolidsHoleStyleCommonViewModel m_Base;
 
+        protected unsafe StyleViewModelBase(ISolidsHoleSimpleStyle* pNativeModel)
+            : base(pNativeModel)
+        {
+        }
+
         #region Destructors and Finalizers
 
         /// <summary>
@@ -64,6 +69,11 @@ namespace JalnoNor.ViewModels
     public class SolidsHoleSimpleStyleViewModel : StyleViewModelBase
     {
         private bool m_IsDisposed;
+
+        public unsafe SolidsHoleSimpleStyleViewModel(ISolidsHoleSimpleStyle* pNativeModel)
+            : base(pNativeModel)
+        {
+        }
 
         #region Destructors and Finalizers
 

@@ -19,6 +19,11 @@ namespace JalnoNor.ViewModels
         private EditableDoubleViewModel m_BottomDiameter;
         private EditableSetByEnumViewModel m_SetBy;
 
+        public unsafe SolidsHoleTaperStyleViewModel(ISolidsHoleTaperStyle* pNativeModel)
+            : base(pNativeModel)
+        {
+        }
+
         #region Destructors
 
         /// <summary>

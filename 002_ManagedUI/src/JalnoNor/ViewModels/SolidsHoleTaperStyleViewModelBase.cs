@@ -12,6 +12,11 @@ namespace JalnoNor.ViewModels
 	{
 		private bool m_IsDisposed;
 
+		protected unsafe SolidsHoleTaperStyleViewModelBase(ISolidsHoleTaperStyle* pNativeModel)
+			: base(pNativeModel)
+		{
+		}
+
 		private void OnDispose()
 		{
 			if (!m_IsDisposed)

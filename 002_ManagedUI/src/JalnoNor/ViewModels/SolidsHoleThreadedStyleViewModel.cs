@@ -12,6 +12,11 @@ namespace JalnoNor.ViewModels
 	{
 		private bool m_IsDisposed;
 
+		public unsafe SolidsHoleThreadedStyleViewModel(ISolidsHoleThreadedStyle* pNativeModel)
+			: base(pNativeModel)
+		{
+		}
+
 		/// <summary>
 		/// Only sets the disposed flag; the child view models are released by their destroyer
 		/// methods.

@@ -38,6 +38,16 @@ namespace ManagedUI.Interop
         private readonly global::CollectionValuesObserver m_spRecentValuesObserver;
         #endregion
 
+        #region DirectionMethodEditableValue(ISolidsHoleManager.IEditableDirectionMethod* pNativeModel)
+
+        protected unsafe DirectionMethodEditableValue(global::ISolidsHoleManager.IEditableDirectionMethod* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new global::CollectionValuesObserver(null);
+            m_spRecentValuesObserver = new global::CollectionValuesObserver(null);
+        }
+        #endregion
+
         #region bool m_IsDisposed
 
         private bool m_IsDisposed;

@@ -178,6 +178,15 @@ namespace ManagedUI.Interop
         }
         #endregion
 
+        #region DirectionMethodNativeViewModelBase(ISolidsHoleManager.IEditableDirectionMethod* pNativeModel)
+
+        public unsafe DirectionMethodNativeViewModelBase(global::ISolidsHoleManager.IEditableDirectionMethod* pNativeModel)
+        {
+            m_spNativeModel = new global::NativeDirectionMethodHandle(pNativeModel);
+            m_spModelObserver = new global::DirectionMethodObserver(null);
+        }
+        #endregion
+
         #region unsafe IObservableModelProxy* m_pModelProxy
 
         protected unsafe global::IObservableModelProxy* m_pModelProxy;

@@ -5,6 +5,12 @@ namespace ManagedUI.Interop
     private bool m_IsDisposed;
     private System.Windows.Input.ICommand m_AssignValueCommand;
 
+    public HoleTextSizeViewModel()
+    {
+      this.m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => this.OnAssignValueCommand(value));
+      this.RegisterPropertyDestroyer<System.Windows.Input.ICommand>(command => this.DestroyAssignValueCommandProperty());
+    }
+
     [System.ComponentModel.DisplayName("AssignValueCommand")]
     [System.ComponentModel.Browsable(false)]
     public System.Windows.Input.ICommand AssignValueCommand

@@ -8,6 +8,15 @@ namespace ManagedUI.Interop
 {
     public sealed partial class ModelObserver : IDisposable
     {
+        /// <summary>
+        /// Allocates the holder and stores the pointer it wraps in its first slot.
+        /// </summary>
+        public unsafe ModelObserver(void* p)
+        {
+            this.pPtr = (NativeBlock16_08*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+            *(void**)this.pPtr = p;
+        }
+
         private unsafe NativeBlock16_08* pPtr;
 
         public unsafe void reset()

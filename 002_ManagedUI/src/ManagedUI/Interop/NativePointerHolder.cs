@@ -341,6 +341,15 @@ public sealed partial class OperationObserverHandle : IDisposable
 
 public sealed partial class SolidsHoleManagerHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsHoleManagerHandle(void* p)
+    {
+        this.pPtr = (NativeHandle2*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeHandle2* pPtr;
 
     public unsafe ISolidsHoleManager* GetPointer()
@@ -412,6 +421,15 @@ public sealed partial class SolidsHoleManagerHandle : IDisposable
 
 public sealed partial class NativeStateHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeStateHandle(void* p)
+    {
+        this.pPtr = (NativeQuatrefoil*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeQuatrefoil* pPtr;
 
     public unsafe void reset()

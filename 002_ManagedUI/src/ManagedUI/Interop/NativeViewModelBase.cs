@@ -193,6 +193,12 @@ public partial class NativeViewModelBase : IViewModelBase, IDisposable
 
   #endregion
 
+  public unsafe NativeViewModelBase(ISolidsHoleThreadedStyle* pNativeModel)
+  {
+    m_spNativeModel = new NativeStyleHandle(pNativeModel);
+    m_spModelObserver = new NativeStyleObserver(null);
+  }
+
     private void DisposeManaged()
     {
         // Runs each registered property destroyer once.

@@ -159,6 +159,20 @@ namespace ManagedUI.Interop
         }
         #endregion
 
+        #region NativeViewModelBase8(ISolidsHoleManager* pNativeModel)
+
+        public unsafe NativeViewModelBase8(global::ISolidsHoleManager* pNativeModel)
+        {
+            m_spNativeModel = new global::SolidsHoleManagerHandle(pNativeModel);
+            m_spModelObserver = new global::NativeStateHandle(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsHoleManager NativeModel => ref *RawNativeModel;
+        #endregion
+
         #region unsafe IObservableModelProxy* m_pModelProxy
 
         protected unsafe global::IObservableModelProxy* m_pModelProxy;

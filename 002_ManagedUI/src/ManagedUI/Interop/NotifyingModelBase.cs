@@ -18,6 +18,12 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        public unsafe NotifyingModelBase(ISolidsHoleSimpleStyle* pNativeModel)
+        {
+            m_spNativeModel = new NativeSimpleStyleHandle(pNativeModel);
+            m_spModelObserver = new NativeModelObserverHandle(null);
+        }
+
         #region Events
 
         public virtual event PropertyChangedEventHandler PropertyChanged;

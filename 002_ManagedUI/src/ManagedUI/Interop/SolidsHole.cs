@@ -256,6 +256,15 @@ namespace JalnoNor.ViewModels
 
 public sealed partial class SolidsHoleLibraryHandle : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe SolidsHoleLibraryHandle(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeLibraryRef*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
    public unsafe ISolidsHoleLibrary* GetNativeHandle()
    {
       var ret = (ISolidsHoleLibrary*)*(long*)pPtr;
@@ -310,6 +319,15 @@ public sealed partial class SolidsHoleLibraryHandle : IDisposable
 
 public sealed partial class ModelObserverHandle21 : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe ModelObserverHandle21(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeInglenook*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
    public unsafe void reset()
    {
       Module1.ResetModelObserverPtr(pPtr);
@@ -421,6 +439,7 @@ namespace ManagedUI.Interop
     private readonly ModelObserverHandle21 m_spModelObserver;
     private bool m_IsDisposed;
     private Action m_PropertyDestroyer;
+    public unsafe SolidsHoleLibraryModel(ISolidsHoleLibrary* pNativeModel) { m_spNativeModel = new SolidsHoleLibraryHandle(pNativeModel); m_spModelObserver = new ModelObserverHandle21(null); }
 
       private void Destruct()
       {
@@ -434,6 +453,15 @@ namespace ManagedUI.Interop
 
 public sealed partial class EditableLibrarySourceHandle : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe EditableLibrarySourceHandle(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeCursorB*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
    public unsafe ISolidsHoleLibrary.IEditableLibrarySource* GetNativeHandle()
    {
       var ret = (ISolidsHoleLibrary.IEditableLibrarySource*)*(long*)pPtr;
@@ -488,6 +516,15 @@ public sealed partial class EditableLibrarySourceHandle : IDisposable
 
 public sealed partial class EditableSourceObserverHandle : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe EditableSourceObserverHandle(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeHelix*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
    public unsafe void reset()
    {
       Module1.ResetEditableSourceObserverPtr(pPtr);
@@ -585,6 +622,7 @@ namespace ManagedUI.Interop
     private readonly EditableSourceObserverHandle m_spModelObserver;
     private bool m_IsDisposed;
     private Action m_PropertyDestroyer;
+    public unsafe EditableLibrarySourceModel(ISolidsHoleLibrary.IEditableLibrarySource* pNativeModel) { m_spNativeModel = new EditableLibrarySourceHandle(pNativeModel); m_spModelObserver = new EditableSourceObserverHandle(null); }
 
       private void Destruct()
       {
@@ -598,6 +636,15 @@ namespace ManagedUI.Interop
 
 public sealed partial class ValuesObserverHandle3 : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe ValuesObserverHandle3(void* p)
+   {
+      this.pPtr = (NativeLayouts.NativeJunction*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
    [SpecialName] public unsafe ManagedUI.Interop.InteropNodeI* op_MemberSelection()
    {
       var ret = (ManagedUI.Interop.InteropNodeI*)*(long*)pPtr;
@@ -736,6 +783,7 @@ namespace ManagedUI.Interop
     private ObservableCollection<JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource> m_RecentValues;
     private readonly ValuesObserverHandle3 m_spStandardValuesObserver;
     private readonly ValuesObserverHandle3 m_spRecentValuesObserver;
+    protected unsafe EditableValueViewModel2(ISolidsHoleLibrary.IEditableLibrarySource* pNativeModel) : base(pNativeModel) { m_spStandardValuesObserver = new ValuesObserverHandle3(null); m_spRecentValuesObserver = new ValuesObserverHandle3(null); }
   }
 
   public class AssignableValueViewModel : EditableValueViewModel2
@@ -782,6 +830,7 @@ namespace ManagedUI.Interop
       private void FinalizeNative() { }
       private bool m_IsDisposed;
       private ICommand m_AssignValueCommand;
+      public unsafe AssignableValueViewModel(ISolidsHoleLibrary.IEditableLibrarySource* pNativeModel) : base(pNativeModel) { m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value)); RegisterPropertyDestroyer(DestroyAssignValueCommandProperty); }
         protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource> collection, NativeLayouts.NativeNodeRef* spValue)
         {
             // The native value item holds the enumerator as its first field.

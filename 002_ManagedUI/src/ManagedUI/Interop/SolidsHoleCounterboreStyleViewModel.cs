@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 public sealed partial class CounterboreStyleHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CounterboreStyleHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.CounterboreStyleNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Points at a native block whose first field holds the model interface pointer, which GetModel
     /// reads by dereferencing.
     /// </summary>
@@ -75,6 +84,15 @@ public sealed partial class CounterboreStyleHandle : IDisposable
 
 public sealed partial class CounterboreObserverHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CounterboreObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeYew*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     /// <summary>
     /// Native observer that the model view model disposes before the style handle.
     /// </summary>
@@ -147,6 +165,12 @@ namespace ManagedUI.Interop
         private readonly global::CounterboreObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        public unsafe NativeCounterboreStyleModel(global::ISolidsHoleCounterboreStyle* pNativeModel)
+        {
+            m_spNativeModel = new global::CounterboreStyleHandle(pNativeModel);
+            m_spModelObserver = new global::CounterboreObserverHandle(null);
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
@@ -258,6 +282,11 @@ namespace JalnoNor.ViewModels
         private bool m_IsDisposed;
         private SolidsHoleStyleCommonViewModel m_Base;
 
+        protected unsafe CounterboreStyleBaseViewModel(global::ISolidsHoleCounterboreStyle* pNativeModel)
+            : base(pNativeModel)
+        {
+        }
+
         /// <summary>
         /// Nulls Base and notifies before disposing the old value, so listeners never bind to a
         /// disposed common view model.
@@ -302,6 +331,11 @@ namespace JalnoNor.ViewModels
         private bool m_IsDisposed;
         private EditableDoubleViewModel m_Diameter;
         private EditableDoubleViewModel m_Depth;
+
+        public unsafe SolidsHoleCounterboreStyleViewModel(global::ISolidsHoleCounterboreStyle* pNativeModel)
+            : base(pNativeModel)
+        {
+        }
 
         /// <summary>
         /// Same order as the other destroyers: clear, notify "Diameter", then dispose the old

@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 public sealed partial class CountersinkStyleHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CountersinkStyleHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.CountersinkStyleNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// The first field of the native block holds the countersink model interface pointer.
     /// </summary>
     private unsafe NativeLayouts.CountersinkStyleNative* pPtr;
@@ -69,6 +78,15 @@ public sealed partial class CountersinkStyleHandle : IDisposable
 
 public sealed partial class CountersinkObserverHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe CountersinkObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeZinc*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeLayouts.NativeZinc* pPtr;
 
     public unsafe void reset()
@@ -133,6 +151,12 @@ namespace ManagedUI.Interop
         private readonly global::CountersinkObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        public unsafe NativeCountersinkStyleModel(global::ISolidsHoleCountersinkStyle* pNativeModel)
+        {
+            m_spNativeModel = new global::CountersinkStyleHandle(pNativeModel);
+            m_spModelObserver = new global::CountersinkObserverHandle(null);
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
@@ -239,6 +263,11 @@ namespace JalnoNor.ViewModels
     {
         private bool m_IsDisposed;
         private SolidsHoleStyleCommonViewModel m_Base;
+
+        protected unsafe CountersinkStyleBaseViewModel(global::ISolidsHoleCountersinkStyle* pNativeModel)
+            : base(pNativeModel)
+        {
+        }
 
         /// <summary>
         /// Notify with the field already null, then dispose the old common view model.

@@ -9,6 +9,15 @@ namespace ManagedUI.Interop
 {
 	public sealed partial class TaperStyleNativeHandle : IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe TaperStyleNativeHandle(void* p)
+		{
+			this.pPtr = (NativeSpindle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		private unsafe NativeSpindle* pPtr;
 
 		/// <summary>

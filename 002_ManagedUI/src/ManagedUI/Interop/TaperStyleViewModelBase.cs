@@ -26,6 +26,12 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 		private Action m_PropertyDestroyer;
 
+		public unsafe TaperStyleViewModelBase(ISolidsHoleTaperStyle* pNativeModel)
+		{
+			m_spNativeModel = new TaperStyleNativeHandle(pNativeModel);
+			m_spModelObserver = new ModelObserver(null);
+		}
+
 		// ---------------------------------------=#= Public Events =#=--------------------------------------
 		#region PropertyChanged Event
 

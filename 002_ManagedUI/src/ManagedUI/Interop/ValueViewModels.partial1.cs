@@ -13,6 +13,16 @@ namespace ManagedUI.Interop
 
         #endregion
 
+        #region DirectionMethodAssignableValue(ISolidsHoleManager.IEditableDirectionMethod* pNativeModel)
+
+        public unsafe DirectionMethodAssignableValue(global::ISolidsHoleManager.IEditableDirectionMethod* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+        #endregion
+
         #region [DisplayName("AssignValueCommand")][Browsable(false)]ICommand m_AssignValueCommand
 
         private System.Windows.Input.ICommand m_AssignValueCommand;

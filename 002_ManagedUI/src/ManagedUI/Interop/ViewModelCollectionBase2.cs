@@ -26,6 +26,8 @@ public class ViewModelCollectionBase2 : ReadOnlyObservableCollection<SolidsHoleF
 		: base(new System.Collections.ObjectModel.ObservableCollection<SolidsHoleFitViewModel>())
 	{
 		m_ProxyWrapping = wrapping;
+		m_spWrapping = new NativeValueReference((NativeLayouts.NativeValueBlock*)input);
+		m_spCollectionObserver = new NativeCollectionObserver(null);
 	}
 
 	public unsafe delegate SolidsHoleFitViewModel ProxyWrapping(IObservableModelProxy* proxy);
