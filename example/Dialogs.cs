@@ -34,6 +34,7 @@ namespace JalnoNor.Example
       {
          ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
          // chamfer, boolean, align, position, move
+         ["SolidsMoveManager"] = On<ISolidsMoveManager>(p => new JalnoNor.ViewModels.SolidsMoveManagerViewModel((ISolidsMoveManager*)p)),
          // hole, hole axis, find holes
          // fillets
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell

@@ -413,6 +413,16 @@ public unsafe struct ISolidsModifySolidFilletsManager
 public unsafe struct ISolidsMoveManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnApplyCommand() => StandInHost.Call(Self, nameof(OnApplyCommand));
+
+   public void OnRevertModelCommand() => StandInHost.Call(Self, nameof(OnRevertModelCommand));
 }
 
 public unsafe struct ISolidsPushPullManager

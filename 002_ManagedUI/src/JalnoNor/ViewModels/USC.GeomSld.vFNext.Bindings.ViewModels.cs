@@ -12,6 +12,26 @@ namespace JalnoNor.ViewModels {
         
         private bool m_IsDisposed;
         
+        public unsafe SolidsMoveManagerViewModel(global::ISolidsMoveManager* pNativeModel) : 
+                base(pNativeModel) {
+            this.m_ApplyCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnApplyCommand());
+            this.m_RevertModelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRevertModelCommand());
+            this.m_SetGrowMethodCommand = new ManagedUI.DelegateCommand<int>((value) => this.OnSetGrowMethodCommand(value));
+            this.m_SetStepMethodCommand = new ManagedUI.DelegateCommand<int>((value) => this.OnSetStepMethodCommand(value));
+            this.m_SetEntityModeCommand = new ManagedUI.DelegateCommand<int>((value) => this.OnSetEntityModeCommand(value));
+            this.m_MaintainFilletRadius = new ManagedUI.Interop.EditableBoolViewModel();
+            this.m_SnapToAutoCursorPos = new ManagedUI.Interop.EditableBoolViewModel();
+            this.m_RepairFaces = new ManagedUI.Interop.EditableBoolViewModel();
+            this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyRevertModelCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroySetGrowMethodCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroySetStepMethodCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroySetEntityModeCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyMaintainFilletRadiusProperty);
+            this.RegisterPropertyDestroyer(this.DestroySnapToAutoCursorPosProperty);
+            this.RegisterPropertyDestroyer(this.DestroyRepairFacesProperty);
+        }
+        
         private System.Windows.Input.ICommand m_ApplyCommand;
         
         /// <summary>
@@ -126,6 +146,13 @@ namespace JalnoNor.ViewModels {
         
         private ManagedUI.Interop.EditableBoolViewModel m_MaintainFilletRadius;
         
+        [DisplayNameAttribute("MaintainFilletRadius")]
+        public ManagedUI.Interop.EditableBoolViewModel MaintainFilletRadius {
+            get {
+                return this.m_MaintainFilletRadius;
+            }
+        }
+        
         /// <summary>
         /// Each editable option is nulled and announced before disposal, so no binding writes to a
         /// disposed value.
@@ -143,6 +170,13 @@ namespace JalnoNor.ViewModels {
         
         private ManagedUI.Interop.EditableBoolViewModel m_SnapToAutoCursorPos;
         
+        [DisplayNameAttribute("SnapToAutoCursorPos")]
+        public ManagedUI.Interop.EditableBoolViewModel SnapToAutoCursorPos {
+            get {
+                return this.m_SnapToAutoCursorPos;
+            }
+        }
+        
         private void DestroySnapToAutoCursorPosProperty() {
             this.m_InPropertyDestroyer = true;
             ManagedUI.Interop.EditableBoolViewModel destroyed = this.m_SnapToAutoCursorPos;
@@ -155,6 +189,13 @@ namespace JalnoNor.ViewModels {
         }
         
         private ManagedUI.Interop.EditableBoolViewModel m_RepairFaces;
+        
+        [DisplayNameAttribute("RepairFaces")]
+        public ManagedUI.Interop.EditableBoolViewModel RepairFaces {
+            get {
+                return this.m_RepairFaces;
+            }
+        }
         
         private void DestroyRepairFacesProperty() {
             this.m_InPropertyDestroyer = true;

@@ -256,6 +256,16 @@ namespace ManagedUI.Interop {
         
         protected readonly global::SolidsMoveManagerHandle m_spNativeModel;
         
+        public unsafe SolidsMoveViewModelBase(global::ISolidsMoveManager* pNativeModel) {
+            this.m_spNativeModel = new global::SolidsMoveManagerHandle(pNativeModel);
+            this.m_spModelObserver = new global::ModelObserverHandle11(null);
+        }
+        
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsMoveManager NativeModel => ref *this.RawNativeModel;
+        
         private Action m_PropertyDestroyer;
         
         /// <summary>
@@ -420,6 +430,17 @@ namespace JalnoNor.ViewModels {
         
         private bool m_IsDisposed;
         
+        public unsafe MoveDialogViewModelBase(global::ISolidsMoveManager* pNativeModel) : 
+                base(pNativeModel) {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.m_OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.m_CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+            this.m_HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+            this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+            this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+        }
+        
         private System.Windows.Input.ICommand m_OKCommand;
         
         private void DestroyOKCommandProperty() {
@@ -508,6 +529,15 @@ namespace JalnoNor.ViewModels {
     }
 }
 public sealed partial class SolidsMoveManagerHandle : System.IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsMoveManagerHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeTimber*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     
     private unsafe global::NativeLayouts.NativeTimber* pPtr;
     
@@ -581,6 +611,15 @@ public sealed partial class SolidsMoveManagerHandle : System.IDisposable {
 }
 
 public sealed partial class ModelObserverHandle11 : System.IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ModelObserverHandle11(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeBlock16_17*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     
     private unsafe global::NativeLayouts.NativeBlock16_17* pPtr;
     
