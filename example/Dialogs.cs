@@ -38,6 +38,7 @@ namespace JalnoNor.Example
          // hole, hole axis, find holes
          // fillets
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
+         ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
          // pattern, split, trim, disassemble, add history, wireframe
       };

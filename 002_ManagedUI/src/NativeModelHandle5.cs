@@ -2,6 +2,15 @@ using System;
 
 public sealed partial class NativeModelHandle5 : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeModelHandle5(void* p)
+	{
+		this.pPtr = (NativeLayouts.NativeIsthmus*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe NativeLayouts.NativeIsthmus* pPtr;
 
 	/// <summary>

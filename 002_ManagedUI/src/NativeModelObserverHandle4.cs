@@ -2,6 +2,15 @@ using System;
 
 public sealed partial class NativeModelObserverHandle4 : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeModelObserverHandle4(void* p)
+	{
+		this.pPtr = (NativeLayouts.NativeBlock16_24*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe NativeLayouts.NativeBlock16_24* pPtr;
 
 	public unsafe void reset()

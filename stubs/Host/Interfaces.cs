@@ -458,6 +458,40 @@ public unsafe struct ISolidsRepairSmallFacesManager
 public unsafe struct ISolidsRevolveManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnDeleteChainCommand() => StandInHost.Call(Self, nameof(OnDeleteChainCommand));
+
+   public void OnReverseAxisCommand() => StandInHost.Call(Self, nameof(OnReverseAxisCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnSelectAxisCommand() => StandInHost.Call(Self, nameof(OnSelectAxisCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAxisOfRotationGotFocusCommand() => StandInHost.Call(Self, nameof(OnAxisOfRotationGotFocusCommand));
+
+   public void OnAxisOfRotationLostFocusCommand() => StandInHost.Call(Self, nameof(OnAxisOfRotationLostFocusCommand));
 }
 
 public unsafe struct ISolidsShellManager

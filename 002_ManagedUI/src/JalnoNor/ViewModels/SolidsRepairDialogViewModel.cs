@@ -14,6 +14,17 @@ namespace JalnoNor.ViewModels
 		private ICommand m_OKCommand;
 		private ICommand m_CancelCommand;
 		private ICommand m_HelpCommand;
+		public unsafe SolidsRepairDialogViewModel(ISolidsRevolveManager* pNativeModel)
+			: base(pNativeModel)
+		{
+			// OK, Cancel and Help each forward straight to the native manager.
+			m_OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			m_CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+			m_HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+			RegisterPropertyDestroyer(DestroyOKCommandProperty);
+			RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+			RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+		}
 		/// <summary>
 		/// Only the first disposing call flips the flag, but the base is still disposed every time,
 		/// so it must tolerate repeat calls.

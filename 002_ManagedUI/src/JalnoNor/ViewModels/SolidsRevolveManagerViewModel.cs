@@ -40,6 +40,67 @@ namespace JalnoNor.ViewModels {
         private EditableDoubleViewModel m_ThinWallOutwardDistance;
         private EditableBoolViewModel m_DoNotCreateModelHistory;
         private ChainReferenceViewModelCollection m_SolidChainReferences;
+        public unsafe SolidsRevolveManagerViewModel(ISolidsRevolveManager* pNativeModel)
+            : base(pNativeModel) {
+            m_PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            m_OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            m_OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            m_SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>((value) => OnSetOperationTypeCommand(value));
+            m_SelectSolidBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectSolidBodyCommand());
+            m_DeleteChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDeleteChainCommand());
+            m_ReverseAxisCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseAxisCommand());
+            m_AddChainsCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddChainsCommand());
+            m_RechainAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRechainAllCommand());
+            m_SelectAxisCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectAxisCommand());
+            m_SetThinWallDirectionCommand = new ManagedUI.DelegateCommand<int>((value) => OnSetThinWallDirectionCommand(value));
+            m_ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            m_ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            m_TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+            m_TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+            m_AxisOfRotationGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAxisOfRotationGotFocusCommand());
+            m_AxisOfRotationLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAxisOfRotationLostFocusCommand());
+            m_Preview = new EditableBoolViewModel();
+            m_Name = new EditableStringViewModel();
+            m_TargetBodyName = new EditableStringViewModel();
+            m_CreateASingleOperation = new EditableBoolViewModel();
+            m_AxisField = new EditableStringViewModel();
+            m_StartAngle = new EditableDoubleViewModel();
+            m_EndAngle = new EditableDoubleViewModel();
+            m_ThinWall = new EditableBoolViewModel();
+            m_ThinWallInwardDistance = new EditableDoubleViewModel();
+            m_ThinWallOutwardDistance = new EditableDoubleViewModel();
+            m_DoNotCreateModelHistory = new EditableBoolViewModel();
+            m_SolidChainReferences = new ChainReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+            RegisterPropertyDestroyer(DestroyOKNewCommandProperty);
+            RegisterPropertyDestroyer(DestroyOKRegenCommandProperty);
+            RegisterPropertyDestroyer(DestroySetOperationTypeCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectSolidBodyCommandProperty);
+            RegisterPropertyDestroyer(DestroyDeleteChainCommandProperty);
+            RegisterPropertyDestroyer(DestroyReverseAxisCommandProperty);
+            RegisterPropertyDestroyer(DestroyAddChainsCommandProperty);
+            RegisterPropertyDestroyer(DestroyRechainAllCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectAxisCommandProperty);
+            RegisterPropertyDestroyer(DestroySetThinWallDirectionCommandProperty);
+            RegisterPropertyDestroyer(DestroyListGotFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyListLostFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyTargetBodyNameGotFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyTargetBodyNameLostFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyAxisOfRotationGotFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyAxisOfRotationLostFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyPreviewProperty);
+            RegisterPropertyDestroyer(DestroyNameProperty);
+            RegisterPropertyDestroyer(DestroyTargetBodyNameProperty);
+            RegisterPropertyDestroyer(DestroyCreateASingleOperationProperty);
+            RegisterPropertyDestroyer(DestroyAxisFieldProperty);
+            RegisterPropertyDestroyer(DestroyStartAngleProperty);
+            RegisterPropertyDestroyer(DestroyEndAngleProperty);
+            RegisterPropertyDestroyer(DestroyThinWallProperty);
+            RegisterPropertyDestroyer(DestroyThinWallInwardDistanceProperty);
+            RegisterPropertyDestroyer(DestroyThinWallOutwardDistanceProperty);
+            RegisterPropertyDestroyer(DestroyDoNotCreateModelHistoryProperty);
+            RegisterPropertyDestroyer(DestroySolidChainReferencesProperty);
+        }
         /// <summary>
         /// Re-raises notifications for derived flags so bindings on them refresh whenever an input
         /// they depend on changes. A change to "EnableCutBoss" or "EnableDirection1" itself matches
@@ -301,6 +362,10 @@ namespace JalnoNor.ViewModels {
         /// The editable-value destroyers use the same order as the command destroyers but check for
         /// null directly, because these field types are disposable.
         /// </summary>
+        [DisplayName("Preview")]
+        public EditableBoolViewModel Preview {
+            get { return m_Preview; }
+        }
         private void DestroyPreviewProperty() {
             m_InPropertyDestroyer = true;
             EditableBoolViewModel _temp = m_Preview;
@@ -312,6 +377,10 @@ namespace JalnoNor.ViewModels {
                 _temp.Dispose();
             }
         }
+        [DisplayName("Name")]
+        public EditableStringViewModel Name {
+            get { return m_Name; }
+        }
         private void DestroyNameProperty() {
             m_InPropertyDestroyer = true;
             EditableStringViewModel _temp = m_Name;
@@ -320,6 +389,10 @@ namespace JalnoNor.ViewModels {
             if (_temp != null) {
                 _temp.Dispose();
             }
+        }
+        [DisplayName("TargetBodyName")]
+        public EditableStringViewModel TargetBodyName {
+            get { return m_TargetBodyName; }
         }
         private void DestroyTargetBodyNameProperty() {
             m_InPropertyDestroyer = true;
@@ -330,6 +403,10 @@ namespace JalnoNor.ViewModels {
                 _temp.Dispose();
             }
         }
+        [DisplayName("CreateASingleOperation")]
+        public EditableBoolViewModel CreateASingleOperation {
+            get { return m_CreateASingleOperation; }
+        }
         private void DestroyCreateASingleOperationProperty() {
             m_InPropertyDestroyer = true;
             EditableBoolViewModel _temp = m_CreateASingleOperation;
@@ -338,6 +415,10 @@ namespace JalnoNor.ViewModels {
             if (_temp != null) {
                 _temp.Dispose();
             }
+        }
+        [DisplayName("AxisField")]
+        public EditableStringViewModel AxisField {
+            get { return m_AxisField; }
         }
         private void DestroyAxisFieldProperty() {
             m_InPropertyDestroyer = true;
@@ -348,6 +429,10 @@ namespace JalnoNor.ViewModels {
                 _temp.Dispose();
             }
         }
+        [DisplayName("StartAngle")]
+        public EditableDoubleViewModel StartAngle {
+            get { return m_StartAngle; }
+        }
         private void DestroyStartAngleProperty() {
             m_InPropertyDestroyer = true;
             EditableDoubleViewModel _temp = m_StartAngle;
@@ -356,6 +441,10 @@ namespace JalnoNor.ViewModels {
             if (_temp != null) {
                 _temp.Dispose();
             }
+        }
+        [DisplayName("EndAngle")]
+        public EditableDoubleViewModel EndAngle {
+            get { return m_EndAngle; }
         }
         private void DestroyEndAngleProperty() {
             m_InPropertyDestroyer = true;
@@ -366,6 +455,10 @@ namespace JalnoNor.ViewModels {
                 _temp.Dispose();
             }
         }
+        [DisplayName("ThinWall")]
+        public EditableBoolViewModel ThinWall {
+            get { return m_ThinWall; }
+        }
         private void DestroyThinWallProperty() {
             m_InPropertyDestroyer = true;
             EditableBoolViewModel _temp = m_ThinWall;
@@ -374,6 +467,10 @@ namespace JalnoNor.ViewModels {
             if (_temp != null) {
                 _temp.Dispose();
             }
+        }
+        [DisplayName("ThinWallInwardDistance")]
+        public EditableDoubleViewModel ThinWallInwardDistance {
+            get { return m_ThinWallInwardDistance; }
         }
         private void DestroyThinWallInwardDistanceProperty() {
             m_InPropertyDestroyer = true;
@@ -384,6 +481,10 @@ namespace JalnoNor.ViewModels {
                 _temp.Dispose();
             }
         }
+        [DisplayName("ThinWallOutwardDistance")]
+        public EditableDoubleViewModel ThinWallOutwardDistance {
+            get { return m_ThinWallOutwardDistance; }
+        }
         private void DestroyThinWallOutwardDistanceProperty() {
             m_InPropertyDestroyer = true;
             EditableDoubleViewModel _temp = m_ThinWallOutwardDistance;
@@ -392,6 +493,10 @@ namespace JalnoNor.ViewModels {
             if (_temp != null) {
                 _temp.Dispose();
             }
+        }
+        [DisplayName("DoNotCreateModelHistory")]
+        public EditableBoolViewModel DoNotCreateModelHistory {
+            get { return m_DoNotCreateModelHistory; }
         }
         private void DestroyDoNotCreateModelHistoryProperty() {
             m_InPropertyDestroyer = true;

@@ -26,6 +26,15 @@ namespace ManagedUI.Interop
 		private readonly NativeModelObserverHandle4 m_spModelObserver;
 		private bool m_IsDisposed;
 		private Action m_PropertyDestroyer;
+		public unsafe ObservableViewModelBase2(ISolidsRevolveManager* pNativeModel)
+		{
+			m_spNativeModel = new NativeModelHandle5(pNativeModel);
+			m_spModelObserver = new NativeModelObserverHandle4(null);
+		}
+		/// <summary>
+		/// The native manager, for calls such as NativeModel.OnOKCommand().
+		/// </summary>
+		protected unsafe ref ISolidsRevolveManager NativeModel => ref *RawNativeModel;
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
