@@ -3,6 +3,15 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
 public sealed partial class SolidsPushPullManagerHandle : System.IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsPushPullManagerHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeDelta*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     
     private unsafe global::NativeLayouts.NativeDelta* pPtr;
     
@@ -75,6 +84,15 @@ public sealed partial class SolidsPushPullManagerHandle : System.IDisposable {
 }
 
 public sealed partial class PushPullObserverHandle : System.IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe PushPullObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeBlock16_19*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     
     private unsafe global::NativeLayouts.NativeBlock16_19* pPtr;
     

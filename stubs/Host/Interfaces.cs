@@ -433,6 +433,16 @@ public unsafe struct ISolidsPushPullManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnRevertModelCommand() => StandInHost.Call(Self, nameof(OnRevertModelCommand));
+
+   public void OnSelectCommand() => StandInHost.Call(Self, nameof(OnSelectCommand));
 }
 
 public unsafe struct ISolidsRectangularPatternManager

@@ -20,6 +20,11 @@ namespace JalnoNor.ViewModels
       {
          private bool m_IsDisposed = false;
 
+         public unsafe EditableEdgeMethodViewModel(ISolidsPushPullManager.IEditableEdgeMethod* pNativeModel)
+            : base(pNativeModel)
+         {
+         }
+
          [HandleProcessCorruptedStateExceptions]
          protected override void Dispose(bool disposing)
          {
@@ -67,6 +72,7 @@ namespace JalnoNor.ViewModels
       private ICommand m_SetDefineStepMethodByCommand = null;
       private ICommand m_SetDefineTypeMethodByCommand = null;
       private EditableBoolViewModel m_MaintainFilletRadius = null;
+      private EditableBoolViewModel m_DoChamfer = null;
       private EditableBoolViewModel m_SnapToAutoCursorPos = null;
       private EditableBoolViewModel m_RepairFaces = null;
       private EditableBoolViewModel m_MaintainSourceSurfaces = null;
@@ -78,6 +84,36 @@ namespace JalnoNor.ViewModels
       #endregion
 
       #region Methods Declarations
+
+      public unsafe SolidsPushPullManagerViewModel(ISolidsPushPullManager* pNativeModel)
+         : base(pNativeModel)
+      {
+         m_OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+         m_RevertModelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRevertModelCommand());
+         m_SelectCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectCommand());
+         m_SetDefineGrowMethodByCommand = new ManagedUI.DelegateCommand<string>((value) => OnSetDefineGrowMethodByCommand(value));
+         m_SetDefineStepMethodByCommand = new ManagedUI.DelegateCommand<string>((value) => OnSetDefineStepMethodByCommand(value));
+         m_SetDefineTypeMethodByCommand = new ManagedUI.DelegateCommand<string>((value) => OnSetDefineTypeMethodByCommand(value));
+         // The edge method is the host's nested editable value; it starts at its default.
+         m_EdgeMethodUsing = new EditableEdgeMethodViewModel(null);
+         m_MaintainFilletRadius = new EditableBoolViewModel();
+         m_DoChamfer = new EditableBoolViewModel();
+         m_SnapToAutoCursorPos = new EditableBoolViewModel();
+         m_RepairFaces = new EditableBoolViewModel();
+         m_MaintainSourceSurfaces = new EditableBoolViewModel();
+         RegisterPropertyDestroyer(DestroyOKNewCommandProperty);
+         RegisterPropertyDestroyer(DestroyRevertModelCommandProperty);
+         RegisterPropertyDestroyer(DestroySelectCommandProperty);
+         RegisterPropertyDestroyer(DestroySetDefineGrowMethodByCommandProperty);
+         RegisterPropertyDestroyer(DestroySetDefineStepMethodByCommandProperty);
+         RegisterPropertyDestroyer(DestroySetDefineTypeMethodByCommandProperty);
+         RegisterPropertyDestroyer(DestroyEdgeMethodUsingProperty);
+         RegisterPropertyDestroyer(DestroyMaintainFilletRadiusProperty);
+         RegisterPropertyDestroyer(DestroyDoChamferProperty);
+         RegisterPropertyDestroyer(DestroySnapToAutoCursorPosProperty);
+         RegisterPropertyDestroyer(DestroyRepairFacesProperty);
+         RegisterPropertyDestroyer(DestroyMaintainSourceSurfacesProperty);
+      }
 
       /// <summary>
       /// Disposal only marks this instance; the base class owns the native model and observer
@@ -148,6 +184,11 @@ namespace JalnoNor.ViewModels
 
       #region Destroy Methods
 
+      [DisplayName("EdgeMethodUsing")]
+      public EditableEdgeMethodViewModel EdgeMethodUsing
+      {
+         get { return m_EdgeMethodUsing; }
+      }
       /// <summary>
       /// Clears the field and notifies bindings before disposing, so no binding reads an object
       /// that is already disposed.
@@ -299,6 +340,11 @@ namespace JalnoNor.ViewModels
           }
           GC.KeepAlive(this);
       }
+      [DisplayName("MaintainFilletRadius")]
+      public EditableBoolViewModel MaintainFilletRadius
+      {
+         get { return m_MaintainFilletRadius; }
+      }
       private void DestroyMaintainFilletRadiusProperty()
       {
           m_InPropertyDestroyer = true;
@@ -310,6 +356,28 @@ namespace JalnoNor.ViewModels
             value.Dispose();
           }
           GC.KeepAlive(this);
+      }
+      [DisplayName("DoChamfer")]
+      public EditableBoolViewModel DoChamfer
+      {
+         get { return m_DoChamfer; }
+      }
+      private void DestroyDoChamferProperty()
+      {
+          m_InPropertyDestroyer = true;
+          EditableBoolViewModel value = m_DoChamfer;
+          m_DoChamfer = null;
+          RaisePropertyChanged("DoChamfer");
+          if ((value != null))
+          {
+            value.Dispose();
+          }
+          GC.KeepAlive(this);
+      }
+      [DisplayName("SnapToAutoCursorPos")]
+      public EditableBoolViewModel SnapToAutoCursorPos
+      {
+         get { return m_SnapToAutoCursorPos; }
       }
       private void DestroySnapToAutoCursorPosProperty()
       {
@@ -323,6 +391,11 @@ namespace JalnoNor.ViewModels
           }
           GC.KeepAlive(this);
       }
+      [DisplayName("RepairFaces")]
+      public EditableBoolViewModel RepairFaces
+      {
+         get { return m_RepairFaces; }
+      }
       private void DestroyRepairFacesProperty()
       {
           m_InPropertyDestroyer = true;
@@ -334,6 +407,11 @@ namespace JalnoNor.ViewModels
             value.Dispose();
           }
           GC.KeepAlive(this);
+      }
+      [DisplayName("MaintainSourceSurfaces")]
+      public EditableBoolViewModel MaintainSourceSurfaces
+      {
+         get { return m_MaintainSourceSurfaces; }
       }
       private void DestroyMaintainSourceSurfacesProperty()
       {

@@ -11,6 +11,14 @@ namespace ManagedUI.Interop {
         public static string ErrorSeverity;
         public static string WarningSeverity;
         public static string InformationSeverity;
+        public unsafe NativeViewModelBase10(ISolidsPushPullManager* pNativeModel) {
+            m_spNativeModel = new global::SolidsPushPullManagerHandle(pNativeModel);
+            m_spModelObserver = new global::PushPullObserverHandle(null);
+        }
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsPushPullManager NativeModel => ref *RawNativeModel;
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
 ;
         [global::System.Runtime.CompilerServices.SpecialName]
@@ -107,6 +115,15 @@ namespace JalnoNor.ViewModels {
     #region class "DialogViewModel2"
     
     public class DialogViewModel2 : ManagedUI.Interop.NativeViewModelBase10, IDisposable {
+        public unsafe DialogViewModel2(ISolidsPushPullManager* pNativeModel) : base(pNativeModel) {
+            // OK, Cancel and Help each forward straight to the native manager.
+            m_OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            m_CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            m_HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
         #region Command Properties
 
         /// <summary>
@@ -205,6 +222,15 @@ namespace JalnoNor.ViewModels {
     #endregion
 }
 public sealed partial class EdgeMethodHandle : IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe EdgeMethodHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeCobalt*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeLayouts.NativeCobalt* pPtr;
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe ISolidsPushPullManager.IEditableEdgeMethod* op_MemberSelection() {
@@ -263,6 +289,15 @@ public sealed partial class EdgeMethodHandle : IDisposable {
     }
 }
 public sealed partial class ValueObserverHandle : IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ValueObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeBlock16_18*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeLayouts.NativeBlock16_18* pPtr;
     public unsafe void reset() {
         global::NativeMethods.ResetValueObserverPointer(pPtr);
@@ -312,6 +347,10 @@ namespace ManagedUI.Interop {
         public static string ErrorSeverity;
         public static string WarningSeverity;
         public static string InformationSeverity;
+        public unsafe EditableViewModelBase2(ISolidsPushPullManager.IEditableEdgeMethod* pNativeModel) {
+            m_spNativeModel = new global::EdgeMethodHandle(pNativeModel);
+            m_spModelObserver = new global::ValueObserverHandle(null);
+        }
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
 ;
         [global::System.Runtime.CompilerServices.SpecialName]
@@ -397,6 +436,15 @@ namespace ManagedUI.Interop {
     #endregion
 }
 public sealed partial class ValuesObserverHandle : IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ValuesObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeFacade*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe NativeLayouts.NativeFacade* pPtr;
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe ManagedUI.Interop.NativeValuesObserverLayout* op_MemberSelection() {
@@ -450,6 +498,10 @@ namespace ManagedUI.Interop {
     
     [System.Diagnostics.DebuggerDisplay("{DebuggerDisplay,nq}")]
     public abstract class EditableEdgeMethodViewModel2 : EditableViewModelBase2, IDisposable {
+        protected unsafe EditableEdgeMethodViewModel2(ISolidsPushPullManager.IEditableEdgeMethod* pNativeModel) : base(pNativeModel) {
+            m_spStandardValuesObserver = new global::ValuesObserverHandle(null);
+            m_spRecentValuesObserver = new global::ValuesObserverHandle(null);
+        }
         #region Command Properties
 
         [System.ComponentModel.DisplayName("EnterKeyCommand")]
@@ -614,6 +666,10 @@ namespace ManagedUI.Interop {
     #region class "AssignableEdgeMethodViewModel"
     
     public class AssignableEdgeMethodViewModel : ManagedUI.Interop.EditableEdgeMethodViewModel2 {
+        public unsafe AssignableEdgeMethodViewModel(ISolidsPushPullManager.IEditableEdgeMethod* pNativeModel) : base(pNativeModel) {
+            m_AssignValueCommand = new ManagedUI.DelegateCommand<string>((value) => OnAssignValueCommand(value));
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool A_0) {
             if (A_0) {
