@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeValuesWrapper : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeValuesWrapper(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeRampart*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe NativeLayouts.NativeRampart* pPtr;
 
     /// <summary>

@@ -80,6 +80,22 @@ public unsafe struct ISolidsAddHistoryManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnRemoveSelectionCommand() => StandInHost.Call(Self, nameof(OnRemoveSelectionCommand));
+
+   public void OnSelectionCommand() => StandInHost.Call(Self, nameof(OnSelectionCommand));
+
+   public void OnReselectSelectionCommand() => StandInHost.Call(Self, nameof(OnReselectSelectionCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsAlignToFaceManager

@@ -212,6 +212,23 @@ namespace JalnoNor.ViewModels
 	{
 		private bool m_IsDisposed;
 
+		// Kept for the other view models built on this class.
+		public ViewModelBase()
+		{
+		}
+
+		public unsafe ViewModelBase(ISolidsAddHistoryManager* pNativeModel)
+			: base(pNativeModel)
+		{
+			// OK, Cancel and Help each forward straight to the native manager.
+			m_OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			m_CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+			m_HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+			RegisterPropertyDestroyer(DestroyOKCommandProperty);
+			RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+			RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+		}
+
 		private ICommand m_OKCommand;
 
 		private ICommand m_CancelCommand;
@@ -441,6 +458,15 @@ namespace ManagedUI.Interop
 
 	public sealed partial class SolidsAddHistoryNativeHandle : IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe SolidsAddHistoryNativeHandle(void* p)
+		{
+			this.pPtr = (SolidsAddHistoryNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		public unsafe ISolidsAddHistoryManager* @get()
 		{
 			// The first field of the native holder is the manager interface pointer. It is
@@ -509,6 +535,15 @@ namespace ManagedUI.Interop
 
 	public sealed partial class SolidsAddHistoryObserverHandle : IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe SolidsAddHistoryObserverHandle(void* p)
+		{
+			this.pPtr = (NativeTransom*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		public unsafe void reset()
 		{
 			Module1.wfb(pPtr);
@@ -560,6 +595,15 @@ namespace ManagedUI.Interop
 
 	public sealed partial class EditableOperationNativeHandle : IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe EditableOperationNativeHandle(void* p)
+		{
+			this.pPtr = (EditableOperationNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		public unsafe ISolidsAddHistoryManager.IEditableOperationType* @get()
 		{
 			// The first field of the native holder is the operation interface pointer. It is
@@ -628,6 +672,15 @@ namespace ManagedUI.Interop
 
 	public sealed partial class EditableOperationObserverHandle : IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe EditableOperationObserverHandle(void* p)
+		{
+			this.pPtr = (NativeSill*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		public unsafe void reset()
 		{
 			Module1.wfd(pPtr);
@@ -680,6 +733,15 @@ namespace ManagedUI.Interop
 
 public sealed partial class ValuesObserver : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe ValuesObserver(void* p)
+	{
+		this.pPtr = (NativeSpar*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	[SpecialName]
 	public unsafe ManagedUI.Interop.SolidsCollectionViewModel* op_MemberSelection()
 	{
@@ -979,6 +1041,22 @@ namespace ManagedUI.Interop
 
 		protected readonly SolidsAddHistoryNativeHandle m_spNativeModel;
 
+		// Kept for the other view models built on ViewModelBase.
+		public SolidsAddHistoryViewModelBase()
+		{
+		}
+
+		public unsafe SolidsAddHistoryViewModelBase(ISolidsAddHistoryManager* pNativeModel)
+		{
+			m_spNativeModel = new SolidsAddHistoryNativeHandle(pNativeModel);
+			m_spModelObserver = new SolidsAddHistoryObserverHandle(null);
+		}
+
+		/// <summary>
+		/// The native manager, for calls such as NativeModel.OnOKCommand().
+		/// </summary>
+		protected unsafe ref ISolidsAddHistoryManager NativeModel => ref *RawNativeModel;
+
 		protected unsafe IObservableModelProxy* m_pModelProxy;
 
 		protected bool m_InPropertyDestroyer;
@@ -1128,6 +1206,12 @@ namespace ManagedUI.Interop
 		}
 
 		protected readonly EditableOperationNativeHandle m_spNativeModel;
+
+		public unsafe EditableOperationViewModelBase2(ISolidsAddHistoryManager.IEditableOperationType* pNativeModel)
+		{
+			m_spNativeModel = new EditableOperationNativeHandle(pNativeModel);
+			m_spModelObserver = new EditableOperationObserverHandle(null);
+		}
 
 		protected unsafe IObservableModelProxy* m_pModelProxy;
 

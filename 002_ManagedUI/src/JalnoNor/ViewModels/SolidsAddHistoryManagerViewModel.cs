@@ -36,6 +36,37 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 	private ICommand m_ReselectSelectionCommand;
 	private ICommand m_ListGotFocusCommand;
 	private ICommand m_ListLostFocusCommand;
+	public unsafe SolidsAddHistoryManagerViewModel( ISolidsAddHistoryManager* pNativeModel )
+		: base( pNativeModel )
+	{
+		m_OKNewCommand = new ManagedUI.DelegateCommand( () => NativeModel.OnOKCommand() );
+		m_RemoveSelectionCommand = new ManagedUI.DelegateCommand( () => NativeModel.OnRemoveSelectionCommand() );
+		m_SelectionCommand = new ManagedUI.DelegateCommand( () => NativeModel.OnSelectionCommand() );
+		m_ReselectSelectionCommand = new ManagedUI.DelegateCommand( () => NativeModel.OnReselectSelectionCommand() );
+		m_ListGotFocusCommand = new ManagedUI.DelegateCommand( () => NativeModel.OnListGotFocusCommand() );
+		m_ListLostFocusCommand = new ManagedUI.DelegateCommand( () => NativeModel.OnListLostFocusCommand() );
+		// The host fills the selection; the nested editable values start at their defaults.
+		m_EntityReferences = new MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection();
+		m_OperationTypeAs = new EditableOperationTypeViewModel( null );
+		m_CreateASingleOperation = new ManagedUI.Interop.EditableBoolViewModel();
+		m_FeaturesFindAs = new EditableFeaturesFindMethodViewModel( null );
+		m_IncludeBlindHoles = new ManagedUI.Interop.EditableBoolViewModel();
+		m_MinimumRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+		m_MaximumRadius = new ManagedUI.Interop.EditableDoubleViewModel();
+		RegisterPropertyDestroyer( DestroyEntityReferencesProperty );
+		RegisterPropertyDestroyer( DestroyOperationTypeAsProperty );
+		RegisterPropertyDestroyer( DestroyCreateASingleOperationProperty );
+		RegisterPropertyDestroyer( DestroyFeaturesFindAsProperty );
+		RegisterPropertyDestroyer( DestroyIncludeBlindHolesProperty );
+		RegisterPropertyDestroyer( DestroyMinimumRadiusProperty );
+		RegisterPropertyDestroyer( DestroyMaximumRadiusProperty );
+		RegisterPropertyDestroyer( DestroyOKNewCommandProperty );
+		RegisterPropertyDestroyer( DestroyRemoveSelectionCommandProperty );
+		RegisterPropertyDestroyer( DestroySelectionCommandProperty );
+		RegisterPropertyDestroyer( DestroyReselectSelectionCommandProperty );
+		RegisterPropertyDestroyer( DestroyListGotFocusCommandProperty );
+		RegisterPropertyDestroyer( DestroyListLostFocusCommandProperty );
+	}
 	/// <summary>
 	/// Guarded by m_IsDisposed so a second call does nothing.
 	/// </summary>
@@ -76,6 +107,14 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 		// Keeps this object reachable until teardown has finished.
 		GC.KeepAlive( this );
 	}
+	[DisplayName( "OperationTypeAs" )]
+	public SolidsAddHistoryManagerViewModel.EditableOperationTypeViewModel OperationTypeAs
+	{
+		get
+		{
+			return m_OperationTypeAs;
+		}
+	}
 	private void DestroyOperationTypeAsProperty()
 	{
 		m_InPropertyDestroyer = true;
@@ -87,6 +126,14 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 			tmp.Dispose();
 		}
 		GC.KeepAlive( this );
+	}
+	[DisplayName( "CreateASingleOperation" )]
+	public ManagedUI.Interop.EditableBoolViewModel CreateASingleOperation
+	{
+		get
+		{
+			return m_CreateASingleOperation;
+		}
 	}
 	private void DestroyCreateASingleOperationProperty()
 	{
@@ -100,6 +147,14 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 		}
 		GC.KeepAlive( this );
 	}
+	[DisplayName( "FeaturesFindAs" )]
+	public SolidsAddHistoryManagerViewModel.EditableFeaturesFindMethodViewModel FeaturesFindAs
+	{
+		get
+		{
+			return m_FeaturesFindAs;
+		}
+	}
 	private void DestroyFeaturesFindAsProperty()
 	{
 		m_InPropertyDestroyer = true;
@@ -111,6 +166,14 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 			tmp.Dispose();
 		}
 		GC.KeepAlive( this );
+	}
+	[DisplayName( "IncludeBlindHoles" )]
+	public ManagedUI.Interop.EditableBoolViewModel IncludeBlindHoles
+	{
+		get
+		{
+			return m_IncludeBlindHoles;
+		}
 	}
 	private void DestroyIncludeBlindHolesProperty()
 	{
@@ -124,6 +187,14 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 		}
 		GC.KeepAlive( this );
 	}
+	[DisplayName( "MinimumRadius" )]
+	public ManagedUI.Interop.EditableDoubleViewModel MinimumRadius
+	{
+		get
+		{
+			return m_MinimumRadius;
+		}
+	}
 	private void DestroyMinimumRadiusProperty()
 	{
 		m_InPropertyDestroyer = true;
@@ -135,6 +206,14 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 			tmp.Dispose();
 		}
 		GC.KeepAlive( this );
+	}
+	[DisplayName( "MaximumRadius" )]
+	public ManagedUI.Interop.EditableDoubleViewModel MaximumRadius
+	{
+		get
+		{
+			return m_MaximumRadius;
+		}
 	}
 	private void DestroyMaximumRadiusProperty()
 	{
@@ -307,6 +386,10 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 	public class EditableOperationTypeViewModel : ManagedUI.Interop.OperationTypeValue
 	{
 		private bool m_IsDisposed;
+		public unsafe EditableOperationTypeViewModel( ISolidsAddHistoryManager.IEditableOperationType* pNativeModel )
+			: base( pNativeModel )
+		{
+		}
 		private void DisposeManaged()
 		{
 			if ( m_IsDisposed )
@@ -345,6 +428,10 @@ public class SolidsAddHistoryManagerViewModel : ViewModelBase
 	public class EditableFeaturesFindMethodViewModel : ManagedUI.Interop.FeaturesFindMethodValue
 	{
 		private bool m_IsDisposed;
+		public unsafe EditableFeaturesFindMethodViewModel( ISolidsAddHistoryManager.IEditableFeaturesFindMethod* pNativeModel )
+			: base( pNativeModel )
+		{
+		}
 		private void DisposeManaged()
 		{
 			if ( m_IsDisposed )

@@ -33,6 +33,13 @@ namespace ManagedUI.Interop
         readonly global::ValuesObserver m_spStandardValuesObserver;
         readonly global::ValuesObserver m_spRecentValuesObserver;
 
+        protected unsafe OperationTypeValueBase(global::ISolidsAddHistoryManager.IEditableOperationType* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new global::ValuesObserver(null);
+            m_spRecentValuesObserver = new global::ValuesObserver(null);
+        }
+
         /// <summary>
         /// Implementations add the managed value matching the native value into the given list; the
         /// pointer is only valid for the length of the call.
@@ -264,6 +271,13 @@ namespace ManagedUI.Interop
 
         ICommand m_AssignValueCommand;
 
+        public unsafe OperationTypeValue(global::ISolidsAddHistoryManager.IEditableOperationType* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         [Browsable(false)]
         [DisplayName("AssignValueCommand")]
         public ICommand AssignValueCommand
@@ -381,6 +395,12 @@ namespace ManagedUI.Interop
         readonly global::NativeObserverWrapper m_spModelObserver;
         bool m_IsDisposed;
         Action m_PropertyDestroyer;
+
+        public unsafe NativeViewModelBase15(global::ISolidsAddHistoryManager.IEditableFeaturesFindMethod* pNativeModel)
+        {
+            m_spNativeModel = new global::NativeModelWrapper(pNativeModel);
+            m_spModelObserver = new global::NativeObserverWrapper(null);
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
@@ -534,13 +554,25 @@ namespace ManagedUI.Interop
 
         private void releaseNativeReferences()
         {
-            // Nothing native is held here.
+            // Runs each registered property destroyer once.
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
         }
     }
 }
 
 public sealed partial class NativeModelWrapper : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelWrapper(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeModel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe NativeLayouts.NativeModel* pPtr;
 
     public unsafe global::ISolidsAddHistoryManager.IEditableFeaturesFindMethod* GetPointer()
@@ -637,6 +669,15 @@ public sealed partial class NativeModelWrapper : IDisposable
 
 public sealed partial class NativeObserverWrapper : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeObserverWrapper(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeRafter*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe NativeLayouts.NativeRafter* pPtr;
 
     public unsafe void reset()

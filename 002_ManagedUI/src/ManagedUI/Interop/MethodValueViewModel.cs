@@ -27,6 +27,13 @@ namespace ManagedUI.Interop
         readonly global::NativeValuesWrapper m_spStandardValuesObserver;
         readonly global::NativeValuesWrapper m_spRecentValuesObserver;
 
+        protected unsafe FeaturesFindMethodValueBase(global::ISolidsAddHistoryManager.IEditableFeaturesFindMethod* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new global::NativeValuesWrapper(null);
+            m_spRecentValuesObserver = new global::NativeValuesWrapper(null);
+        }
+
         protected abstract unsafe void AddCollectionValue(
             System.Collections.ObjectModel.ObservableCollection<SolidsAddHistoryManagerViewModel.FeaturesFindMethod> collection,
             NativeFindMethod* spValue);
@@ -240,6 +247,13 @@ namespace ManagedUI.Interop
         bool m_IsDisposed;
 
         ICommand m_AssignValueCommand;
+
+        public unsafe FeaturesFindMethodValue(global::ISolidsAddHistoryManager.IEditableFeaturesFindMethod* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
 
         [Browsable(false)]
         [DisplayName("AssignValueCommand")]

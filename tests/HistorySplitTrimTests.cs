@@ -1,0 +1,18 @@
+using Xunit;
+
+namespace JalnoNor.Tests
+{
+   public class HistorySplitTrimTests
+   {
+      [Fact]
+      public void AddHistoryRadiusFindMethodAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel>("SolidsAddHistoryManager",
+            new[] { "MaximumRadius=12.5", "FeaturesFindAs.AssignValueCommand=ExtrudedHoles", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(12.5, vm.MaximumRadius.Value);
+               Assert.Equal(JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel.FeaturesFindMethod.ExtrudedHoles, vm.FeaturesFindAs.Value);
+            },
+            "OnOKCommand");
+   }
+}
