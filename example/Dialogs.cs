@@ -42,6 +42,7 @@ namespace JalnoNor.Example
          // draft, push-pull, remove faces, repair, modify feature
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
+         ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),
          ["SolidsAddHistoryManager"] = On<ISolidsAddHistoryManager>(p => new JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel((ISolidsAddHistoryManager*)p)),
       };
 

@@ -14,5 +14,16 @@ namespace JalnoNor.Tests
                Assert.Equal(JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel.FeaturesFindMethod.ExtrudedHoles, vm.FeaturesFindAs.Value);
             },
             "OnOKCommand");
+
+      [Fact]
+      public void SplitPositionFlowlineAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.ViewModels.SolidsSplitManagerViewModel>("SolidsSplitManager",
+            new[] { "Position=10,20", "FlowlineMethodAs=Both", "SelectPositionCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("10,20", vm.Position.Value);
+               Assert.Equal(JalnoNor.ViewModels.SolidsSplitManagerViewModel.FlowlineMethod.Both, vm.FlowlineMethodAs.Value);
+            },
+            "OnSelectPositionCommand", "OnOKCommand");
    }
 }

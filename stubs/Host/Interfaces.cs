@@ -543,6 +543,30 @@ public unsafe struct ISolidsSplitManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectTargetCommand() => StandInHost.Call(Self, nameof(OnSelectTargetCommand));
+
+   public void OnRemoveSplittingGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveSplittingGeometryCommand));
+
+   public void OnAddSplittingGeometryCommand() => StandInHost.Call(Self, nameof(OnAddSplittingGeometryCommand));
+
+   public void OnReselectSplittingGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectSplittingGeometryCommand));
+
+   public void OnSelectPositionCommand() => StandInHost.Call(Self, nameof(OnSelectPositionCommand));
+
+   public void OnTargetNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetNameGotFocusCommand));
+
+   public void OnSplittingGeometryItemGotFocusCommand() => StandInHost.Call(Self, nameof(OnSplittingGeometryItemGotFocusCommand));
+
+   public void OnSplittingGeometryItemLostFocusCommand() => StandInHost.Call(Self, nameof(OnSplittingGeometryItemLostFocusCommand));
+
+   public void OnPositionGotFocusCommand() => StandInHost.Call(Self, nameof(OnPositionGotFocusCommand));
 }
 
 public unsafe struct ISolidsSweepClassicManager

@@ -18,6 +18,11 @@ namespace JalnoNor.ViewModels
     {
         public class EditableOperationMethodViewModel : EditableOperationViewModelBase
         {
+            unsafe public EditableOperationMethodViewModel(ISolidsSplitManager.IEditableOperationMethod* pNativeModel)
+                : base(pNativeModel)
+            {
+            }
+
             #region IDisposable Support
 
             private bool m_IsDisposed = false;
@@ -150,6 +155,46 @@ namespace JalnoNor.ViewModels
         private ICommand m_SplittingGeometryItemLostFocusCommand = null;
         private ICommand m_PositionGotFocusCommand = null;
 
+        unsafe public SolidsSplitManagerViewModel(ISolidsSplitManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            m_SelectTargetCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectTargetCommand());
+            m_RemoveSplittingGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveSplittingGeometryCommand());
+            m_AddSplittingGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSplittingGeometryCommand());
+            m_ReselectSplittingGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectSplittingGeometryCommand());
+            m_SelectPositionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectPositionCommand());
+            m_TargetNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetNameGotFocusCommand());
+            m_SplittingGeometryItemGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSplittingGeometryItemGotFocusCommand());
+            m_SplittingGeometryItemLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSplittingGeometryItemLostFocusCommand());
+            m_PositionGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPositionGotFocusCommand());
+            // The host fills the splitting geometry; the nested editable values start at their defaults.
+            m_SplittingGeometry = new EntityReferenceViewModelCollection();
+            m_OperationMethodAs = new EditableOperationMethodViewModel(null);
+            m_ProjectUsingCPlane = new EditableBoolViewModel();
+            m_ExtendToEdge = new EditableBoolViewModel();
+            m_FlowlineMethodAs = new EditableFlowlineMethodViewModel();
+            m_SelectionTarget = new EditableStringViewModel();
+            m_Position = new EditableStringViewModel();
+            RegisterPropertyDestroyer(DestroySplittingGeometryProperty);
+            RegisterPropertyDestroyer(DestroyOperationMethodAsProperty);
+            RegisterPropertyDestroyer(DestroyProjectUsingCPlaneProperty);
+            RegisterPropertyDestroyer(DestroyExtendToEdgeProperty);
+            RegisterPropertyDestroyer(DestroyFlowlineMethodAsProperty);
+            RegisterPropertyDestroyer(DestroySelectionTargetProperty);
+            RegisterPropertyDestroyer(DestroyPositionProperty);
+            RegisterPropertyDestroyer(DestroyOKNewCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectTargetCommandProperty);
+            RegisterPropertyDestroyer(DestroyRemoveSplittingGeometryCommandProperty);
+            RegisterPropertyDestroyer(DestroyAddSplittingGeometryCommandProperty);
+            RegisterPropertyDestroyer(DestroyReselectSplittingGeometryCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectPositionCommandProperty);
+            RegisterPropertyDestroyer(DestroyTargetNameGotFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroySplittingGeometryItemGotFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroySplittingGeometryItemLostFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyPositionGotFocusCommandProperty);
+        }
+
         /// <summary>
         /// The finally blocks make the base Dispose run whatever happens in this class's own
         /// cleanup.
@@ -210,6 +255,12 @@ namespace JalnoNor.ViewModels
             GC.KeepAlive(this);
         }
 
+        [DisplayName("OperationMethodAs")]
+        public EditableOperationMethodViewModel OperationMethodAs
+        {
+            get { return m_OperationMethodAs; }
+        }
+
         private void DestroyOperationMethodAsProperty()
         {
             m_InPropertyDestroyer = true;
@@ -218,6 +269,12 @@ namespace JalnoNor.ViewModels
             RaisePropertyChanged("OperationMethodAs");
             if (temp != null) temp.Dispose();
             GC.KeepAlive(this);
+        }
+
+        [DisplayName("ProjectUsingCPlane")]
+        public EditableBoolViewModel ProjectUsingCPlane
+        {
+            get { return m_ProjectUsingCPlane; }
         }
 
         private void DestroyProjectUsingCPlaneProperty()
@@ -230,6 +287,12 @@ namespace JalnoNor.ViewModels
             GC.KeepAlive(this);
         }
 
+        [DisplayName("ExtendToEdge")]
+        public EditableBoolViewModel ExtendToEdge
+        {
+            get { return m_ExtendToEdge; }
+        }
+
         private void DestroyExtendToEdgeProperty()
         {
             m_InPropertyDestroyer = true;
@@ -238,6 +301,12 @@ namespace JalnoNor.ViewModels
             RaisePropertyChanged("ExtendToEdge");
             if (temp != null) temp.Dispose();
             GC.KeepAlive(this);
+        }
+
+        [DisplayName("FlowlineMethodAs")]
+        public EditableFlowlineMethodViewModel FlowlineMethodAs
+        {
+            get { return m_FlowlineMethodAs; }
         }
 
         private void DestroyFlowlineMethodAsProperty()
@@ -250,6 +319,12 @@ namespace JalnoNor.ViewModels
             GC.KeepAlive(this);
         }
 
+        [DisplayName("SelectionTarget")]
+        public EditableStringViewModel SelectionTarget
+        {
+            get { return m_SelectionTarget; }
+        }
+
         private void DestroySelectionTargetProperty()
         {
             m_InPropertyDestroyer = true;
@@ -258,6 +333,12 @@ namespace JalnoNor.ViewModels
             RaisePropertyChanged("SelectionTarget");
             if (temp != null) temp.Dispose();
             GC.KeepAlive(this);
+        }
+
+        [DisplayName("Position")]
+        public EditableStringViewModel Position
+        {
+            get { return m_Position; }
         }
 
         private void DestroyPositionProperty()

@@ -688,6 +688,12 @@ namespace ManagedUI.Interop
         readonly NativeEditableObserverHandle m_spModelObserver;
         bool m_IsDisposed;
 
+        unsafe public EditableOperationViewModelBase(ISolidsSplitManager.IEditableOperationMethod* pNativeModel)
+        {
+            m_spNativeModel = new NativeEditableOperationHandle(pNativeModel);
+            m_spModelObserver = new NativeEditableObserverHandle(null);
+        }
+
         /// <summary>
         /// Occurs when a property value changes.
         /// </summary>
@@ -869,6 +875,18 @@ namespace JalnoNor.ViewModels
         private System.Windows.Input.ICommand m_CancelCommand;
         private System.Windows.Input.ICommand m_HelpCommand;
 
+        unsafe public SolidsConfirmViewModel(ISolidsSplitManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            m_OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            m_CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            m_HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
+
         /// <summary>
         /// Releases unmanaged and - optionally - managed resources
         /// </summary>
@@ -1035,6 +1053,17 @@ namespace ManagedUI.Interop
         readonly NativeModelObserverHandle5 m_spModelObserver;
         bool m_IsDisposed;
 
+        unsafe public NativeViewModelBase11(ISolidsSplitManager* pNativeModel)
+        {
+            m_spNativeModel = new NativeSolidsSplitManagerHandle(pNativeModel);
+            m_spModelObserver = new NativeModelObserverHandle5(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        unsafe protected ref ISolidsSplitManager NativeModel => ref *RawNativeModel;
+
         /// <summary>
         /// Occurs when a property value changes.
         /// </summary>
@@ -1198,6 +1227,15 @@ namespace ManagedUI.Interop
 
 public sealed partial class NativeSolidsSplitManagerHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeSolidsSplitManagerHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeNimbus*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe NativeLayouts.NativeNimbus* pPtr;
 
     public unsafe ISolidsSplitManager* GetNativeModel()
@@ -1265,6 +1303,15 @@ public sealed partial class NativeSolidsSplitManagerHandle : IDisposable
 
 public sealed partial class NativeModelObserverHandle5 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelObserverHandle5(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeBlock16_29*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe NativeLayouts.NativeBlock16_29* pPtr;
 
     public unsafe void reset()
@@ -1312,6 +1359,15 @@ public sealed partial class NativeModelObserverHandle5 : IDisposable
 
 public sealed partial class NativeEditableOperationHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeEditableOperationHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeMarrow*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe NativeLayouts.NativeMarrow* pPtr;
 
     public unsafe ISolidsSplitManager.IEditableOperationMethod* GetNativeOperation()
@@ -1375,6 +1431,15 @@ public sealed partial class NativeEditableOperationHandle : IDisposable
 
 public sealed partial class NativeEditableObserverHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeEditableObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeBlock16_28*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe NativeLayouts.NativeBlock16_28* pPtr;
 
     public unsafe void reset()
