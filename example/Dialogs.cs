@@ -43,6 +43,7 @@ namespace JalnoNor.Example
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),
+         ["SolidsTrimToPlaneManager"] = On<ISolidsTrimToPlaneManager>(p => new JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel((ISolidsTrimToPlaneManager*)p)),
          ["SolidsAddHistoryManager"] = On<ISolidsAddHistoryManager>(p => new JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel((ISolidsAddHistoryManager*)p)),
       };
 

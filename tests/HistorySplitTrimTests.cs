@@ -25,5 +25,16 @@ namespace JalnoNor.Tests
                Assert.Equal(JalnoNor.ViewModels.SolidsSplitManagerViewModel.FlowlineMethod.Both, vm.FlowlineMethodAs.Value);
             },
             "OnSelectPositionCommand", "OnOKCommand");
+
+      [Fact]
+      public void TrimToPlaneNameSelectMethodAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel>("SolidsTrimToPlaneManager",
+            new[] { "PlaneName=Top", "EnumDefineSelectMethodAsCommand=NamedPlane", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Top", vm.PlaneName.Value);
+               Assert.Equal(JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel.SelectMethod.NamedPlane, vm.DefineSelectMethodAs);
+            },
+            "OnOKCommand");
    }
 }

@@ -592,6 +592,42 @@ public unsafe struct ISolidsSweepManagerProxy
 public unsafe struct ISolidsTrimToPlaneManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveTargetBodyCommand() => StandInHost.Call(Self, nameof(OnRemoveTargetBodyCommand));
+
+   public void OnReverseTargetBodyCommand() => StandInHost.Call(Self, nameof(OnReverseTargetBodyCommand));
+
+   public void OnReverseAllCommand() => StandInHost.Call(Self, nameof(OnReverseAllCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnPlaneByLineCommand() => StandInHost.Call(Self, nameof(OnPlaneByLineCommand));
+
+   public void OnPlaneByEntitiesCommand() => StandInHost.Call(Self, nameof(OnPlaneByEntitiesCommand));
+
+   public void OnNamedPlaneCommand() => StandInHost.Call(Self, nameof(OnNamedPlaneCommand));
+
+   public void OnDynamicPlaneCommand() => StandInHost.Call(Self, nameof(OnDynamicPlaneCommand));
+
+   public void OnPlaneNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameGotFocusCommand));
+
+   public void OnPlaneNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsTrimToPlaneManagerProxy

@@ -14,6 +14,15 @@ using ManagedUI.Interop;
 public sealed unsafe class NativeModelHandle7: IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelHandle7(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeRiddle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Points at a native block whose first field holds the model pointer; GetNativeModel and
     /// op_MemberSelection both read that field.
     /// </summary>
@@ -122,6 +131,17 @@ namespace ManagedUI.Interop
         protected bool m_InPropertyDestroyer;
         private readonly ModelObserverHandle14 m_spModelObserver;
         private bool m_IsDisposed;
+
+        public NativeViewModelBase13 ( ISolidsTrimToPlaneManager* pNativeModel )
+        {
+            m_spNativeModel = new NativeModelHandle7 ( pNativeModel ) ;
+            m_spModelObserver = new ModelObserverHandle14 ( null ) ;
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected ref ISolidsTrimToPlaneManager NativeModel => ref *RawNativeModel;
         /// <summary>
         /// Holds the combined teardown delegates; RegisterPropertyDestroyer keeps each delegate in
         /// it at most once.
@@ -285,6 +305,18 @@ namespace JalnoNor.ViewModels
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
 
+        public unsafe DialogViewModelBase7 ( ISolidsTrimToPlaneManager* pNativeModel )
+            : base ( pNativeModel )
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            m_OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            m_CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            m_HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
+
         [DisplayName("OKCommand")]
         public ICommand OKCommand { get { return m_OKCommand; } }
         private void DestroyOKCommandProperty()
@@ -390,6 +422,60 @@ namespace JalnoNor.ViewModels
         private EditableStringViewModel m_PlaneName;
         private EditableBoolViewModel m_DoNotCreateModelHistory;
         private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
+
+        public unsafe SolidsTrimToPlaneManagerViewModel ( ISolidsTrimToPlaneManager* pNativeModel )
+            : base ( pNativeModel )
+        {
+            m_PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            m_OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            m_OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            m_RemoveTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveTargetBodyCommand());
+            m_ReverseTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseTargetBodyCommand());
+            m_ReverseAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseAllCommand());
+            m_AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            m_ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+            m_PlaneByLineCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPlaneByLineCommand());
+            m_PlaneByEntitiesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPlaneByEntitiesCommand());
+            m_NamedPlaneCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnNamedPlaneCommand());
+            m_DynamicPlaneCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDynamicPlaneCommand());
+            m_PlaneNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPlaneNameGotFocusCommand());
+            m_PlaneNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPlaneNameLostFocusCommand());
+            m_ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            m_ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            m_EnumDefineSelectMethodAsCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumDefineSelectMethodAsCommand(value));
+            m_Preview = new EditableBoolViewModel();
+            m_SplitSolid = new EditableBoolViewModel();
+            m_MakeAssociative = new EditableBoolViewModel();
+            m_Name = new EditableStringViewModel();
+            m_PlaneName = new EditableStringViewModel();
+            m_DoNotCreateModelHistory = new EditableBoolViewModel();
+            // The host fills the target bodies.
+            AssignSolidEntityReferences(ref m_SolidEntityReferences, null);
+            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+            RegisterPropertyDestroyer(DestroyOKNewCommandProperty);
+            RegisterPropertyDestroyer(DestroyOKRegenCommandProperty);
+            RegisterPropertyDestroyer(DestroyRemoveTargetBodyCommandProperty);
+            RegisterPropertyDestroyer(DestroyReverseTargetBodyCommandProperty);
+            RegisterPropertyDestroyer(DestroyReverseAllCommandProperty);
+            RegisterPropertyDestroyer(DestroyAddSelectionCommandProperty);
+            RegisterPropertyDestroyer(DestroyReselectAllCommandProperty);
+            RegisterPropertyDestroyer(DestroyPlaneByLineCommandProperty);
+            RegisterPropertyDestroyer(DestroyPlaneByEntitiesCommandProperty);
+            RegisterPropertyDestroyer(DestroyNamedPlaneCommandProperty);
+            RegisterPropertyDestroyer(DestroyDynamicPlaneCommandProperty);
+            RegisterPropertyDestroyer(DestroyPlaneNameGotFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyPlaneNameLostFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyListGotFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyListLostFocusCommandProperty);
+            RegisterPropertyDestroyer(DestroyEnumDefineSelectMethodAsCommandProperty);
+            RegisterPropertyDestroyer(DestroyPreviewProperty);
+            RegisterPropertyDestroyer(DestroySplitSolidProperty);
+            RegisterPropertyDestroyer(DestroyMakeAssociativeProperty);
+            RegisterPropertyDestroyer(DestroyNameProperty);
+            RegisterPropertyDestroyer(DestroyPlaneNameProperty);
+            RegisterPropertyDestroyer(DestroyDoNotCreateModelHistoryProperty);
+            RegisterPropertyDestroyer(DestroySolidEntityReferencesProperty);
+        }
 
         [DisplayName("PreviewCommand")]
         public ICommand PreviewCommand { get { return m_PreviewCommand; } }
@@ -612,6 +698,8 @@ namespace JalnoNor.ViewModels
         }
 
 
+        [DisplayName("Preview")]
+        public EditableBoolViewModel Preview { get { return m_Preview; } }
         private void DestroyPreviewProperty()
         {
             m_InPropertyDestroyer = true;
@@ -623,6 +711,8 @@ namespace JalnoNor.ViewModels
         }
 
 
+        [DisplayName("SplitSolid")]
+        public EditableBoolViewModel SplitSolid { get { return m_SplitSolid; } }
         private void DestroySplitSolidProperty()
         {
             m_InPropertyDestroyer = true;
@@ -634,6 +724,8 @@ namespace JalnoNor.ViewModels
         }
 
 
+        [DisplayName("MakeAssociative")]
+        public EditableBoolViewModel MakeAssociative { get { return m_MakeAssociative; } }
         private void DestroyMakeAssociativeProperty()
         {
             m_InPropertyDestroyer = true;
@@ -645,6 +737,8 @@ namespace JalnoNor.ViewModels
         }
 
 
+        [DisplayName("Name")]
+        public EditableStringViewModel Name { get { return m_Name; } }
         private void DestroyNameProperty()
         {
             m_InPropertyDestroyer = true;
@@ -656,6 +750,8 @@ namespace JalnoNor.ViewModels
         }
 
 
+        [DisplayName("PlaneName")]
+        public EditableStringViewModel PlaneName { get { return m_PlaneName; } }
         private void DestroyPlaneNameProperty()
         {
             m_InPropertyDestroyer = true;
@@ -667,6 +763,8 @@ namespace JalnoNor.ViewModels
         }
 
 
+        [DisplayName("DoNotCreateModelHistory")]
+        public EditableBoolViewModel DoNotCreateModelHistory { get { return m_DoNotCreateModelHistory; } }
         private void DestroyDoNotCreateModelHistoryProperty()
         {
             m_InPropertyDestroyer = true;
@@ -763,6 +861,15 @@ namespace JalnoNor.ViewModels
 
 public sealed unsafe class ModelObserverHandle14: IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ModelObserverHandle14(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeBlock16_33*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     /// <summary>
     /// Native observer block; it is released by this class, not by the model handle.
     /// </summary>
