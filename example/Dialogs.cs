@@ -34,13 +34,19 @@ namespace JalnoNor.Example
       {
          ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
          // chamfer, boolean, align, position, move
+         ["SolidsMoveManager"] = On<ISolidsMoveManager>(p => new JalnoNor.ViewModels.SolidsMoveManagerViewModel((ISolidsMoveManager*)p)),
          // hole, hole axis, find holes
          ["SolidsHoleManager"] = On<ISolidsHoleManager>(p => new JalnoNor.ViewModels.SolidsHoleManagerViewModel((ISolidsHoleManager*)p)),
          // fillets
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
+         ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
+         ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
+         ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),
+         ["SolidsTrimToPlaneManager"] = On<ISolidsTrimToPlaneManager>(p => new JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel((ISolidsTrimToPlaneManager*)p)),
+         ["SolidsAddHistoryManager"] = On<ISolidsAddHistoryManager>(p => new JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel((ISolidsAddHistoryManager*)p)),
       };
 
       static Func<Dialog> On<T>(Func<nint, object> open) where T : unmanaged => () =>

@@ -80,6 +80,22 @@ public unsafe struct ISolidsAddHistoryManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnRemoveSelectionCommand() => StandInHost.Call(Self, nameof(OnRemoveSelectionCommand));
+
+   public void OnSelectionCommand() => StandInHost.Call(Self, nameof(OnSelectionCommand));
+
+   public void OnReselectSelectionCommand() => StandInHost.Call(Self, nameof(OnReselectSelectionCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsAlignToFaceManager
@@ -437,6 +453,16 @@ public unsafe struct ISolidsModifySolidFilletsManager
 public unsafe struct ISolidsMoveManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnApplyCommand() => StandInHost.Call(Self, nameof(OnApplyCommand));
+
+   public void OnRevertModelCommand() => StandInHost.Call(Self, nameof(OnRevertModelCommand));
 }
 
 public unsafe struct ISolidsPushPullManager
@@ -447,6 +473,16 @@ public unsafe struct ISolidsPushPullManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnRevertModelCommand() => StandInHost.Call(Self, nameof(OnRevertModelCommand));
+
+   public void OnSelectCommand() => StandInHost.Call(Self, nameof(OnSelectCommand));
 }
 
 public unsafe struct ISolidsRectangularPatternManager
@@ -472,6 +508,40 @@ public unsafe struct ISolidsRepairSmallFacesManager
 public unsafe struct ISolidsRevolveManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnDeleteChainCommand() => StandInHost.Call(Self, nameof(OnDeleteChainCommand));
+
+   public void OnReverseAxisCommand() => StandInHost.Call(Self, nameof(OnReverseAxisCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnSelectAxisCommand() => StandInHost.Call(Self, nameof(OnSelectAxisCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAxisOfRotationGotFocusCommand() => StandInHost.Call(Self, nameof(OnAxisOfRotationGotFocusCommand));
+
+   public void OnAxisOfRotationLostFocusCommand() => StandInHost.Call(Self, nameof(OnAxisOfRotationLostFocusCommand));
 }
 
 public unsafe struct ISolidsShellManager
@@ -497,6 +567,30 @@ public unsafe struct ISolidsSplitManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectTargetCommand() => StandInHost.Call(Self, nameof(OnSelectTargetCommand));
+
+   public void OnRemoveSplittingGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveSplittingGeometryCommand));
+
+   public void OnAddSplittingGeometryCommand() => StandInHost.Call(Self, nameof(OnAddSplittingGeometryCommand));
+
+   public void OnReselectSplittingGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectSplittingGeometryCommand));
+
+   public void OnSelectPositionCommand() => StandInHost.Call(Self, nameof(OnSelectPositionCommand));
+
+   public void OnTargetNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetNameGotFocusCommand));
+
+   public void OnSplittingGeometryItemGotFocusCommand() => StandInHost.Call(Self, nameof(OnSplittingGeometryItemGotFocusCommand));
+
+   public void OnSplittingGeometryItemLostFocusCommand() => StandInHost.Call(Self, nameof(OnSplittingGeometryItemLostFocusCommand));
+
+   public void OnPositionGotFocusCommand() => StandInHost.Call(Self, nameof(OnPositionGotFocusCommand));
 }
 
 public unsafe struct ISolidsSweepClassicManager
@@ -522,6 +616,42 @@ public unsafe struct ISolidsSweepManagerProxy
 public unsafe struct ISolidsTrimToPlaneManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveTargetBodyCommand() => StandInHost.Call(Self, nameof(OnRemoveTargetBodyCommand));
+
+   public void OnReverseTargetBodyCommand() => StandInHost.Call(Self, nameof(OnReverseTargetBodyCommand));
+
+   public void OnReverseAllCommand() => StandInHost.Call(Self, nameof(OnReverseAllCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnPlaneByLineCommand() => StandInHost.Call(Self, nameof(OnPlaneByLineCommand));
+
+   public void OnPlaneByEntitiesCommand() => StandInHost.Call(Self, nameof(OnPlaneByEntitiesCommand));
+
+   public void OnNamedPlaneCommand() => StandInHost.Call(Self, nameof(OnNamedPlaneCommand));
+
+   public void OnDynamicPlaneCommand() => StandInHost.Call(Self, nameof(OnDynamicPlaneCommand));
+
+   public void OnPlaneNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameGotFocusCommand));
+
+   public void OnPlaneNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsTrimToPlaneManagerProxy
