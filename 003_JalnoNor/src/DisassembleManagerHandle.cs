@@ -9,7 +9,7 @@ public sealed partial class DisassembleManagerHandle : IDisposable
   /// <summary>
   /// Native storage whose first field is read as the manager pointer.
   /// </summary>
-  private unsafe NativeDisassembleManager* pPtr;
+  private unsafe NativeDisassembleManagerLayout* pPtr;
 
   /// <summary>
   /// Reads the manager pointer out of the native storage each time it is called. KeepAlive stops

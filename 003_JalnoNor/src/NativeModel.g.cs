@@ -10,7 +10,7 @@ public sealed partial class NativeModel : System.IDisposable {
     /// <summary>
     /// The native type holder.
     /// </summary>
-    unsafe global::App.NativeLayouts.NativeModelHandle* pPtr;
+    unsafe global::App.NativeLayouts.NativeModelHandleLayout* pPtr;
     
     /// <summary>
     /// Provides the automatic translation of the address.

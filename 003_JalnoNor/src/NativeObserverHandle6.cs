@@ -26,7 +26,7 @@ public sealed partial class NativeObserverHandle6 : IDisposable
     /// <summary>
     /// Replaces the observer held in the slot with ptr.
     /// </summary>
-    public unsafe void reset(ManagedUI.Interop.NativeModelObserver* ptr)
+    public unsafe void reset(ManagedUI.Interop.NativeModelObserverLayout* ptr)
     {
         ThistleSlot* ptr2 = this.pPtr;
         NativeMethods.ResetObserverSlot(ptr2, ptr);

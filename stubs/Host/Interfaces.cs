@@ -1,6 +1,11 @@
 // Stand-ins for the CAD host's native interfaces: each records the members the plug-in calls
 // on it (see StandInHost). Only the members the plug-in calls are declared.
 
+public unsafe struct ICopyData
+{
+   internal nint Self;
+}
+
 public unsafe struct IEdgeTreatment
 {
    internal nint Self;
@@ -191,6 +196,11 @@ public unsafe struct ISolidsFindHolesManagerProxy
    internal nint Self;
 }
 
+public unsafe struct ISolidsFromSurfacesManager
+{
+   internal nint Self;
+}
+
 public unsafe struct ISolidsHoleAxisManager
 {
    public struct IEditableOrientation
@@ -202,6 +212,11 @@ public unsafe struct ISolidsHoleAxisManager
 }
 
 public unsafe struct ISolidsHoleCounterboreStyle
+{
+   internal nint Self;
+}
+
+public unsafe struct ISolidsHoleCounterdrillStyle
 {
    internal nint Self;
 }
@@ -477,6 +492,11 @@ public unsafe struct ISolidsSweepManager
 }
 
 public unsafe struct ISolidsSweepManagerProxy
+{
+   internal nint Self;
+}
+
+public unsafe struct ISolidsThickenManager
 {
    internal nint Self;
 }

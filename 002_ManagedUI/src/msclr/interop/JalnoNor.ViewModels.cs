@@ -337,7 +337,7 @@ internal static partial class Module1
 
 namespace msclr.interop
 {
-    internal class context_node_base
+    public class context_node_base
     {
         // Methods
         public context_node_base()

@@ -3,8 +3,6 @@ namespace JalnoNor.Interop
         using System;
         using System.Runtime.InteropServices;
         using System.ComponentModel;
-        using CNCSoftware.Controls;
-        using CNCSoftware.MVVM;	 		 
     using MCCoreBase.Interop;
 
     using ManagedUI.Interop;

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using App.NativeLayouts;
 using ManagedUI.Interop;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {
@@ -34,7 +35,7 @@ namespace JalnoNor.Interop
 		/// Nested editable wrappers keep their own disposed flag, separate from the outer view
 		/// model's.
 		/// </summary>
-		public class EditableOperationTypeViewModel : EditableOperationTypeBase
+		public class EditableOperationTypeViewModel : OperationAssignableValue
 		{
 			private bool m_IsDisposed;
 
@@ -72,7 +73,7 @@ namespace JalnoNor.Interop
 			}
 		}
 
-		public class EditableSelectionMethodViewModel : EditableSelectionMethodBase
+		public class EditableSelectionMethodViewModel : SelectionMethodProperty
 		{
 			private bool m_IsDisposed;
 
@@ -100,7 +101,7 @@ namespace JalnoNor.Interop
 			}
 		}
 
-		public class EditableColorMethodViewModel : EditableColorMethodBase
+		public class EditableColorMethodViewModel : FaceColorMethodProperty
 		{
 			private bool m_IsDisposed;
 
@@ -894,7 +895,7 @@ public sealed partial class EntityHandleHolder : IDisposable
 		GC.KeepAlive(this);
 	}
 
-	public unsafe void reset(NativeHandle* ptr)
+	public unsafe void reset(NativeHandleLayout* ptr)
 	{
 		// Passes ptr to the native reset along with the held chunk; the keep-alive below
 		// guarantees pPtr is not released by the finalizer while the call runs.

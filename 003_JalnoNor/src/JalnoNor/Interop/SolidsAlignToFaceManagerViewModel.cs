@@ -5,6 +5,7 @@ namespace JalnoNor.Interop
     using System.Windows.Input;
     using MCCoreBase.Interop;
     using ManagedUI.Interop;
+    using MCCoreBase.ViewModels.Entity;
 
     public partial class SolidsAlignToFaceManagerViewModel:DialogViewModelBase5
     {

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using System.ComponentModel;
 using ManagedUI.Interop;
-using CNCSoftware.MVVM;
 
 namespace JalnoNor.Interop
 {

@@ -4,8 +4,6 @@ namespace JalnoNor.Interop
     using System.Runtime.InteropServices;
     using System.ComponentModel;
     using System.Collections.Generic;
-    using CNCSoftware.Controls;
-    using CNCSoftware.MVVM;
     using ManagedUI.Interop;
     using MCCoreBase.Interop;
     using System.Windows.Input;

@@ -5,11 +5,10 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Input;
 using ManagedUI.Interop;
-using ManagedUI.Shared;
 
 namespace JalnoNor.Interop;
 
-public class SolidsFaceThickenManagerViewModel : ObjectViewModelBase
+public class SolidsFaceThickenManagerViewModel : NativeViewModelBase7
 {
 	private bool m_IsDisposed;
 

@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop {
     public partial class SolidsFromSurfacesManagerViewModel : SolidsFromSurfacesDialogViewModel {

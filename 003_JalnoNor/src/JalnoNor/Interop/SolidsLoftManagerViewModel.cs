@@ -1,9 +1,6 @@
 using System;
 using ManagedUI.Interop;
-using ManagedUI.Interop.InteropExceptions;
 using MCCoreBase.Interop.Chaining;
-using MCCoreBase.Interop.Coloring;
-using MCCoreBase.Interop.Notification.Sound;
 
 namespace JalnoNor.Interop
 {

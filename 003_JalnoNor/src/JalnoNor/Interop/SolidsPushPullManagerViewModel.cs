@@ -14,7 +14,7 @@ namespace JalnoNor.Interop
         /// Wraps the chosen edge method for the dialog; it owns no resources beyond what the base
         /// class releases.
         /// </summary>
-        public class EditableEdgeMethodViewModel : NativeObjectBase
+        public class EditableEdgeMethodViewModel : AssignableEdgeMethodViewModel
         {
         #region Member Variables
             bool m_IsDisposed;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
-using CNCSoftware.Controls;
 using ManagedUI.Interop;
 using JalnoNor.Interop;
 

@@ -7,7 +7,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
-using ManagedUI.Shared;
 using MCCoreBase.Interop;
 using MCCoreBase.Interop.Chaining;
 

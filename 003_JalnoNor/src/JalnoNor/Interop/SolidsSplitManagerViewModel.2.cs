@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Windows.Input;
 
-using CNCSoftware.MVVM;
 using ManagedUI.Interop;
 using MCCoreBase.Interop.Chaining;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {
-    public partial class SolidsSplitManagerViewModel : SplitManagerViewModelBase
+    public partial class SolidsSplitManagerViewModel : NativeViewModelBase11
     {
         // Fields
         private bool m_IsDisposed;

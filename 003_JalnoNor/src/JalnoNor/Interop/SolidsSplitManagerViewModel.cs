@@ -1,4 +1,3 @@
-using CNCSoftware.MVVM;
 using ManagedUI.Interop;
 using MCCoreBase.Interop.Chaining;
 

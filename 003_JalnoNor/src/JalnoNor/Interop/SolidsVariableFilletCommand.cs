@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
-using CNCSoftware.MVVM;
-using CNCSoftware.Controls;
 using ManagedUI.Interop;
 using System.Runtime.ExceptionServices;
 

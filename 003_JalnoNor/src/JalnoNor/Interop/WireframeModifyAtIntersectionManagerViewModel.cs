@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
 using JalnoNor.Interop;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {

@@ -68,5 +68,17 @@ namespace ManagedUI.Interop
                 base.Dispose(false);
             }
         }
+
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleThreadedStyleViewModel.ThreadDirectionEnum> collection, SegStyleRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Add((JalnoNor.ViewModels.SolidsHoleThreadedStyleViewModel.ThreadDirectionEnum)(*(int*)spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JalnoNor.ViewModels.SolidsHoleThreadedStyleViewModel.ThreadDirectionEnum> collection, SegStyleRef* spValue)
+        {
+            // The native value item holds the enumerator as its first field.
+            collection.Remove((JalnoNor.ViewModels.SolidsHoleThreadedStyleViewModel.ThreadDirectionEnum)(*(int*)spValue));
+        }
     }
 }

@@ -324,5 +324,8 @@ namespace ManagedUI.Interop
     #endregion // Methods Used By Dispose Pattern
 
     #endregion // Public
+
+      public virtual bool HasErrors => false;
+      public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
   } // End of the EditableViewModelBase
 } // End of the ManagedUI.Interop

@@ -155,5 +155,8 @@ namespace ManagedUI.Interop
 		{
 			OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
+
+		public virtual bool HasErrors => false;
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 	}
 }

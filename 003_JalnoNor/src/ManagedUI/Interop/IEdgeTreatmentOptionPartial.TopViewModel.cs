@@ -137,7 +137,7 @@ namespace ManagedUI.Interop
 			m_PropertyDestroyers.Add(setter);
 		}
 
-		protected void RegisterEditableOptionDestroyer(Action<JalnoNor.Interop.EdgeTreatmentOptionsTopViewModel.EditableOptionMethodViewModel> setter)
+		protected void RegisterEditableOptionDestroyer(Action<JalnoNor.ViewModels.EdgeTreatmentOptionsTopViewModel.EditableOptionMethodViewModel> setter)
 		{
 			m_PropertyDestroyers.Add(setter);
 		}
@@ -172,5 +172,8 @@ namespace ManagedUI.Interop
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+		public virtual bool HasErrors => false;
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 	}
 }

@@ -58,7 +58,7 @@ public sealed unsafe partial class NativeFeaturesFindMethodHandle : IDisposable
 public sealed unsafe partial class NativeModelObserverHandle5 : IDisposable
 {
 
-	public void reset(ManagedUI.Interop.NativeModelObserver* ptr)
+	public void reset(ManagedUI.Interop.NativeModelObserverLayout* ptr)
 	{
 		// Replaces the observer held in the slot with ptr.
 		Module1.ResetModelObserver(this.pPtr, ptr);
@@ -278,6 +278,8 @@ namespace ManagedUI.Interop
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}
+
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 	}
 }
 public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposable
@@ -505,13 +507,13 @@ namespace ManagedUI.Interop
 }
 namespace JalnoNor.Interop
 {
-	public partial class SolidsAddHistoryManagerViewModel : SolidsAddHistoryManagerViewModelBase
+	public partial class SolidsAddHistoryManagerViewModel : ManagedUI.Interop.SolidsAddHistoryViewModelBase
 	{
 		private bool m_IsDisposed = false;
 		#region EntityReferences
-		private ManagedUI.Interop.EntityReferenceViewModelCollection m_EntityReferences;
+		private MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection m_EntityReferences;
 
-		public ManagedUI.Interop.EntityReferenceViewModelCollection EntityReferences
+		public MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection EntityReferences
 		{
 			get
 			{
@@ -522,8 +524,8 @@ namespace JalnoNor.Interop
 				// A non-null value registers a cleanup that sets the property back to null on
 				// disposal, which disposes the collection.
 				if (value != null)
-					RegisterPropertyCleanup((ManagedUI.Interop.EntityReferenceViewModelCollection v) => EntityReferences = null);
-				ManagedUI.Interop.EntityReferenceViewModelCollection oldValue = m_EntityReferences;
+					RegisterPropertyCleanup((MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection v) => EntityReferences = null);
+				MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection oldValue = m_EntityReferences;
 				// The old collection is disposed only after listeners have been told about the new
 				// one; reassigning the same instance keeps it alive.
 				if (!object.ReferenceEquals(oldValue, value))

@@ -205,5 +205,7 @@ namespace ManagedUI.Interop
 			GC.KeepAlive(this);
 		}
 #endregion IModel
+
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 	}
 }

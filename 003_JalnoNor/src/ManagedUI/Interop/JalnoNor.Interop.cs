@@ -212,6 +212,9 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }
 

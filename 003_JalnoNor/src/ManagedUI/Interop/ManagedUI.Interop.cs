@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using QuameFen.Controls;
-using QuameFen.MVVM;
 using System.Windows.Input;
 
 namespace ManagedUI.Interop
@@ -200,6 +198,9 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
         }
         #endregion
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 
 }
@@ -997,7 +998,7 @@ public sealed partial class ModelPointerHandle : IDisposable
 {
     private unsafe App.NativeLayouts.FernChunk* pPtr;
 
-    public unsafe void reset(ManagedUI.Interop.NativeModelPointer* ptr)
+    public unsafe void reset(ManagedUI.Interop.NativeModelPointerLayout* ptr)
     {
         // Replaces the held model pointer with ptr through the native module.
         NativeModule.ResetModelPointer(pPtr, ptr);

@@ -302,5 +302,8 @@ namespace ManagedUI.Interop
         /// </summary>
         private readonly List<Delegate> m_PropertyDestroyers;
         #endregion
+
+    	public virtual bool HasErrors => false;
+    	public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

@@ -6,6 +6,7 @@ namespace ManagedUI.Interop
     using System.Windows.Input;
     using MCCoreBase.Interop;
     using JalnoNor.Interop;
+    using MCCoreBase.ViewModels.Entity;
      
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
@@ -165,5 +166,8 @@ namespace ManagedUI.Interop
         readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
         private Action<ICommand> m_CommandDestroyer = null;
+
+    	public virtual bool HasErrors => false;
+    	public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

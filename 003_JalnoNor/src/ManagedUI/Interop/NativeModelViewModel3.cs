@@ -191,5 +191,8 @@ if (d != null) d(value0, value1);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
       }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     };
   }; //ManagedUI.Interop

@@ -222,5 +222,8 @@ namespace ManagedUI.Interop
             System.GC.KeepAlive(this);
         }
         #endregion
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

@@ -178,5 +178,8 @@ namespace ManagedUI.Interop
       GC.SuppressFinalize((object) this);
       GC.KeepAlive((object) this);
     }
+
+      public virtual bool HasErrors => false;
+      public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
   }
 }

@@ -196,5 +196,8 @@ namespace ManagedUI.Interop
         }
 
         #endregion
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

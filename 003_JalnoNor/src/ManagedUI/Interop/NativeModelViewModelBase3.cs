@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
+using MCCoreBase.ViewModels.Entity;
 
 namespace ManagedUI.Interop
 {
@@ -190,5 +191,8 @@ namespace ManagedUI.Interop
                 m_IsDisposed = true;
             }
         }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

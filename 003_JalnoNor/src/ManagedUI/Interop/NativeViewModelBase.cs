@@ -150,5 +150,8 @@ namespace ManagedUI.Interop
             System.GC.SuppressFinalize(this);
             System.GC.KeepAlive(this);
         }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

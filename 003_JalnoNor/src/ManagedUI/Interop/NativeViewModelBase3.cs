@@ -181,4 +181,7 @@ public partial class NativeViewModelBase3 : INotifyPropertyChanged, INotifyDataE
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	public virtual bool HasErrors => false;
+	public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 }

@@ -1,4 +1,3 @@
-using CNCSoftware.MVVM;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -279,5 +278,8 @@ namespace ManagedUI.Interop
         private readonly List<Delegate> m_PropertyDestroyers;
 
         #endregion // Member Declarations
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

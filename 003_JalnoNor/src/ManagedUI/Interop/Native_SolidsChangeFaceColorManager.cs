@@ -211,5 +211,8 @@ namespace ManagedUI.Interop
 			Dispose(true);
 			System.GC.SuppressFinalize(this);
 		}
+
+		public virtual bool HasErrors => false;
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 	}
 }

@@ -164,5 +164,8 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this,
 				new DataErrorsChangedEventArgs(propertyName));
 		}
+
+		public virtual bool HasErrors => false;
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 	}
 }

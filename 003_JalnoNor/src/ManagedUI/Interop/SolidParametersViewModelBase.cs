@@ -167,5 +167,8 @@ namespace ManagedUI.Interop
         readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
         private Action<ICommand> m_CommandDestroyer = null;
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

@@ -233,6 +233,9 @@ namespace ManagedUI.Interop
         this.m_IsDisposed = true;
       }
     }
+
+      public virtual bool HasErrors => false;
+      public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
   }
 }
 

@@ -18,6 +18,7 @@ namespace ManagedUI.Interop {
     using System.Security;
     using System.Security.Permissions;
     using System.Windows.Input;
+    using MCCoreBase.ViewModels.Entity;
 
     [global::System.ComponentModel.TypeConverterAttribute(typeof(ExpandableObjectConverter))]
     public partial class SolidsFromSurfacesManagerBaseViewModel : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable {
@@ -173,5 +174,7 @@ namespace ManagedUI.Interop {
             }
         }
 
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

@@ -166,5 +166,7 @@ namespace ManagedUI.Interop {
             }
         }
 
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

@@ -160,4 +160,7 @@ public partial class SolidsMoveNativeViewModelBase : INotifyPropertyChanged, INo
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	public virtual bool HasErrors => false;
+	public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 }

@@ -1,4 +1,3 @@
-using CNCSoftware.MVVM;
 using ManagedUI.Interop;
 using System;
 using System.Collections.Generic;
@@ -6,6 +5,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using MCCoreBase.ViewModels.Entity;
 
 namespace ManagedUI.Interop
 {
@@ -168,6 +168,9 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }
 

@@ -233,5 +233,8 @@ public void Dispose()
 	GC.KeepAlive(this);
 }
 #endregion
+
+	public virtual bool HasErrors => false;
+	public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 }
 }

@@ -135,5 +135,8 @@ namespace ManagedUI.Interop
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

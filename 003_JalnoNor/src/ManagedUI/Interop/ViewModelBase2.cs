@@ -178,5 +178,8 @@ public partial class ViewModelBase2 : System.ComponentModel.INotifyPropertyChang
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	public virtual bool HasErrors => false;
+	public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 }
 }

@@ -8,6 +8,7 @@ using System.Collections.Concurrent;
 using System.IO.Compression;
 using System.Xaml;
 using System.Windows.Input;
+using MCCoreBase.ViewModels.Entity;
 
 
 namespace ManagedUI.Interop
@@ -230,5 +231,7 @@ namespace ManagedUI.Interop
     }
     #endregion
 
+      public virtual bool HasErrors => false;
+      public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
   }
 }

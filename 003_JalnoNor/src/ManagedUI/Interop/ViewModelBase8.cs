@@ -228,5 +228,8 @@ namespace ManagedUI.Interop
         private Action<ICommand> m_CommandDestroyer;
 
         private readonly List<Delegate> m_PropertyDestroyers;
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }

@@ -7,8 +7,6 @@ using System.Windows.Input;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using MCCoreBase.Interop;
-using CNCSoftware.Controls;
-using CNCSoftware.MVVM;
 
 
 namespace ManagedUI.Interop
