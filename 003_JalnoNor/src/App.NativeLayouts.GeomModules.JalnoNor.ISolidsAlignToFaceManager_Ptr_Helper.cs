@@ -51,4 +51,31 @@ public sealed partial class NativeManagerHandle : IDisposable
 			global::System.GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}
+
+		private unsafe void InternalRelease()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		private unsafe void InternalFinalize()
+		{
+			// Frees the native holder once.
+			if (this.pPtr != null)
+			{
+				NativeMemory.Free(this.pPtr);
+				this.pPtr = null;
+			}
+		}
+
+		// Clears the slot that holds the manager pointer.
+		private static unsafe void GeomModules_JalnoNor_ISolidsAlignToFaceManager_Ptr__resetptr(App.NativeLayouts.NativeManagerPointer* p0)
+		{
+			if (p0 != null)
+				*(void**)p0 = null;
+		}
 	}

@@ -35,4 +35,30 @@ public sealed partial class NativeObserverHandle5 : IDisposable
 			global::System.GC.SuppressFinalize(this);
 			global::System.GC.KeepAlive(this);
 		}
+
+	private unsafe void InternalRelease()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
+
+	private unsafe void InternalFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	// Stores the new target in the slot.
+	private static unsafe void NativeObserverTarget_Ptr__resetptr(App.NativeLayouts.GraniteSlot* p0, global::ManagedUI.Interop.NativeObserverTarget* p1)
+	{
+		*(void**)p0 = p1;
+	}
+}

@@ -70,6 +70,26 @@ public sealed partial class SolidInstanceCollectionHandle: IDisposable
 	    GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DeterministicDisposeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
+
+	private unsafe void FinalizeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
 }
 
 public sealed partial class InstanceCollectionObserverHandle: IDisposable
@@ -133,5 +153,25 @@ public sealed partial class InstanceCollectionObserverHandle: IDisposable
 	    Dispose(true);
 	    GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void DeterministicDisposeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
+
+	private unsafe void FinalizeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
 	}
 }

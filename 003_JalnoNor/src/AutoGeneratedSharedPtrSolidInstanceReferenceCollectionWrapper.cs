@@ -60,6 +60,26 @@ public sealed partial class SolidInstanceHandle: IDisposable
 	    GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DeterministicDisposeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
+
+	private unsafe void FinalizeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
 }
 
 public sealed partial class InstanceObserverHandle: IDisposable
@@ -94,5 +114,25 @@ public sealed partial class InstanceObserverHandle: IDisposable
 	{
 	  // Assigns ptr into the existing holder; no allocation happens here.
 	  global::Module1.nua(pPtr, ptr);  GC.KeepAlive(this);
+	}
+
+	private unsafe void DeterministicDisposeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
+
+	private unsafe void FinalizeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
 	}
 }

@@ -51,4 +51,24 @@ public sealed partial class DraftToEdgeManagerHandle : IDisposable
       GC.SuppressFinalize(this);
       GC.KeepAlive(this);
     }
+
+    private unsafe void ReleaseManaged()
+    {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+        NativeMemory.Free(this.pPtr);
+        this.pPtr = null;
+      }
+    }
+
+    private unsafe void ReleaseUnmanaged()
+    {
+      // Frees the native holder once.
+      if (this.pPtr != null)
+      {
+        NativeMemory.Free(this.pPtr);
+        this.pPtr = null;
+      }
+    }
   }

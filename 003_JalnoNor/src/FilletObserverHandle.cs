@@ -39,4 +39,24 @@ public sealed partial class FilletObserverHandle: IDisposable
 	  // Replaces the observed reference in place without allocating.
 	  global::Module1.nsm(pPtr, ptr);  GC.KeepAlive(this);
 	}
+
+	private unsafe void DeterministicDisposeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
+
+	private unsafe void FinalizeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
 }

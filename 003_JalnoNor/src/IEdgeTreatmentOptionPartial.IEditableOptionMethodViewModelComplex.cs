@@ -53,6 +53,26 @@ public sealed partial class EditableOptionMethodHandle : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DestroyManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DestroyNative()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 public sealed partial class EditableOptionObserverHandle : IDisposable
@@ -85,5 +105,25 @@ public sealed partial class EditableOptionObserverHandle : IDisposable
 		Dispose(true);
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void DestroyManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DestroyNative()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }

@@ -56,6 +56,26 @@ public sealed partial class EdgeTreatmentOptionsTopHandle : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DestroyManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DestroyNative()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 public sealed partial class EdgeTreatmentOptionsObserverHandle : IDisposable
@@ -87,5 +107,25 @@ public sealed partial class EdgeTreatmentOptionsObserverHandle : IDisposable
 		Dispose(true);
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void DestroyManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DestroyNative()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }

@@ -15,7 +15,7 @@ public unsafe sealed partial class SolidsRepairSmallFacesHandle : IDisposable
 /// Points to a native cell whose first field holds the manager interface pointer; both accessors
 /// dereference it.
 /// </summary>
-private unsafe readonly global::App.NativeLayouts.BirchCell* pPtr;
+private unsafe global::App.NativeLayouts.BirchCell* pPtr;
 
 public unsafe global::ISolidsRepairSmallFacesManager * GetNativeHandle()
 {
@@ -70,4 +70,24 @@ public void Dispose()
 }
 #endregion
 
+
+private unsafe void DisposeManaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
+
+private unsafe void DisposeUnmanaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
 } 

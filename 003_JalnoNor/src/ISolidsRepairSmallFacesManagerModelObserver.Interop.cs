@@ -15,7 +15,7 @@ public unsafe sealed partial class ModelObserverHandle4 : IDisposable
 /// <summary>
 /// Native cell for the observer that the model uses to call back into managed code.
 /// </summary>
-private unsafe readonly global::App.NativeLayouts.AlderBlock* pPtr;
+private unsafe global::App.NativeLayouts.AlderBlock* pPtr;
 #endregion
 
 #region Methods
@@ -52,4 +52,24 @@ public void Dispose()
 }
 #endregion
 
+
+private unsafe void DisposeManaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
+
+private unsafe void DisposeUnmanaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
 } 

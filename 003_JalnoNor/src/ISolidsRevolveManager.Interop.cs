@@ -14,7 +14,7 @@ public unsafe sealed partial class SolidsRevolveHandle : IDisposable
 /// <summary>
 /// Native cell whose first field holds the revolve manager pointer.
 /// </summary>
-private unsafe readonly global::App.NativeLayouts.CedarCell* pPtr;
+private unsafe global::App.NativeLayouts.CedarCell* pPtr;
 
 public unsafe global::ISolidsRevolveManager * GetNativeHandle()
 {
@@ -68,4 +68,24 @@ public void Dispose()
 }
 #endregion
 
+
+private unsafe void DisposeManaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
+
+private unsafe void DisposeUnmanaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
 } 

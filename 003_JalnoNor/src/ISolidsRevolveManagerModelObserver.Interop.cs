@@ -15,7 +15,7 @@ public unsafe sealed partial class RevolveModelObserverHandle : IDisposable
 /// <summary>
 /// Native cell for the revolve observer that calls back into managed code.
 /// </summary>
-private unsafe readonly global::App.NativeLayouts.AmberChunk* pPtr;
+private unsafe global::App.NativeLayouts.AmberChunk* pPtr;
 #endregion
 
 #region Methods
@@ -54,4 +54,24 @@ public void Dispose()
 }
 #endregion
 
+
+private unsafe void DisposeManaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
+
+private unsafe void DisposeUnmanaged()
+{
+	// Frees the native holder once.
+	if (this.pPtr != null)
+	{
+		NativeMemory.Free(this.pPtr);
+		this.pPtr = null;
+	}
+}
 } 

@@ -57,6 +57,26 @@ public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposabl
         GC.SuppressFinalize((object)this);
         GC.KeepAlive((object)this);
     }
+
+    private unsafe void vbs()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void vbr()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 
 public unsafe sealed partial class ModelObserverHandle6 : IDisposable
@@ -91,5 +111,25 @@ public unsafe sealed partial class ModelObserverHandle6 : IDisposable
         Dispose(true);
         GC.SuppressFinalize((object)this);
         GC.KeepAlive((object)this);
+    }
+
+    private unsafe void vbu()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void vbt()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

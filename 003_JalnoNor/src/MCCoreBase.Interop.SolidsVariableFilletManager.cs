@@ -85,4 +85,24 @@ public sealed partial class NativeFilletManagerHandle : IDisposable
 	}
 	
 				
+
+    private unsafe void ReleaseHandle()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void destroy()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

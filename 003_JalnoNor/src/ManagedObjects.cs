@@ -55,6 +55,26 @@ public sealed partial class NativeModelPointer3 : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void ReleaseOnDispose()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void ReleaseOnFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 public sealed partial class ModelObserverHandle13 : IDisposable
@@ -87,5 +107,25 @@ public sealed partial class ModelObserverHandle13 : IDisposable
 		// Finalization is suppressed after the release, so ReleaseOnFinalize does not also run.
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void ReleaseOnDispose()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void ReleaseOnFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }

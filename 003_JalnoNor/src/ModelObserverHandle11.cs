@@ -38,4 +38,24 @@ public sealed partial class ModelObserverHandle11 : IDisposable
     GC.SuppressFinalize((object) this);
     GC.KeepAlive((object) this);
   }
+
+  private unsafe void ReleaseOnDispose()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void ReleaseOnFinalize()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
 }

@@ -68,4 +68,24 @@ public sealed partial class ModelObserverHandle12 : IDisposable
     }
 
     #endregion // Methods Used By Dispose Pattern
+
+    private unsafe void tex()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void tew()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

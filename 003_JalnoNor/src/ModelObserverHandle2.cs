@@ -39,4 +39,24 @@ public sealed unsafe partial class ModelObserverHandle2 : IDisposable
 		GC.SuppressFinalize(this);
 		System.GC.KeepAlive (this);
 	}
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }

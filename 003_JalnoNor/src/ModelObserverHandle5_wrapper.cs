@@ -31,4 +31,24 @@ public sealed partial class ModelObserverHandle5 : System.IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void ReleaseOnDispose()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void ReleaseOnFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }

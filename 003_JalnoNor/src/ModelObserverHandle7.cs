@@ -40,4 +40,24 @@ public sealed partial class ModelObserverHandle7: IDisposable
 	  // allocated.
 	  global::Module1.mfx(pPtr, ptr);  GC.KeepAlive(this);
 	}
+
+	private unsafe void DeterministicDisposeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
+
+	private unsafe void FinalizeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
 }

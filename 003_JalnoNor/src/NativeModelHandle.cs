@@ -56,4 +56,24 @@ public sealed unsafe partial class NativeModelHandle : IDisposable {
     }
 
     private unsafe EmberRecord* pPtr;
+
+    private unsafe void Delete()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -78,4 +78,24 @@ public sealed partial class NativeModelHandle3 : IDisposable
     GC.SuppressFinalize(this);
     GC.KeepAlive(this);
   }
+
+  private unsafe void Dispose___()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void Finalize___()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
 }

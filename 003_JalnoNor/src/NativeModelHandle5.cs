@@ -71,4 +71,24 @@ public sealed partial class NativeModelHandle5 : IDisposable
     }
 
     private unsafe ModelSlot* pPtr;
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

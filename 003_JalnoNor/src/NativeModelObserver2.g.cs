@@ -40,4 +40,24 @@ public sealed partial class NativeModelObserver2 : System.IDisposable {
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
+
+    private unsafe void DisposeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -34,4 +34,24 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
         Dispose(true);
         GC.SuppressFinalize(this);
     }
+
+    private unsafe void uxv()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void uxu()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -49,4 +49,24 @@ public sealed partial class NativeModelObserverHandle4 : IDisposable
     GC.KeepAlive(this);
   }
   #endregion
+
+  private unsafe void Dispose___()
+  {
+    // Frees the native holder once.
+    if (this.mPtr != null)
+    {
+      NativeMemory.Free(this.mPtr);
+      this.mPtr = null;
+    }
+  }
+
+  private unsafe void Finalize___()
+  {
+    // Frees the native holder once.
+    if (this.mPtr != null)
+    {
+      NativeMemory.Free(this.mPtr);
+      this.mPtr = null;
+    }
+  }
 }

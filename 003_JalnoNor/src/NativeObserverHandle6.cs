@@ -43,4 +43,24 @@ public sealed partial class NativeObserverHandle6 : IDisposable
     }
 
     private unsafe ThistleSlot* pPtr;
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -50,4 +50,24 @@ public sealed unsafe partial class NativeSolidsSweepManagerHandle : IDisposable
         Dispose(true);
         GC.SuppressFinalize(this);
     }
+
+    private unsafe void uxt()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void uxs()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -71,4 +71,24 @@ public sealed partial class SolidEntityCollectionHandle: IDisposable
 	    GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DeterministicDisposeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
+
+	private unsafe void FinalizeImpl()
+	{
+	    // Frees the native holder once.
+	    if (this.pPtr != null)
+	    {
+	        NativeMemory.Free(this.pPtr);
+	        this.pPtr = null;
+	    }
+	}
 }

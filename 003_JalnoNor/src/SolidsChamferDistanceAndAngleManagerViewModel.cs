@@ -56,6 +56,26 @@ public sealed partial class NativeModelPointer : IDisposable
     GC.SuppressFinalize((object) this);
     GC.KeepAlive((object) this);
   }
+
+  private unsafe void DestroyManaged()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void ReleaseNative()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
 }
 
 #nullable disable
@@ -91,5 +111,25 @@ public sealed partial class NativeTargetHolder : IDisposable
     this.Dispose(true);
     GC.SuppressFinalize((object) this);
     GC.KeepAlive((object) this);
+  }
+
+  private unsafe void DestroyManaged()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void ReleaseNative()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
   }
 }

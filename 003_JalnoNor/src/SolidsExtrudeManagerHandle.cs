@@ -97,4 +97,24 @@ public sealed partial class SolidsExtrudeManagerHandle : IDisposable
     }
 
     #endregion // Methods Used By Dispose Pattern
+
+    private unsafe void tev()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void teu()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -52,4 +52,24 @@ public sealed partial class NativeCounterdrillStyleHandle : System.IDisposable
         System.GC.SuppressFinalize(this);          
         System.GC.KeepAlive(this);            
     }
+
+    private unsafe void DestroyHolder()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeHolder()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

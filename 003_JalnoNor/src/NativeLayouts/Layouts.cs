@@ -54,6 +54,8 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct OnyxCell { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct QuartzSlot { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct RavenBlock { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct SolidEntityReferenceCollectionNative { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct SolidInstanceReferenceCollectionNative { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct SolidPositionEventsNative { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct ThistleRecord { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct ThistleSlot { }
@@ -150,6 +152,7 @@ namespace ManagedUI.Interop
    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeObserverTarget { }
    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeOptionsObserverInterface { }
    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeRevolveObserverCallback { }
+   [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeSolidsHoleAxisObserverHandle { }
    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeTarget { }
    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct arf { }
    [StructLayout(LayoutKind.Sequential, Size = 16)] public struct pi { }

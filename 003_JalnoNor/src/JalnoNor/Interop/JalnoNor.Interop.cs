@@ -865,6 +865,26 @@ public sealed partial class WireframeManagerHandle : IDisposable
 		Module1.ResetWireframeManager(pPtr);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void ReleaseOnDispose()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void ReleaseOnFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 public sealed partial class EntityHandleHolder : IDisposable
@@ -901,5 +921,25 @@ public sealed partial class EntityHandleHolder : IDisposable
 		// guarantees pPtr is not released by the finalizer while the call runs.
 		Module1.ResetEntityHandle(pPtr, ptr);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void ReleaseOnDispose()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void ReleaseOnFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }

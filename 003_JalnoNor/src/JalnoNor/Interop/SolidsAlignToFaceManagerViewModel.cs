@@ -393,5 +393,21 @@ namespace JalnoNor.Interop
         private void InternalFinalize()
         {
         }
+
+        private ResultMethod m_CreateResultBy;
+
+        public ResultMethod CreateResultBy
+        {
+            get { return m_CreateResultBy; }
+            set { m_CreateResultBy = value; RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        private AlignmentMode m_AlignBodiesBy;
+
+        public AlignmentMode AlignBodiesBy
+        {
+            get { return m_AlignBodiesBy; }
+            set { m_AlignBodiesBy = value; RaisePropertyChanged("AlignBodiesBy"); }
+        }
     }
 }

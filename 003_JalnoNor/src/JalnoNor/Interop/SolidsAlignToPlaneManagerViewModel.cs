@@ -613,5 +613,21 @@ namespace JalnoNor.Interop
 				base.Dispose(A_0: false);
 			}
 		}
+
+		private AlignToPlaneMode m_DefineAlignToPlaneBy;
+
+		public AlignToPlaneMode DefineAlignToPlaneBy
+		{
+			get { return m_DefineAlignToPlaneBy; }
+			set { m_DefineAlignToPlaneBy = value; RaisePropertyChanged("DefineAlignToPlaneBy"); }
+		}
+
+		private RectangularOriginType m_RectangularOrigin;
+
+		public RectangularOriginType RectangularOrigin
+		{
+			get { return m_RectangularOrigin; }
+			set { m_RectangularOrigin = value; RaisePropertyChanged("RectangularOrigin"); }
+		}
 	}
 }

@@ -522,6 +522,14 @@ using System;
           base.Dispose(false);
         }
       }
+
+      private int m_OperationType;
+
+      public int OperationType
+      {
+        get { return m_OperationType; }
+        set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+      }
     };
   }; //JalnoNor.Interop
 
@@ -564,6 +572,26 @@ public sealed partial class ChamferManagerHandle : System.IDisposable
     System.GC.SuppressFinalize(this);
     System.GC.KeepAlive(this);
   }
+
+  private unsafe void sqc()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void sqb()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
 }
 
 public sealed partial class NativeReferenceHandle2 : System.IDisposable
@@ -590,5 +618,25 @@ public sealed partial class NativeReferenceHandle2 : System.IDisposable
     Dispose(true);
     System.GC.SuppressFinalize(this);
     System.GC.KeepAlive(this);
+  }
+
+  private unsafe void sqe()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void sqd()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
   }
 }

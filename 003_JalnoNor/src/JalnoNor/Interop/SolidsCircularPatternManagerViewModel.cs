@@ -861,5 +861,21 @@ namespace JalnoNor.Interop
     /// </summary>
     private void ReleaseUnmanaged() {
     }
+
+    private int m_OperationType;
+
+    public int OperationType
+    {
+      get { return m_OperationType; }
+      set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+    }
+
+    private int m_Distribution;
+
+    public int Distribution
+    {
+      get { return m_Distribution; }
+      set { m_Distribution = value; RaisePropertyChanged("Distribution"); }
+    }
   }
 }

@@ -624,5 +624,29 @@ namespace JalnoNor.Interop
         #endregion // Methods Used By Dispose Pattern
 
         #endregion // IDisposable
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+        }
+
+        private PlacementStrategy m_PlacementBy;
+
+        public PlacementStrategy PlacementBy
+        {
+            get { return m_PlacementBy; }
+            set { m_PlacementBy = value; RaisePropertyChanged("PlacementBy"); }
+        }
+
+        private LevelIncrementStrategy m_IncrementLevelsBy;
+
+        public LevelIncrementStrategy IncrementLevelsBy
+        {
+            get { return m_IncrementLevelsBy; }
+            set { m_IncrementLevelsBy = value; RaisePropertyChanged("IncrementLevelsBy"); }
+        }
     }
 }

@@ -1082,5 +1082,29 @@ namespace JalnoNor.Interop
     {
       this.ThinWallDirection = value;
     }
+
+    private int m_OperationType;
+
+    public int OperationType
+    {
+      get { return m_OperationType; }
+      set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+    }
+
+    private int m_DistanceMethod;
+
+    public int DistanceMethod
+    {
+      get { return m_DistanceMethod; }
+      set { m_DistanceMethod = value; RaisePropertyChanged("DistanceMethod"); }
+    }
+
+    private int m_ThinWallDirection;
+
+    public int ThinWallDirection
+    {
+      get { return m_ThinWallDirection; }
+      set { m_ThinWallDirection = value; RaisePropertyChanged("ThinWallDirection"); }
+    }
   }
 }

@@ -251,5 +251,13 @@ namespace JalnoNor.Interop {
                 base.Dispose(false);
             }
         }
+
+        private int m_OriginalSurface;
+
+        public int OriginalSurface
+        {
+            get { return m_OriginalSurface; }
+            set { m_OriginalSurface = value; RaisePropertyChanged("OriginalSurface"); }
+        }
     }
 }

@@ -732,5 +732,29 @@ namespace JalnoNor.Interop
                 }
             }
         }
+
+        private int m_PointsLocation;
+
+        public int PointsLocation
+        {
+            get { return m_PointsLocation; }
+            set { m_PointsLocation = value; RaisePropertyChanged("PointsLocation"); }
+        }
+
+        private int m_CirclesLocation;
+
+        public int CirclesLocation
+        {
+            get { return m_CirclesLocation; }
+            set { m_CirclesLocation = value; RaisePropertyChanged("CirclesLocation"); }
+        }
+
+        private OperationType m_DefineOperationBy;
+
+        public OperationType DefineOperationBy
+        {
+            get { return m_DefineOperationBy; }
+            set { m_DefineOperationBy = value; RaisePropertyChanged("DefineOperationBy"); }
+        }
     }
 }

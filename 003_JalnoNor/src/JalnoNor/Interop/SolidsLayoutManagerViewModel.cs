@@ -716,5 +716,9 @@ namespace JalnoNor.Interop {
 				}
 			}
 		}
+
+		private void udd(Action<EditableBoolViewModel> setter) { RegisterBoolPropertyDestroyer(setter); }
+		private void ude(Action<EditableStringViewModel> setter) { RegisterStringPropertyDestroyer(setter); }
+		private void udf(Action<EditableDoubleViewModel> setter) { RegisterDoublePropertyDestroyer(setter); }
 	}
 }

@@ -299,5 +299,13 @@ namespace JalnoNor.Interop
         }
 
         #endregion
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+        }
     }
 }

@@ -108,4 +108,12 @@ public partial class SolidsModifySolidFeatureManagerViewModel : SolidsDialogView
 			}
 		}
 	}
+
+	private int m_FeatureOption;
+
+	public int FeatureOption
+	{
+		get { return m_FeatureOption; }
+		set { m_FeatureOption = value; RaisePropertyChanged("FeatureOption"); }
+	}
 }

@@ -568,5 +568,29 @@ namespace JalnoNor.Interop
             }
         }
         #endregion
+
+        private GrowMethod m_DefineGrowMethodBy;
+
+        public GrowMethod DefineGrowMethodBy
+        {
+            get { return m_DefineGrowMethodBy; }
+            set { m_DefineGrowMethodBy = value; RaisePropertyChanged("DefineGrowMethodBy"); }
+        }
+
+        private StepMethod m_DefineStepMethodBy;
+
+        public StepMethod DefineStepMethodBy
+        {
+            get { return m_DefineStepMethodBy; }
+            set { m_DefineStepMethodBy = value; RaisePropertyChanged("DefineStepMethodBy"); }
+        }
+
+        private TypeMethod m_DefineTypeMethodBy;
+
+        public TypeMethod DefineTypeMethodBy
+        {
+            get { return m_DefineTypeMethodBy; }
+            set { m_DefineTypeMethodBy = value; RaisePropertyChanged("DefineTypeMethodBy"); }
+        }
     }
 }

@@ -1118,5 +1118,13 @@ namespace JalnoNor.Interop
         private SolidInstanceReferenceViewModelCollection m_SolidInstanceReferences;
 
         private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+        }
     }
 }

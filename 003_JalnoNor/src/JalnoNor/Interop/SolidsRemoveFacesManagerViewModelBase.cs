@@ -395,5 +395,13 @@ namespace JalnoNor.Interop
                 }
             }
         }
+
+        private int m_OriginalSolid;
+
+        public int OriginalSolid
+        {
+            get { return m_OriginalSolid; }
+            set { m_OriginalSolid = value; RaisePropertyChanged("OriginalSolid"); }
+        }
     }
 }

@@ -422,16 +422,16 @@ namespace JalnoNor.Interop
 
             List<string> properties = new List<string>();
 
-            properties.Add(nameof(ModifyParams));
+            properties.Add("ModifyParams");
             properties.Add(nameof(OperationType));
-            properties.Add(nameof(TargetBody));
+            properties.Add("TargetBody");
             // EnableCutBoss depends on ModifyParams, OperationType and TargetBody; a change to any
             // of them re-raises it.
             if (properties.Contains(propertyName))
             {
                 // The nested call re-enters this method with EnableCutBoss, which is in neither
                 // list, so recursion stops after one level.
-                RaisePropertyChanged(nameof(EnableCutBoss));
+                RaisePropertyChanged("EnableCutBoss");
             }
             
             // The list is reused for the second group; clearing it keeps the first group's names
@@ -443,9 +443,36 @@ namespace JalnoNor.Interop
             // together.
             if (properties.Contains(propertyName))
             {
-                RaisePropertyChanged(nameof(EnableDirection1));
-                RaisePropertyChanged(nameof(EnableDirection2));
+                RaisePropertyChanged("EnableDirection1");
+                RaisePropertyChanged("EnableDirection2");
             }
+        }
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+        }
+
+        private int m_ThinWallDirection;
+
+        public int ThinWallDirection
+        {
+            get { return m_ThinWallDirection; }
+            set { m_ThinWallDirection = value; RaisePropertyChanged("ThinWallDirection"); }
+        }
+
+        /// <summary>
+        /// Stores a new value and raises the change notice for the calling property.
+        /// </summary>
+        private void SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return;
+            field = value;
+            RaisePropertyChanged(propertyName);
         }
     }
 }

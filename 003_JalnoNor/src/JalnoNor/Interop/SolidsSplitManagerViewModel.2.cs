@@ -425,5 +425,13 @@ namespace JalnoNor.Interop
                 base.Dispose(false);
             }
         }
+
+        // The base keeps one list of destroyers: each of these registers setting its property to null.
+        private void RegisterCommandDestroyer(Action<ICommand> setter) => RegisterPropertyDestroyer(() => setter(null));
+        private void uuj(Action<EditableBoolViewModel> setter) => RegisterPropertyDestroyer(() => setter(null));
+        private void uuk(Action<EditableStringViewModel> setter) => RegisterPropertyDestroyer(() => setter(null));
+        private void uul(Action<EntityReferenceViewModelCollection> setter) => RegisterPropertyDestroyer(() => setter(null));
+        private void uum(Action<EditableOperationMethodViewModel> setter) => RegisterPropertyDestroyer(() => setter(null));
+        private void uun(Action<EditableFlowlineMethodViewModel> setter) => RegisterPropertyDestroyer(() => setter(null));
     }
 }

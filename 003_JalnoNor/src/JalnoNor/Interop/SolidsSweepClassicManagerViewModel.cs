@@ -620,5 +620,13 @@ public ICommand ListLostFocusCommand
 			}
 		}
 	}
+
+	private int m_OperationType;
+
+	public int OperationType
+	{
+		get { return m_OperationType; }
+		set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+	}
 }
 }

@@ -1204,5 +1204,13 @@ namespace JalnoNor.Interop
       GC.KeepAlive(this);
     }
     #endregion
+
+    private int m_OperationType;
+
+    public int OperationType
+    {
+      get { return m_OperationType; }
+      set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+    }
   }
 }

@@ -903,6 +903,14 @@ namespace JalnoNor.Interop
         private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
 
         #endregion // Private Member Declarations
+
+        private SelectMethod m_DefineSelectMethodAs;
+
+        public SelectMethod DefineSelectMethodAs
+        {
+            get { return m_DefineSelectMethodAs; }
+            set { m_DefineSelectMethodAs = value; RaisePropertyChanged("DefineSelectMethodAs"); }
+        }
     }
 
 }

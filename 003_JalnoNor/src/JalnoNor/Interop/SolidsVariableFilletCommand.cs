@@ -734,5 +734,13 @@ namespace JalnoNor.Interop
     {
       FlowType = value;
     }
+
+    private int m_FlowType;
+
+    public int FlowType
+    {
+      get { return m_FlowType; }
+      set { m_FlowType = value; RaisePropertyChanged("FlowType"); }
+    }
   }
 }

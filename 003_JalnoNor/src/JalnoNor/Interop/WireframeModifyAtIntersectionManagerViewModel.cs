@@ -486,5 +486,13 @@ namespace JalnoNor.Interop
                 }
             }
         }
+
+        private ModifyAction m_ModifyBy;
+
+        public ModifyAction ModifyBy
+        {
+            get { return m_ModifyBy; }
+            set { m_ModifyBy = value; RaisePropertyChanged("ModifyBy"); }
+        }
     }
 }

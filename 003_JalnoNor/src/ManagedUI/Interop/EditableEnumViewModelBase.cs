@@ -65,5 +65,8 @@ namespace ManagedUI.Interop
         {
             base.Dispose(disposing);
         }
+
+        // The base keeps one list of destroyers: this registers setting the command to null.
+        protected void RegisterCommandDestroyer(Action<ICommand> setter) => RegisterPropertyDestroyer(() => setter(null));
     }
 }

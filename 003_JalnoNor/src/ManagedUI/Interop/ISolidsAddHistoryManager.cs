@@ -54,6 +54,26 @@ public sealed unsafe partial class NativeFeaturesFindMethodHandle : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 public sealed unsafe partial class NativeModelObserverHandle5 : IDisposable
 {
@@ -82,6 +102,26 @@ public sealed unsafe partial class NativeModelObserverHandle5 : IDisposable
 		this.Dispose(true);
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }
 namespace ManagedUI.Interop
@@ -326,6 +366,26 @@ public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposab
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
 {
@@ -355,6 +415,26 @@ public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
 		GC.KeepAlive(this);
 	}
 	App.NativeLayouts.HollowSlot* pPtr;
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 namespace ManagedUI.Interop
 {
@@ -998,5 +1078,9 @@ namespace JalnoNor.Interop
 
 		}
 		#endregion
+
+		// The base keeps one list of destroyers: each of these registers setting its property to null.
+		private void RegisterCommandDestroyer(Action<ICommand> setter) => RegisterPropertyDestroyer(() => setter(null));
+		private void RegisterPropertyCleanup<T>(Action<T> cleanup) => RegisterPropertyDestroyer(() => cleanup(default(T)));
 	}
 }

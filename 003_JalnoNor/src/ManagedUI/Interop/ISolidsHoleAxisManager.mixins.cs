@@ -41,6 +41,26 @@ public sealed partial class NativeObserverHandle : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DisposeNative()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void FinalizeNative()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 namespace ManagedUI.Interop
@@ -51,7 +71,7 @@ namespace ManagedUI.Interop
 		PropertyChangedEventHandler m_eventPropertyChanged;
 		EventHandler<DataErrorsChangedEventArgs> m_eventErrorsChanged;
 
-		protected readonly NativeModelHandle m_spNativeModel;
+		protected readonly global::NativeModelHandle m_spNativeModel;
 		readonly NativeObserverHandle m_spModelObserverImpl;
 		bool m_IsDisposed;
 		Action<ICommand> m_CommandDestroyer;

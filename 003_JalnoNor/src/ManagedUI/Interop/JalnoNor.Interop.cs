@@ -148,6 +148,12 @@ namespace ManagedUI.Interop
             m_PropertyDestroyers.Add(setter);
             GC.KeepAlive(this);
         }
+        protected void RegisterPropertyDestroyer<T>(Action<T> setter)
+        {
+            m_PropertyDestroyers.Add(setter);
+            GC.KeepAlive(this);
+        }
+
 
         protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel> setter)
         {

@@ -993,6 +993,26 @@ public sealed partial class SplitManagerHandle : IDisposable
         GC.KeepAlive(this);
     }
     #endregion
+
+    private unsafe void ReleaseManaged()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }
 public sealed partial class ModelPointerHandle : IDisposable
 {
@@ -1024,4 +1044,24 @@ public sealed partial class ModelPointerHandle : IDisposable
         GC.KeepAlive(this);
     }
     #endregion
+
+    private unsafe void ReleaseManaged()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -45,6 +45,26 @@ public sealed partial class NativeModelHandle4 : System.IDisposable
 		// on the same handle.
 		System.GC.SuppressFinalize(this);
 	}
+
+	private unsafe void DisposeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void FinalizeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 public sealed partial class ModelObserverHandle9 : System.IDisposable
@@ -70,6 +90,26 @@ public sealed partial class ModelObserverHandle9 : System.IDisposable
 	{
 		Dispose(true);
 		System.GC.SuppressFinalize(this);
+	}
+
+	private unsafe void DisposeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void FinalizeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }
 
@@ -186,6 +226,30 @@ namespace ManagedUI.Interop
 			m_CommandDestroyer += setter;
 		}
 
+		protected void RegisterBoolDestroyer(System.Action<ManagedUI.Interop.EditableBoolViewModel> setter)
+		{
+			m_PropertyDestroyers.Add(setter);
+			GC.KeepAlive(this);
+		}
+
+		protected void RegisterDoubleDestroyer(System.Action<ManagedUI.Interop.EditableDoubleViewModel> setter)
+		{
+			m_PropertyDestroyers.Add(setter);
+			GC.KeepAlive(this);
+		}
+
+		protected void RegisterStringDestroyer(System.Action<ManagedUI.Interop.EditableStringViewModel> setter)
+		{
+			m_PropertyDestroyers.Add(setter);
+			GC.KeepAlive(this);
+		}
+
+		protected void RegisterReferencesDestroyer(System.Action<JalnoNor.Interop.SolidEntityReferenceViewModelCollection> setter)
+		{
+			m_PropertyDestroyers.Add(setter);
+			GC.KeepAlive(this);
+		}
+
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
@@ -214,5 +278,21 @@ namespace ManagedUI.Interop
 
 		public virtual bool HasErrors => false;
 		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
+		private int m_OperationType;
+
+		public int OperationType
+		{
+			get { return m_OperationType; }
+			set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+		}
+
+		private int m_HoldLineType;
+
+		public int HoldLineType
+		{
+			get { return m_HoldLineType; }
+			set { m_HoldLineType = value; RaisePropertyChanged("HoldLineType"); }
+		}
 	}
 }

@@ -21,6 +21,20 @@ namespace ManagedUI.Interop
 		public unsafe delegate JalnoNor.Interop.SolidEntityReferenceViewModel ProxyWrapping(global::IObservableModelProxy* proxy);
 
 		/// <summary>
+		/// Starts empty; nothing is read from the native collection here.
+		/// </summary>
+		protected unsafe SolidEntityReferenceViewModelCollectionBase(SolidEntityReferenceCollectionNative* input, ProxyWrapping wrapping, int A_2)
+			: base(new ObservableCollection<JalnoNor.Interop.SolidEntityReferenceViewModel>())
+		{
+			m_ProxyWrapping = wrapping;
+		}
+
+		protected unsafe SolidEntityReferenceViewModelCollectionBase(SolidEntityReferenceCollectionNative* input)
+			: this(input, null, 0)
+		{
+		}
+
+		/// <summary>
 		/// Native links are cut before the child view models are disposed, so no native
 		/// notification can create or touch an item being torn down.
 		/// </summary>

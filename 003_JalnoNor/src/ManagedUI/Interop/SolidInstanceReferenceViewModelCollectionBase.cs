@@ -18,6 +18,20 @@ namespace ManagedUI.Interop
 		public unsafe delegate JalnoNor.Interop.SolidInstanceReferenceViewModel ProxyWrapping(global::IObservableModelProxy* proxy);
 
 		/// <summary>
+		/// Starts empty; nothing is read from the native collection here.
+		/// </summary>
+		protected unsafe SolidInstanceReferenceViewModelCollectionBase(SolidInstanceReferenceCollectionNative* input, ProxyWrapping wrapping, int A_2)
+			: base(new ObservableCollection<JalnoNor.Interop.SolidInstanceReferenceViewModel>())
+		{
+			m_ProxyWrapping = wrapping;
+		}
+
+		protected unsafe SolidInstanceReferenceViewModelCollectionBase(SolidInstanceReferenceCollectionNative* input)
+			: this(input, null, 0)
+		{
+		}
+
+		/// <summary>
 		/// The collection and observer are cut off before the items are disposed, so native
 		/// callbacks cannot reach disposed view models.
 		/// </summary>

@@ -107,6 +107,21 @@ namespace ManagedUI.Interop {
             m_PropertyDestroyers.Add(setter);
             GC.KeepAlive(this);
         }
+        protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel> setter) {
+            m_PropertyDestroyers.Add(setter);
+            GC.KeepAlive(this);
+        }
+
+        protected void RegisterChainPropertyDestroyer(Action<MCCoreBase.Interop.Chaining.ChainReferenceViewModelCollection> setter) {
+            m_PropertyDestroyers.Add(setter);
+            GC.KeepAlive(this);
+        }
+
+        protected void RegisterEntityReferencesDestroyer(Action<MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection> setter) {
+            m_PropertyDestroyers.Add(setter);
+            GC.KeepAlive(this);
+        }
+
 
         protected void RegisterCommandDestroyer(Action<ICommand> setter) {
             m_CommandDestroyer = (Action<ICommand>)Delegate.Combine(m_CommandDestroyer, setter);

@@ -65,5 +65,25 @@ namespace ManagedUI.Interop {
         }
 
         private unsafe FernRecord* pPtr;
+
+        private unsafe void Delete()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
+
+        private unsafe void ReleaseNative()
+        {
+            // Frees the native holder once.
+            if (this.pPtr != null)
+            {
+                NativeMemory.Free(this.pPtr);
+                this.pPtr = null;
+            }
+        }
     }
 }

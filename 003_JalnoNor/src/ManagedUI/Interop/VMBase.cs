@@ -112,6 +112,12 @@ namespace ManagedUI.Interop
             this.m_PropertyDestroyers.Add(setter);
             GC.KeepAlive(this);
         }
+        protected void RegisterPropertyDestroyer<T>(Action<T> setter)
+        {
+            this.m_PropertyDestroyers.Add(setter);
+            GC.KeepAlive(this);
+        }
+
 
         protected void RegisterReferenceCollectionDestroyer(Action<EntityReferenceViewModelCollection> setter)
         {
@@ -864,6 +870,14 @@ namespace JalnoNor.Interop
             Copy = 1,
         }
 
+
+        private ResultMethod m_CreateResultBy;
+
+        public ResultMethod CreateResultBy
+        {
+            get { return m_CreateResultBy; }
+            set { m_CreateResultBy = value; RaisePropertyChanged("CreateResultBy"); }
+        }
     }
 
 }

@@ -120,6 +120,11 @@ public partial class ViewModelBase2 : System.ComponentModel.INotifyPropertyChang
 		m_PropertyDestroyers.Add(setter);
 		GC.KeepAlive(this);
 	}
+	protected void RegisterPropertyDestroyer<T>(System.Action<T> setter)
+	{
+		m_PropertyDestroyers.Add(setter);
+		GC.KeepAlive(this);
+	}
 	protected void RegisterStringPropertyDestroyer(System.Action<EditableStringViewModel> setter)
 	{
 		m_PropertyDestroyers.Add(setter);

@@ -138,6 +138,12 @@ namespace ManagedUI.Interop
 			m_PropertyDestroyers.Add(setter);
 			GC.KeepAlive(this);
 		}
+		protected void RegisterDestroyer<T>(Action<T> setter)
+		{
+			m_PropertyDestroyers.Add(setter);
+			GC.KeepAlive(this);
+		}
+
 
 		protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel?> setter)
 		{

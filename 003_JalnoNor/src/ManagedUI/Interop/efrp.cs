@@ -62,6 +62,26 @@ public sealed partial class ChamferTwoDistanceHandle : System.IDisposable
     System.GC.SuppressFinalize(this);
     System.GC.KeepAlive(this);
   }
+
+  private unsafe void ssy()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void ssx()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
 }
 
 public sealed partial class ObserverHandle : System.IDisposable
@@ -100,6 +120,26 @@ public sealed partial class ObserverHandle : System.IDisposable
     this.Dispose(true);
     System.GC.SuppressFinalize(this);
     System.GC.KeepAlive(this);
+  }
+
+  private unsafe void sta()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void ssz()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
   }
 }
 
