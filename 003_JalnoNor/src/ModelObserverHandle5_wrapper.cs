@@ -3,7 +3,7 @@ using ManagedUI.Interop;
 public sealed partial class ModelObserverHandle5 : System.IDisposable
 {
 	private unsafe global::App.NativeLayouts.HollowChunk2* pPtr;
-	public unsafe void reset(NativeModel* ptr)
+	public unsafe void reset(NativeModelLayout* ptr)
 	{
 		// Points the native observer at the given model; the cell pointer is cast to its own type
 		// before the call.

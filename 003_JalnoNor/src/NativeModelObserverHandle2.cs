@@ -12,7 +12,7 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
     /// <summary>
     /// Points the observer at the given native model through Module1.qrb.
     /// </summary>
-    public void reset(NativeModelHandle* ptr)
+    public void reset(NativeModelHandleLayout* ptr)
     {
         Module1.qrb(pPtr, ptr);
     }

@@ -41,6 +41,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeHandleData { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeHandleLayout { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeManagedObject { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeModelLayout { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeModelObserverImpl { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeModelSource { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct NativeMoveObserverImpl { }
