@@ -140,13 +140,5 @@ namespace JalnoNor.Interop
                 }
             }
         }
-
-        private int m_OperationType;
-
-        public int OperationType
-        {
-            get { return m_OperationType; }
-            set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
-        }
     }
 }
