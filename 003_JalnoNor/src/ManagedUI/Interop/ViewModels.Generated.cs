@@ -12,6 +12,20 @@ using MCCoreBase.Interop;
 namespace ManagedUI.Interop
 {
 	/// <summary>
+	/// The base of the add-history manager's editable operation type: its Value, and the plumbing
+	/// of a view model that owns its commands.
+	/// </summary>
+	public abstract class OperationTypeViewModelBase : DisposableViewModelBase
+	{
+		public virtual SolidsAddHistoryManagerViewModel.OperationType Value { get; set; }
+
+		protected void RegisterCommandDestroyer(Action<ICommand> setter)
+		{
+			RegisterPropertyDestroyer(setter);
+		}
+	}
+
+	/// <summary>
 	/// Editable view model holding an OperationType value that a bound string command can assign.
 	/// </summary>
 	public class EditableOperationTypeBase2 : OperationTypeViewModelBase
