@@ -773,6 +773,15 @@ namespace JalnoNor.Interop
 				base.Dispose(false);
 			}
 		}
+
+		// Each registers setting its property to null in the base's list of destroyers.
+		private void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterDoubleDestroyer(Action<EditableDoubleViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterIntDestroyer(Action<EditableIntViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterEntityReferencesDestroyer(Action<EntityReferenceViewModelCollection> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterOperationTypeDestroyer(Action<EditableOperationTypeViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterSelectionMethodDestroyer(Action<EditableSelectionMethodViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterColorMethodDestroyer(Action<EditableColorMethodViewModel> setter) => RegisterPropertyDestroyer(setter);
 	}
 }
 

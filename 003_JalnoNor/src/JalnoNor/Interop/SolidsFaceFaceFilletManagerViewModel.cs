@@ -1065,5 +1065,11 @@ namespace JalnoNor.Interop
             // as the backing stores are not touched here.
             base.Dispose(false);
         }
+
+        // Each registers setting its property to null in the base's list of destroyers.
+        private void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter) => RegisterPropertyDestroyer(setter);
+        private void RegisterDoubleDestroyer(Action<EditableDoubleViewModel> setter) => RegisterPropertyDestroyer(setter);
+        private void RegisterStringDestroyer(Action<EditableStringViewModel> setter) => RegisterPropertyDestroyer(setter);
+        private void RegisterReferencesDestroyer(Action<SolidEntityReferenceViewModelCollection> setter) => RegisterPropertyDestroyer(setter);
     }
 }

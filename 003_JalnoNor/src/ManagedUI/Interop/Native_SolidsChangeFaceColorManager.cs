@@ -226,25 +226,7 @@ namespace ManagedUI.Interop
 			m_CommandDestroyer += setter;
 		}
 
-		protected void RegisterBoolDestroyer(System.Action<ManagedUI.Interop.EditableBoolViewModel> setter)
-		{
-			m_PropertyDestroyers.Add(setter);
-			GC.KeepAlive(this);
-		}
-
-		protected void RegisterDoubleDestroyer(System.Action<ManagedUI.Interop.EditableDoubleViewModel> setter)
-		{
-			m_PropertyDestroyers.Add(setter);
-			GC.KeepAlive(this);
-		}
-
-		protected void RegisterStringDestroyer(System.Action<ManagedUI.Interop.EditableStringViewModel> setter)
-		{
-			m_PropertyDestroyers.Add(setter);
-			GC.KeepAlive(this);
-		}
-
-		protected void RegisterReferencesDestroyer(System.Action<JalnoNor.Interop.SolidEntityReferenceViewModelCollection> setter)
+		protected void RegisterPropertyDestroyer<T>(System.Action<T> setter)
 		{
 			m_PropertyDestroyers.Add(setter);
 			GC.KeepAlive(this);

@@ -134,45 +134,10 @@ namespace ManagedUI.Interop
       this.m_PropertyDestroyers.Add((Delegate) setter);
       GC.KeepAlive((object) this);
     }
-    protected void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter)
-    {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
-    }
 
-    protected void RegisterDoubleDestroyer(Action<EditableDoubleViewModel> setter)
+    protected void RegisterPropertyDestroyer<T>(Action<T> setter)
     {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
-    }
-
-    protected void RegisterIntDestroyer(Action<EditableIntViewModel> setter)
-    {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
-    }
-
-    protected void RegisterEntityReferencesDestroyer(Action<MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection> setter)
-    {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
-    }
-
-    protected void RegisterOperationTypeDestroyer(Action<JalnoNor.Interop.SolidsFindHolesManagerViewModel.EditableOperationTypeViewModel> setter)
-    {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
-    }
-
-    protected void RegisterSelectionMethodDestroyer(Action<JalnoNor.Interop.SolidsFindHolesManagerViewModel.EditableSelectionMethodViewModel> setter)
-    {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
-    }
-
-    protected void RegisterColorMethodDestroyer(Action<JalnoNor.Interop.SolidsFindHolesManagerViewModel.EditableColorMethodViewModel> setter)
-    {
-      this.m_PropertyDestroyers.Add((Delegate) setter);
+      this.m_PropertyDestroyers.Add(setter);
       GC.KeepAlive((object) this);
     }
 
