@@ -9,7 +9,7 @@ public sealed partial class DisassembleManagerHandle : IDisposable
   /// <summary>
   /// Native storage whose first field is read as the manager pointer.
   /// </summary>
-  private unsafe NativeDisassembleManager* pPtr;
+  private unsafe NativeDisassembleManagerLayout* pPtr;
 
   /// <summary>
   /// Reads the manager pointer out of the native storage each time it is called. KeepAlive stops
@@ -60,5 +60,25 @@ public sealed partial class DisassembleManagerHandle : IDisposable
     // Once released explicitly, the finalizer must not release again.
     GC.SuppressFinalize((object) this);
     GC.KeepAlive((object) this);
+  }
+
+  private unsafe void ReleaseOnDispose()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
+  }
+
+  private unsafe void ReleaseOnFinalize()
+  {
+    // Frees the native holder once.
+    if (this.pPtr != null)
+    {
+      NativeMemory.Free(this.pPtr);
+      this.pPtr = null;
+    }
   }
 }

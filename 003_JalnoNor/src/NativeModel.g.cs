@@ -10,7 +10,7 @@ public sealed partial class NativeModel : System.IDisposable {
     /// <summary>
     /// The native type holder.
     /// </summary>
-    unsafe global::App.NativeLayouts.NativeModelHandle* pPtr;
+    unsafe global::App.NativeLayouts.NativeModelHandleLayout* pPtr;
     
     /// <summary>
     /// Provides the automatic translation of the address.
@@ -68,5 +68,25 @@ public sealed partial class NativeModel : System.IDisposable {
         this.Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
+    }
+
+    private unsafe void DisposeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void FinalizeNative()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

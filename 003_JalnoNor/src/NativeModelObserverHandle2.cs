@@ -12,7 +12,7 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
     /// <summary>
     /// Points the observer at the given native model through Module1.qrb.
     /// </summary>
-    public void reset(NativeModelHandle* ptr)
+    public void reset(NativeModelHandleLayout* ptr)
     {
         Module1.qrb(pPtr, ptr);
     }
@@ -33,5 +33,25 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
     {
         Dispose(true);
         GC.SuppressFinalize(this);
+    }
+
+    private unsafe void uxv()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void uxu()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
     }
 }

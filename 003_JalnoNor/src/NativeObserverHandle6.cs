@@ -26,7 +26,7 @@ public sealed partial class NativeObserverHandle6 : IDisposable
     /// <summary>
     /// Replaces the observer held in the slot with ptr.
     /// </summary>
-    public unsafe void reset(ManagedUI.Interop.NativeModelObserver* ptr)
+    public unsafe void reset(ManagedUI.Interop.NativeModelObserverLayout* ptr)
     {
         ThistleSlot* ptr2 = this.pPtr;
         NativeMethods.ResetObserverSlot(ptr2, ptr);
@@ -43,4 +43,24 @@ public sealed partial class NativeObserverHandle6 : IDisposable
     }
 
     private unsafe ThistleSlot* pPtr;
+
+    private unsafe void ReleaseOnDispose()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
+
+    private unsafe void ReleaseOnFinalize()
+    {
+        // Frees the native holder once.
+        if (this.pPtr != null)
+        {
+            NativeMemory.Free(this.pPtr);
+            this.pPtr = null;
+        }
+    }
 }

@@ -1,6 +1,11 @@
 // Stand-ins for the CAD host's native interfaces: each records the members the plug-in calls
 // on it (see StandInHost). Only the members the plug-in calls are declared.
 
+public unsafe struct ICopyData
+{
+   internal nint Self;
+}
+
 public unsafe struct IEdgeTreatment
 {
    internal nint Self;
@@ -229,6 +234,11 @@ public unsafe struct ISolidsFindHolesManagerProxy
    internal nint Self;
 }
 
+public unsafe struct ISolidsFromSurfacesManager
+{
+   internal nint Self;
+}
+
 public unsafe struct ISolidsHoleAxisManager
 {
    public struct IEditableOrientation
@@ -240,6 +250,11 @@ public unsafe struct ISolidsHoleAxisManager
 }
 
 public unsafe struct ISolidsHoleCounterboreStyle
+{
+   internal nint Self;
+}
+
+public unsafe struct ISolidsHoleCounterdrillStyle
 {
    internal nint Self;
 }
@@ -609,6 +624,11 @@ public unsafe struct ISolidsSweepManager
 }
 
 public unsafe struct ISolidsSweepManagerProxy
+{
+   internal nint Self;
+}
+
+public unsafe struct ISolidsThickenManager
 {
    internal nint Self;
 }

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using App.NativeLayouts;
 using ManagedUI.Interop;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {
@@ -34,7 +35,7 @@ namespace JalnoNor.Interop
 		/// Nested editable wrappers keep their own disposed flag, separate from the outer view
 		/// model's.
 		/// </summary>
-		public class EditableOperationTypeViewModel : EditableOperationTypeBase
+		public class EditableOperationTypeViewModel : OperationAssignableValue
 		{
 			private bool m_IsDisposed;
 
@@ -72,7 +73,7 @@ namespace JalnoNor.Interop
 			}
 		}
 
-		public class EditableSelectionMethodViewModel : EditableSelectionMethodBase
+		public class EditableSelectionMethodViewModel : SelectionMethodProperty
 		{
 			private bool m_IsDisposed;
 
@@ -100,7 +101,7 @@ namespace JalnoNor.Interop
 			}
 		}
 
-		public class EditableColorMethodViewModel : EditableColorMethodBase
+		public class EditableColorMethodViewModel : FaceColorMethodProperty
 		{
 			private bool m_IsDisposed;
 
@@ -772,6 +773,15 @@ namespace JalnoNor.Interop
 				base.Dispose(false);
 			}
 		}
+
+		// Each registers setting its property to null in the base's list of destroyers.
+		private void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterDoubleDestroyer(Action<EditableDoubleViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterIntDestroyer(Action<EditableIntViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterEntityReferencesDestroyer(Action<EntityReferenceViewModelCollection> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterOperationTypeDestroyer(Action<EditableOperationTypeViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterSelectionMethodDestroyer(Action<EditableSelectionMethodViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterColorMethodDestroyer(Action<EditableColorMethodViewModel> setter) => RegisterPropertyDestroyer(setter);
 	}
 }
 
@@ -864,6 +874,26 @@ public sealed partial class WireframeManagerHandle : IDisposable
 		Module1.ResetWireframeManager(pPtr);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void ReleaseOnDispose()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void ReleaseOnFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 public sealed partial class EntityHandleHolder : IDisposable
@@ -894,11 +924,31 @@ public sealed partial class EntityHandleHolder : IDisposable
 		GC.KeepAlive(this);
 	}
 
-	public unsafe void reset(NativeHandle* ptr)
+	public unsafe void reset(NativeHandleLayout* ptr)
 	{
 		// Passes ptr to the native reset along with the held chunk; the keep-alive below
 		// guarantees pPtr is not released by the finalizer while the call runs.
 		Module1.ResetEntityHandle(pPtr, ptr);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void ReleaseOnDispose()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void ReleaseOnFinalize()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }

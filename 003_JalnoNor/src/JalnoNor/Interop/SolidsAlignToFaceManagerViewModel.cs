@@ -5,6 +5,7 @@ namespace JalnoNor.Interop
     using System.Windows.Input;
     using MCCoreBase.Interop;
     using ManagedUI.Interop;
+    using MCCoreBase.ViewModels.Entity;
 
     public partial class SolidsAlignToFaceManagerViewModel:DialogViewModelBase5
     {
@@ -391,6 +392,22 @@ namespace JalnoNor.Interop
 
         private void InternalFinalize()
         {
+        }
+
+        private ResultMethod m_CreateResultBy;
+
+        public ResultMethod CreateResultBy
+        {
+            get { return m_CreateResultBy; }
+            set { m_CreateResultBy = value; RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        private AlignmentMode m_AlignBodiesBy;
+
+        public AlignmentMode AlignBodiesBy
+        {
+            get { return m_AlignBodiesBy; }
+            set { m_AlignBodiesBy = value; RaisePropertyChanged("AlignBodiesBy"); }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {
@@ -611,6 +612,22 @@ namespace JalnoNor.Interop
 			{
 				base.Dispose(A_0: false);
 			}
+		}
+
+		private AlignToPlaneMode m_DefineAlignToPlaneBy;
+
+		public AlignToPlaneMode DefineAlignToPlaneBy
+		{
+			get { return m_DefineAlignToPlaneBy; }
+			set { m_DefineAlignToPlaneBy = value; RaisePropertyChanged("DefineAlignToPlaneBy"); }
+		}
+
+		private RectangularOriginType m_RectangularOrigin;
+
+		public RectangularOriginType RectangularOrigin
+		{
+			get { return m_RectangularOrigin; }
+			set { m_RectangularOrigin = value; RaisePropertyChanged("RectangularOrigin"); }
 		}
 	}
 }

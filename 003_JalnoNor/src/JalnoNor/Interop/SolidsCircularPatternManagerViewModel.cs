@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using System.ComponentModel;
 using ManagedUI.Interop;
-using CNCSoftware.MVVM;
 
 namespace JalnoNor.Interop
 {
@@ -861,6 +860,22 @@ namespace JalnoNor.Interop
     /// The finalizer path has no native resources to free here.
     /// </summary>
     private void ReleaseUnmanaged() {
+    }
+
+    private int m_OperationType;
+
+    public int OperationType
+    {
+      get { return m_OperationType; }
+      set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+    }
+
+    private int m_Distribution;
+
+    public int Distribution
+    {
+      get { return m_Distribution; }
+      set { m_Distribution = value; RaisePropertyChanged("Distribution"); }
     }
   }
 }

@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop {
     public partial class SolidsFromSurfacesManagerViewModel : SolidsFromSurfacesDialogViewModel {
@@ -249,6 +250,14 @@ namespace JalnoNor.Interop {
             } else {
                 base.Dispose(false);
             }
+        }
+
+        private int m_OriginalSurface;
+
+        public int OriginalSurface
+        {
+            get { return m_OriginalSurface; }
+            set { m_OriginalSurface = value; RaisePropertyChanged("OriginalSurface"); }
         }
     }
 }

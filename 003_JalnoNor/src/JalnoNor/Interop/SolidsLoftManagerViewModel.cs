@@ -1,9 +1,6 @@
 using System;
 using ManagedUI.Interop;
-using ManagedUI.Interop.InteropExceptions;
 using MCCoreBase.Interop.Chaining;
-using MCCoreBase.Interop.Coloring;
-using MCCoreBase.Interop.Notification.Sound;
 
 namespace JalnoNor.Interop
 {
@@ -302,5 +299,13 @@ namespace JalnoNor.Interop
         }
 
         #endregion
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+        }
     }
 }

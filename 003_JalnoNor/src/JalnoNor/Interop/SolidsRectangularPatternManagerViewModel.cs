@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
-using CNCSoftware.Controls;
 using ManagedUI.Interop;
 using JalnoNor.Interop;
 
@@ -1119,5 +1118,13 @@ namespace JalnoNor.Interop
         private SolidInstanceReferenceViewModelCollection m_SolidInstanceReferences;
 
         private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
+
+        private int m_OperationType;
+
+        public int OperationType
+        {
+            get { return m_OperationType; }
+            set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+        }
     }
 }

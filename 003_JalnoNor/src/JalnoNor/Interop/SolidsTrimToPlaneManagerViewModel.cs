@@ -1,4 +1,3 @@
-using CNCSoftware.MVVM;
 using ManagedUI.Interop;
 using System;
 using System.ComponentModel;
@@ -904,6 +903,14 @@ namespace JalnoNor.Interop
         private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
 
         #endregion // Private Member Declarations
+
+        private SelectMethod m_DefineSelectMethodAs;
+
+        public SelectMethod DefineSelectMethodAs
+        {
+            get { return m_DefineSelectMethodAs; }
+            set { m_DefineSelectMethodAs = value; RaisePropertyChanged("DefineSelectMethodAs"); }
+        }
     }
 
 }

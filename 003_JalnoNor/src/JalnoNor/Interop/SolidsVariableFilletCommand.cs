@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
-using CNCSoftware.MVVM;
-using CNCSoftware.Controls;
 using ManagedUI.Interop;
 using System.Runtime.ExceptionServices;
 
@@ -735,6 +733,14 @@ namespace JalnoNor.Interop
     private void OnSetFlowTypeCommand(int value)
     {
       FlowType = value;
+    }
+
+    private int m_FlowType;
+
+    public int FlowType
+    {
+      get { return m_FlowType; }
+      set { m_FlowType = value; RaisePropertyChanged("FlowType"); }
     }
   }
 }

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
 using JalnoNor.Interop;
+using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {
@@ -484,6 +485,14 @@ namespace JalnoNor.Interop
                     base.Dispose(true);
                 }
             }
+        }
+
+        private ModifyAction m_ModifyBy;
+
+        public ModifyAction ModifyBy
+        {
+            get { return m_ModifyBy; }
+            set { m_ModifyBy = value; RaisePropertyChanged("ModifyBy"); }
         }
     }
 }

@@ -54,11 +54,31 @@ public sealed unsafe partial class NativeFeaturesFindMethodHandle : IDisposable
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 public sealed unsafe partial class NativeModelObserverHandle5 : IDisposable
 {
 
-	public void reset(ManagedUI.Interop.NativeModelObserver* ptr)
+	public void reset(ManagedUI.Interop.NativeModelObserverLayout* ptr)
 	{
 		// Replaces the observer held in the slot with ptr.
 		Module1.ResetModelObserver(this.pPtr, ptr);
@@ -82,6 +102,26 @@ public sealed unsafe partial class NativeModelObserverHandle5 : IDisposable
 		this.Dispose(true);
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
+	}
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }
 namespace ManagedUI.Interop
@@ -278,6 +318,8 @@ namespace ManagedUI.Interop
 			GC.SuppressFinalize(this);
 			GC.KeepAlive(this);
 		}
+
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 	}
 }
 public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposable
@@ -324,6 +366,26 @@ public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposab
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
 {
@@ -353,6 +415,26 @@ public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
 		GC.KeepAlive(this);
 	}
 	App.NativeLayouts.HollowSlot* pPtr;
+
+	private unsafe void DisposeManaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void DisposeUnmanaged()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 namespace ManagedUI.Interop
 {
@@ -505,13 +587,13 @@ namespace ManagedUI.Interop
 }
 namespace JalnoNor.Interop
 {
-	public partial class SolidsAddHistoryManagerViewModel : SolidsAddHistoryManagerViewModelBase
+	public partial class SolidsAddHistoryManagerViewModel : ManagedUI.Interop.SolidsAddHistoryViewModelBase
 	{
 		private bool m_IsDisposed = false;
 		#region EntityReferences
-		private ManagedUI.Interop.EntityReferenceViewModelCollection m_EntityReferences;
+		private MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection m_EntityReferences;
 
-		public ManagedUI.Interop.EntityReferenceViewModelCollection EntityReferences
+		public MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection EntityReferences
 		{
 			get
 			{
@@ -522,8 +604,8 @@ namespace JalnoNor.Interop
 				// A non-null value registers a cleanup that sets the property back to null on
 				// disposal, which disposes the collection.
 				if (value != null)
-					RegisterPropertyCleanup((ManagedUI.Interop.EntityReferenceViewModelCollection v) => EntityReferences = null);
-				ManagedUI.Interop.EntityReferenceViewModelCollection oldValue = m_EntityReferences;
+					RegisterPropertyCleanup((MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection v) => EntityReferences = null);
+				MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection oldValue = m_EntityReferences;
 				// The old collection is disposed only after listeners have been told about the new
 				// one; reassigning the same instance keeps it alive.
 				if (!object.ReferenceEquals(oldValue, value))
@@ -996,5 +1078,9 @@ namespace JalnoNor.Interop
 
 		}
 		#endregion
+
+		// The base keeps one list of destroyers: each of these registers setting its property to null.
+		private void RegisterCommandDestroyer(Action<ICommand> setter) => RegisterPropertyDestroyer(() => setter(null));
+		private void RegisterPropertyCleanup<T>(Action<T> cleanup) => RegisterPropertyDestroyer(() => cleanup(default(T)));
 	}
 }

@@ -148,6 +148,12 @@ namespace ManagedUI.Interop
             m_PropertyDestroyers.Add(setter);
             GC.KeepAlive(this);
         }
+        protected void RegisterPropertyDestroyer<T>(Action<T> setter)
+        {
+            m_PropertyDestroyers.Add(setter);
+            GC.KeepAlive(this);
+        }
+
 
         protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel> setter)
         {
@@ -212,6 +218,9 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }
 

@@ -45,6 +45,26 @@ public sealed partial class NativeModelHandle4 : System.IDisposable
 		// on the same handle.
 		System.GC.SuppressFinalize(this);
 	}
+
+	private unsafe void DisposeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void FinalizeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
 }
 
 public sealed partial class ModelObserverHandle9 : System.IDisposable
@@ -70,6 +90,26 @@ public sealed partial class ModelObserverHandle9 : System.IDisposable
 	{
 		Dispose(true);
 		System.GC.SuppressFinalize(this);
+	}
+
+	private unsafe void DisposeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
+	}
+
+	private unsafe void FinalizeHandle()
+	{
+		// Frees the native holder once.
+		if (this.pPtr != null)
+		{
+			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
+			this.pPtr = null;
+		}
 	}
 }
 
@@ -186,6 +226,12 @@ namespace ManagedUI.Interop
 			m_CommandDestroyer += setter;
 		}
 
+		protected void RegisterPropertyDestroyer<T>(System.Action<T> setter)
+		{
+			m_PropertyDestroyers.Add(setter);
+			GC.KeepAlive(this);
+		}
+
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
@@ -210,6 +256,25 @@ namespace ManagedUI.Interop
 		{
 			Dispose(true);
 			System.GC.SuppressFinalize(this);
+		}
+
+		public virtual bool HasErrors => false;
+		public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
+		private int m_OperationType;
+
+		public int OperationType
+		{
+			get { return m_OperationType; }
+			set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
+		}
+
+		private int m_HoldLineType;
+
+		public int HoldLineType
+		{
+			get { return m_HoldLineType; }
+			set { m_HoldLineType = value; RaisePropertyChanged("HoldLineType"); }
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using CNCSoftware.MVVM;
 using ManagedUI.Interop;
 using System;
 using System.Collections.Generic;
@@ -6,6 +5,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using MCCoreBase.ViewModels.Entity;
 
 namespace ManagedUI.Interop
 {
@@ -112,6 +112,12 @@ namespace ManagedUI.Interop
             this.m_PropertyDestroyers.Add(setter);
             GC.KeepAlive(this);
         }
+        protected void RegisterPropertyDestroyer<T>(Action<T> setter)
+        {
+            this.m_PropertyDestroyers.Add(setter);
+            GC.KeepAlive(this);
+        }
+
 
         protected void RegisterReferenceCollectionDestroyer(Action<EntityReferenceViewModelCollection> setter)
         {
@@ -168,6 +174,9 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
+
+        public virtual bool HasErrors => false;
+        public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
     }
 }
 
@@ -861,6 +870,14 @@ namespace JalnoNor.Interop
             Copy = 1,
         }
 
+
+        private ResultMethod m_CreateResultBy;
+
+        public ResultMethod CreateResultBy
+        {
+            get { return m_CreateResultBy; }
+            set { m_CreateResultBy = value; RaisePropertyChanged("CreateResultBy"); }
+        }
     }
 
 }

@@ -120,6 +120,11 @@ public partial class ViewModelBase2 : System.ComponentModel.INotifyPropertyChang
 		m_PropertyDestroyers.Add(setter);
 		GC.KeepAlive(this);
 	}
+	protected void RegisterPropertyDestroyer<T>(System.Action<T> setter)
+	{
+		m_PropertyDestroyers.Add(setter);
+		GC.KeepAlive(this);
+	}
 	protected void RegisterStringPropertyDestroyer(System.Action<EditableStringViewModel> setter)
 	{
 		m_PropertyDestroyers.Add(setter);
@@ -178,5 +183,8 @@ public partial class ViewModelBase2 : System.ComponentModel.INotifyPropertyChang
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
+
+	public virtual bool HasErrors => false;
+	public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 }
 }

@@ -135,6 +135,13 @@ namespace ManagedUI.Interop
       GC.KeepAlive((object) this);
     }
 
+    protected void RegisterPropertyDestroyer<T>(Action<T> setter)
+    {
+      this.m_PropertyDestroyers.Add(setter);
+      GC.KeepAlive((object) this);
+    }
+
+
     protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
@@ -209,5 +216,8 @@ namespace ManagedUI.Interop
       GC.SuppressFinalize((object) this);
       GC.KeepAlive((object) this);
     }
+
+      public virtual bool HasErrors => false;
+      public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
   }
 }

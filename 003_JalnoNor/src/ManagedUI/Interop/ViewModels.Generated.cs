@@ -7,12 +7,24 @@ using System.Windows.Input;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using MCCoreBase.Interop;
-using CNCSoftware.Controls;
-using CNCSoftware.MVVM;
 
 
 namespace ManagedUI.Interop
 {
+	/// <summary>
+	/// The base of the add-history manager's editable operation type: its Value, and the plumbing
+	/// of a view model that owns its commands.
+	/// </summary>
+	public abstract class OperationTypeViewModelBase : DisposableViewModelBase
+	{
+		public virtual SolidsAddHistoryManagerViewModel.OperationType Value { get; set; }
+
+		protected void RegisterCommandDestroyer(Action<ICommand> setter)
+		{
+			RegisterPropertyDestroyer(setter);
+		}
+	}
+
 	/// <summary>
 	/// Editable view model holding an OperationType value that a bound string command can assign.
 	/// </summary>
