@@ -1053,6 +1053,9 @@ namespace ManagedUI.Interop
         readonly NativeModelObserverHandle5 m_spModelObserver;
         bool m_IsDisposed;
 
+        /// <summary>For the later generation's split view model, which derives from this.</summary>
+        protected unsafe NativeViewModelBase11() : this(null) { }
+
         unsafe public NativeViewModelBase11(ISolidsSplitManager* pNativeModel)
         {
             m_spNativeModel = new NativeSolidsSplitManagerHandle(pNativeModel);

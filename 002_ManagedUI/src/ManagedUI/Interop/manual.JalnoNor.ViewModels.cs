@@ -666,6 +666,9 @@ namespace ManagedUI.Interop {
     #region class "AssignableEdgeMethodViewModel"
     
     public class AssignableEdgeMethodViewModel : ManagedUI.Interop.EditableEdgeMethodViewModel2 {
+        /// <summary>For the later generation's push-pull edge method, which derives from this.</summary>
+        protected unsafe AssignableEdgeMethodViewModel() : this(null) { }
+
         public unsafe AssignableEdgeMethodViewModel(ISolidsPushPullManager.IEditableEdgeMethod* pNativeModel) : base(pNativeModel) {
             m_AssignValueCommand = new ManagedUI.DelegateCommand<string>((value) => OnAssignValueCommand(value));
             RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
