@@ -37,6 +37,7 @@ namespace JalnoNor.Example
          ["SolidsMoveManager"] = On<ISolidsMoveManager>(p => new JalnoNor.ViewModels.SolidsMoveManagerViewModel((ISolidsMoveManager*)p)),
          // hole, hole axis, find holes
          ["SolidsHoleManager"] = On<ISolidsHoleManager>(p => new JalnoNor.ViewModels.SolidsHoleManagerViewModel((ISolidsHoleManager*)p)),
+         ["SolidsHoleAxisManager"] = On<ISolidsHoleAxisManager>(p => new JalnoNor.Interop.SolidsHoleAxisManagerViewModel((ISolidsHoleAxisManager*)p)),
          // fillets
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell

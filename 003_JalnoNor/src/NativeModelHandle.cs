@@ -6,6 +6,15 @@ using App.NativeLayouts;
 using JalnoNor.Interop;
 
 public sealed unsafe partial class NativeModelHandle : IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelHandle(void* p)
+    {
+        this.pPtr = (EmberRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
 
     public unsafe ISolidsHoleAxisManager.IEditableOrientation* get() {
         // Dereferences the record to get the native editable-orientation pointer; a null or freed

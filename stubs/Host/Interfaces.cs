@@ -247,6 +247,20 @@ public unsafe struct ISolidsHoleAxisManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectAllHolesCommand() => StandInHost.Call(Self, nameof(OnSelectAllHolesCommand));
+
+   public void OnSelectColorCommand() => StandInHost.Call(Self, nameof(OnSelectColorCommand));
+
+   public void OnSelectLevelCommand() => StandInHost.Call(Self, nameof(OnSelectLevelCommand));
+
+   public void OnSelectAxisCommand() => StandInHost.Call(Self, nameof(OnSelectAxisCommand));
 }
 
 public unsafe struct ISolidsHoleCounterboreStyle

@@ -42,6 +42,34 @@ namespace JalnoNor.Interop
         private EditableBoolViewModel m_UseNewAttributes;
         private EditableIntViewModel m_Level;
 
+        public unsafe SolidsHoleAxisManagerViewModel(global::ISolidsHoleAxisManager* pNativeModel) : base(pNativeModel)
+        {
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            SetPointsLocationCommand = new ManagedUI.DelegateCommand<int>(value => OnSetPointsLocationCommand(value));
+            SetCirclesLocationCommand = new ManagedUI.DelegateCommand<int>(value => OnSetCirclesLocationCommand(value));
+            EnumDefineOperationByCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumDefineOperationByCommand(value));
+            SelectAllHolesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectAllHolesCommand());
+            SelectColorCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectColorCommand());
+            SelectLevelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectLevelCommand());
+            SelectAxisCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectAxisCommand());
+            AllowSplitHoles = new EditableBoolViewModel();
+            AllowTaperedHoles = new EditableBoolViewModel();
+            AllowMultipleSolidBodies = new EditableBoolViewModel();
+            AxisLines = new EditableBoolViewModel();
+            JoinCoaxial = new EditableBoolViewModel();
+            Points = new EditableBoolViewModel();
+            IncludeBlindHoles = new EditableBoolViewModel();
+            Circles = new EditableBoolViewModel();
+            // The host hands over no orientation object, so it starts at its default over a null
+            // native pointer.
+            OrientationBy = new EditableOrientationViewModel(null);
+            ExtendAxisTop = new EditableDoubleViewModel();
+            ExtendAxisBottom = new EditableDoubleViewModel();
+            VectorLength = new EditableDoubleViewModel();
+            UseNewAttributes = new EditableBoolViewModel();
+            Level = new EditableIntViewModel();
+        }
+
         /// <summary>
         /// The numeric values are fixed because OnEnumDefineOperationByCommand parses command
         /// parameter strings into this enum by name.
@@ -66,6 +94,11 @@ namespace JalnoNor.Interop
         public class EditableOrientationViewModel : global::ManagedUI.Interop.AssignValueEditor
         {
             private bool m_IsDisposed;
+
+            public unsafe EditableOrientationViewModel(global::ISolidsHoleAxisManager.IEditableOrientation* pNativeModel)
+                : base(pNativeModel)
+            {
+            }
 
             /// <summary>
             /// The base Dispose runs in a finally block, so the base-class cleanup still happens if

@@ -19,6 +19,16 @@ namespace JalnoNor.Interop {
     /// </summary>
     public class ViewModelBase : SolidsHoleAxisManagerBaseViewModel, IDisposable {
 
+        public ViewModelBase() {
+        }
+
+        public unsafe ViewModelBase(global::ISolidsHoleAxisManager* pNativeModel) : base(pNativeModel) {
+            // OK, Cancel and Help each forward straight to the native manager.
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         private ICommand m_OKCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;

@@ -9,6 +9,12 @@ namespace ManagedUI.Interop
 {
 	public class AssignValueEditor : OrientationEditorBase
 	{
+		public unsafe AssignValueEditor(global::ISolidsHoleAxisManager.IEditableOrientation* pNativeModel)
+			: base(pNativeModel)
+		{
+			AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+		}
+
 		ICommand m_AssignValueCommand;
 
 		[DisplayName("AssignValue")]

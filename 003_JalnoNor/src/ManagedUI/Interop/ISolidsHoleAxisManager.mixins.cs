@@ -10,6 +10,15 @@ using ManagedUI.Interop;
 
 public sealed partial class NativeObserverHandle : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeObserverHandle(void* p)
+	{
+		this.pPtr = (CedarBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	unsafe CedarBlock* pPtr;
 	public unsafe void reset(NativeModelSource* ptr)
 	{
@@ -76,6 +85,13 @@ namespace ManagedUI.Interop
 		bool m_IsDisposed;
 		Action<ICommand> m_CommandDestroyer;
 		readonly List<Delegate> m_PropertyDestroyers;
+
+		public unsafe NativeModelBase(global::ISolidsHoleAxisManager.IEditableOrientation* pNativeModel)
+		{
+			m_spNativeModel = new global::NativeModelHandle(pNativeModel);
+			m_spModelObserverImpl = new NativeObserverHandle(null);
+			m_PropertyDestroyers = new List<Delegate>();
+		}
 
 		
 		/// <summary>

@@ -9,6 +9,11 @@ namespace ManagedUI.Interop
 {
 	public abstract class OrientationEditorBase : NativeModelBase, IDisposable
 	{
+		protected unsafe OrientationEditorBase(global::ISolidsHoleAxisManager.IEditableOrientation* pNativeModel)
+			: base(pNativeModel)
+		{
+		}
+
 		ICommand m_EnterKeyCommand;
 
 		// Property Data Member: System.ComponentModel.DisplayNameAttribute("EnterKey")

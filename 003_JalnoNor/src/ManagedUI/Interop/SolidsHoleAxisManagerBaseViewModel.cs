@@ -22,6 +22,20 @@ namespace ManagedUI.Interop {
     [global::System.ComponentModel.TypeConverterAttribute(typeof(ExpandableObjectConverter))]
     public partial class SolidsHoleAxisManagerBaseViewModel : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable {
 
+        public SolidsHoleAxisManagerBaseViewModel() {
+            m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        public unsafe SolidsHoleAxisManagerBaseViewModel(global::ISolidsHoleAxisManager* pNativeModel) : this() {
+            m_spNativeModel = new SolidsHoleAxisManagerHandle(pNativeModel);
+            m_spModelObserverImpl = new SolidsHoleAxisObserverHandle(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsHoleAxisManager NativeModel => ref *this.RawNativeModel;
+
         /// <summary>
         /// Exposes the native manager pointer; callers must not use it after this view model is
         /// disposed.

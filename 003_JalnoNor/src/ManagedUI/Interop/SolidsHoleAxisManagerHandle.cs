@@ -13,6 +13,15 @@ namespace ManagedUI.Interop {
     using System.Security.Permissions;
 
     public sealed unsafe partial class SolidsHoleAxisManagerHandle : IDisposable {
+        /// <summary>
+        /// Allocates the holder and stores the pointer it wraps in its first slot.
+        /// </summary>
+        public unsafe SolidsHoleAxisManagerHandle(void* p)
+        {
+            this.pPtr = (FernRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+            *(void**)this.pPtr = p;
+        }
+
 
         public unsafe ISolidsHoleAxisManager* get() {
             // pPtr points to a record whose first field is the native manager pointer; this reads

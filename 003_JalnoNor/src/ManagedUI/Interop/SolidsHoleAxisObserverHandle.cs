@@ -13,6 +13,15 @@ namespace ManagedUI.Interop {
     using System.Security.Permissions;
 
     public sealed unsafe partial class SolidsHoleAxisObserverHandle : IDisposable {
+        /// <summary>
+        /// Allocates the holder and stores the pointer it wraps in its first slot.
+        /// </summary>
+        public unsafe SolidsHoleAxisObserverHandle(void* p)
+        {
+            this.pPtr = (DuskBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+            *(void**)this.pPtr = p;
+        }
+
 
         /// <summary>
         /// Replaces the observer held in the record with ptr, which may release the earlier one.
