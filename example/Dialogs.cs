@@ -38,6 +38,7 @@ namespace JalnoNor.Example
          // hole, hole axis, find holes
          ["SolidsHoleManager"] = On<ISolidsHoleManager>(p => new JalnoNor.ViewModels.SolidsHoleManagerViewModel((ISolidsHoleManager*)p)),
          ["SolidsHoleAxisManager"] = On<ISolidsHoleAxisManager>(p => new JalnoNor.Interop.SolidsHoleAxisManagerViewModel((ISolidsHoleAxisManager*)p)),
+         ["SolidsFindHolesManager"] = On<ISolidsFindHolesManager>(p => new JalnoNor.Interop.SolidsFindHolesManagerViewModel((ISolidsFindHolesManager*)p)),
          // fillets
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell

@@ -15,5 +15,18 @@ namespace JalnoNor.Tests
                Assert.Equal(2, vm.PointsLocation);
             },
             "OnSelectAxisCommand", "OnOKCommand");
+
+      [Fact]
+      public void FindHolesRadiusNestedMethodsPlugsLevelAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsFindHolesManagerViewModel>("SolidsFindHolesManager",
+            new[] { "MinimumRadius=0.5", "OperationTypeAs.AssignValueCommand=Plugs", "SelectionMethodAs.AssignValueCommand=Faces", "ColorAs.AssignValueCommand=Custom", "SelectPlugsLevelCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(0.5, vm.MinimumRadius.Value);
+               Assert.Equal(JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.OperationType.Plugs, vm.OperationTypeAs.Value);
+               Assert.Equal(JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.SelectionMethod.Faces, vm.SelectionMethodAs.Value);
+               Assert.Equal(JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.ColorMethod.Custom, vm.ColorAs.Value);
+            },
+            "OnSelectPlugsLevelCommand", "OnOKCommand");
    }
 }

@@ -6,6 +6,15 @@ using global::System.Windows.Input;
 
 public sealed partial class EditableOperationHandle : global::System.IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe EditableOperationHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeOperationHandle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe global::NativeLayouts.NativeOperationHandle* pPtr;
 
     /// <summary>

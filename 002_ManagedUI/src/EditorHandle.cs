@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class EditorHandle : global::System.IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe EditorHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeRubble*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe global::NativeLayouts.NativeRubble* pPtr;
 
     public unsafe void reset()

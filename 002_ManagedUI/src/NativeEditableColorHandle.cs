@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 
 public sealed partial class NativeEditableColorHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeEditableColorHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeEditableColorHandle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     #region Constructor(s)
     #endregion // Constructor(s)
 

@@ -18,6 +18,15 @@ public sealed partial class NativeModelHandle3 : IDisposable
   private unsafe CedarRecord* pPtr = null;
 
   /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeModelHandle3(void* p)
+  {
+    this.pPtr = (CedarRecord*)NativeMemory.AllocZeroed(16);
+    *(void**)this.pPtr = p;
+  }
+
+  /// <summary>
   /// pPtr is read as a pointer to the native manager pointer, so it must be non-null and still
   /// point to live memory when this runs.
   /// </summary>

@@ -16,6 +16,15 @@ public sealed partial class NativeModelObserverHandle4 : IDisposable
   /// </summary>
   private unsafe AmberBlock* mPtr;
 
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeModelObserverHandle4(void* p)
+  {
+    this.mPtr = (AmberBlock*)NativeMemory.AllocZeroed(16);
+    *(void**)this.mPtr = p;
+  }
+
   public unsafe void reset( ModelObserverImpl* ptr)
   {
     // Replaces the observer that mPtr holds with ptr; the wrapper must not be disposed yet.

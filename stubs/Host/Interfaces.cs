@@ -227,6 +227,24 @@ public unsafe struct ISolidsFindHolesManager
    }
 
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnRemoveEntitiesCommand() => StandInHost.Call(Self, nameof(OnRemoveEntitiesCommand));
+
+   public void OnSelectEntitiesCommand() => StandInHost.Call(Self, nameof(OnSelectEntitiesCommand));
+
+   public void OnReselectEntitiesCommand() => StandInHost.Call(Self, nameof(OnReselectEntitiesCommand));
+
+   public void OnSelectAssociativePointsLevelCommand() => StandInHost.Call(Self, nameof(OnSelectAssociativePointsLevelCommand));
+
+   public void OnSelectPlugsLevelCommand() => StandInHost.Call(Self, nameof(OnSelectPlugsLevelCommand));
+
+   public void OnSelectColorCommand() => StandInHost.Call(Self, nameof(OnSelectColorCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsFindHolesManagerProxy

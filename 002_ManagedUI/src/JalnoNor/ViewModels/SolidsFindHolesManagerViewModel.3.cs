@@ -13,6 +13,11 @@ namespace JalnoNor.ViewModels
         {
             private bool m_IsDisposed = false;
 
+            public unsafe EditableOperationTypeViewModel(global::ISolidsFindHolesManager.IEditableOperationType* pNativeModel)
+                : base(pNativeModel)
+            {
+            }
+
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)
             {

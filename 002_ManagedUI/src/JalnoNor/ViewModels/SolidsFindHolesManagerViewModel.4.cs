@@ -12,6 +12,11 @@ namespace JalnoNor.ViewModels
         {
             private bool m_IsDisposed = false;
 
+            public unsafe EditableSelectionMethodViewModel(global::ISolidsFindHolesManager.IEditableSelectionMethod* pNativeModel)
+                : base(pNativeModel)
+            {
+            }
+
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)
             {

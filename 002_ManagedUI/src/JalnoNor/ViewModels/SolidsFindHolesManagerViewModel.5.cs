@@ -12,6 +12,11 @@ namespace JalnoNor.ViewModels
         {
             private bool m_IsDisposed = false;
 
+            public unsafe EditableColorMethodViewModel(global::ISolidsFindHolesManager.IEditableColorMethod* pNativeModel)
+                : base(pNativeModel)
+            {
+            }
+
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)
             {

@@ -39,6 +39,12 @@ namespace ManagedUI.Interop
         #endregion
 
         #region Constructor(s)
+        protected unsafe EditableColorMethodValue(ISolidsFindHolesManager.IEditableColorMethod* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_spStandardValuesObserver = new NativeValuesObserver(null);
+            m_spRecentValuesObserver = new NativeValuesObserver(null);
+        }
         #endregion // Constructor(s)
 
         #region Nested Classes

@@ -16,6 +16,13 @@ namespace ManagedUI.Interop
 
         #endregion
 
+        public unsafe FaceColorMethodProperty(ISolidsFindHolesManager.IEditableColorMethod* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         #region "AssignValueCommand"
 
         [HandleProcessCorruptedStateExceptions]

@@ -14,6 +14,12 @@ namespace ManagedUI.Interop
         #region Fields
         protected readonly NativeEditableColorHandle m_spNativeModel;
 
+        public unsafe NativeModelViewModel4(ISolidsFindHolesManager.IEditableColorMethod* pNativeModel)
+        {
+            m_spNativeModel = new NativeEditableColorHandle(pNativeModel);
+            m_spModelObserver = new NativeModelObserver3(null);
+        }
+
         #region PropertyChanged events
         #endregion // PropertyChanged events
 

@@ -96,6 +96,12 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
+		public unsafe NativeOperationViewModelBase(ISolidsFindHolesManager.IEditableOperationType* pNativeModel)
+		{
+			m_spNativeModel = new EditableOperationHandle(pNativeModel);
+			m_spModelObserver = new EditorHandle(null);
+		}
+
 		protected readonly EditableOperationHandle m_spNativeModel;
 
 		protected unsafe IObservableModelProxy* m_pModelProxy;
@@ -265,6 +271,13 @@ namespace ManagedUI.Interop
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
 	public abstract class OperationEditableValue : NativeOperationViewModelBase, IDisposable
 	{
+		protected unsafe OperationEditableValue(ISolidsFindHolesManager.IEditableOperationType* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new ValueCollectionObserver(null);
+			m_spRecentValuesObserver = new ValueCollectionObserver(null);
+		}
+
 		protected abstract unsafe void AddCollectionValue(ObservableCollection<OperationType> collection, NativeLayouts.NativeOperationValue* spValue);
 
 		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<OperationType> collection, NativeLayouts.NativeOperationValue* spValue);
@@ -516,6 +529,13 @@ namespace ManagedUI.Interop
 	}
 	public partial class OperationAssignableValue : OperationEditableValue
 	{
+		public unsafe OperationAssignableValue(ISolidsFindHolesManager.IEditableOperationType* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
 		private bool m_IsDisposed;
 
 		private ICommand m_AssignValueCommand;
@@ -613,6 +633,15 @@ namespace ManagedUI.Interop
 
 public sealed partial class NativeModelHandle8 : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeModelHandle8(void* p)
+	{
+		this.pPtr = (NativeLayouts.NativeSelectionMethodHandle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe NativeLayouts.NativeSelectionMethodHandle* pPtr;
 
 	public unsafe ISolidsFindHolesManager.IEditableSelectionMethod* GetSelectionMethodPointer()
@@ -679,6 +708,15 @@ public sealed partial class NativeModelHandle8 : IDisposable
 
 public sealed partial class SelectionModelObserver : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe SelectionModelObserver(void* p)
+	{
+		this.pPtr = (NativeLayouts.NativeSlate*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe NativeLayouts.NativeSlate* pPtr;
 
 	public unsafe void reset()
@@ -797,6 +835,12 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
+		public unsafe NativeSelectionViewModelBase(ISolidsFindHolesManager.IEditableSelectionMethod* pNativeModel)
+		{
+			m_spNativeModel = new NativeModelHandle8(pNativeModel);
+			m_spModelObserver = new SelectionModelObserver(null);
+		}
+
 		protected readonly NativeModelHandle8 m_spNativeModel;
 
 		protected unsafe IObservableModelProxy* m_pModelProxy;
@@ -889,6 +933,15 @@ namespace ManagedUI.Interop
 
 public sealed partial class SelectionValuesObserver : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe SelectionValuesObserver(void* p)
+	{
+		this.pPtr = (NativeLayouts.NativeWharf*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe NativeLayouts.NativeWharf* pPtr;
 
 	[SpecialName]
@@ -951,6 +1004,13 @@ namespace ManagedUI.Interop
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
 	public abstract class SelectionMethodEditableValue : NativeSelectionViewModelBase, IDisposable
 	{
+		protected unsafe SelectionMethodEditableValue(ISolidsFindHolesManager.IEditableSelectionMethod* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new SelectionValuesObserver(null);
+			m_spRecentValuesObserver = new SelectionValuesObserver(null);
+		}
+
 		protected abstract unsafe void AddCollectionValue(ObservableCollection<SelectionMethod> collection, NativeLayouts.NativeSelectionValue* spValue);
 
 		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<SelectionMethod> collection, NativeLayouts.NativeSelectionValue* spValue);

@@ -14,6 +14,13 @@ namespace ManagedUI.Interop
     /// </summary>
     public class SelectionMethodProperty : SelectionMethodEditableValue
     {
+        public unsafe SelectionMethodProperty(ISolidsFindHolesManager.IEditableSelectionMethod* pNativeModel)
+            : base(pNativeModel)
+        {
+            m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         public override JalnoNor.ViewModels.SolidsFindHolesManagerViewModel.SelectionMethod Value
         {
            get; set;

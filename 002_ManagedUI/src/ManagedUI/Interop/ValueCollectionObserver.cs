@@ -11,6 +11,15 @@ namespace ManagedUI.Interop
 	{
 		private unsafe NativeEaves* pPtr;
 
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe ValueCollectionObserver(void* p)
+		{
+			this.pPtr = (NativeEaves*)NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		[SpecialName]
 		public unsafe PtrE* op_MemberSelection()
 		{

@@ -10,7 +10,7 @@ using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {
-	public partial class SolidsFindHolesManagerViewModel : ViewModelBase6
+	public partial class SolidsFindHolesManagerViewModel : ViewModelBase3
 	{
 		public enum ColorMethod
 		{
@@ -38,6 +38,11 @@ namespace JalnoNor.Interop
 		public class EditableOperationTypeViewModel : OperationAssignableValue
 		{
 			private bool m_IsDisposed;
+
+			public unsafe EditableOperationTypeViewModel(global::ISolidsFindHolesManager.IEditableOperationType* pNativeModel)
+				: base(pNativeModel)
+			{
+			}
 
 			/// <summary>
 			/// This attribute lets corrupted-state exceptions raised from native code reach
@@ -77,6 +82,11 @@ namespace JalnoNor.Interop
 		{
 			private bool m_IsDisposed;
 
+			public unsafe EditableSelectionMethodViewModel(global::ISolidsFindHolesManager.IEditableSelectionMethod* pNativeModel)
+				: base(pNativeModel)
+			{
+			}
+
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose(bool A_0)
 			{
@@ -104,6 +114,11 @@ namespace JalnoNor.Interop
 		public class EditableColorMethodViewModel : FaceColorMethodProperty
 		{
 			private bool m_IsDisposed;
+
+			public unsafe EditableColorMethodViewModel(global::ISolidsFindHolesManager.IEditableColorMethod* pNativeModel)
+				: base(pNativeModel)
+			{
+			}
 
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose(bool A_0)
@@ -176,6 +191,36 @@ namespace JalnoNor.Interop
 		private ICommand m_ListGotFocusCommand;
 
 		private ICommand m_ListLostFocusCommand;
+
+		public unsafe SolidsFindHolesManagerViewModel(global::ISolidsFindHolesManager* pNativeModel)
+			: base(pNativeModel)
+		{
+			// The host hands over the selected entities and the three nested editable values
+			// through no member, so each starts empty or at its default over a null native pointer.
+			EntityReferences = new EntityReferenceViewModelCollection();
+			OperationTypeAs = new EditableOperationTypeViewModel(null);
+			CreateASingleOperation = new EditableBoolViewModel();
+			SuppressFillets = new EditableBoolViewModel();
+			IncludeSplitHoles = new EditableBoolViewModel();
+			SelectionMethodAs = new EditableSelectionMethodViewModel(null);
+			MinimumRadius = new EditableDoubleViewModel();
+			MaximumRadius = new EditableDoubleViewModel();
+			UseAssociativePointsLevel = new EditableBoolViewModel();
+			AssociativePointsLevel = new EditableIntViewModel();
+			UsePlugsLevel = new EditableBoolViewModel();
+			PlugsLevel = new EditableIntViewModel();
+			PlaceEachPlugOnADifferentLevel = new EditableBoolViewModel();
+			ColorAs = new EditableColorMethodViewModel(null);
+			OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			RemoveEntitiesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveEntitiesCommand());
+			SelectEntitiesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectEntitiesCommand());
+			ReselectEntitiesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectEntitiesCommand());
+			SelectAssociativePointsLevelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectAssociativePointsLevelCommand());
+			SelectPlugsLevelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectPlugsLevelCommand());
+			SelectColorCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectColorCommand());
+			ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+			ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+		}
 
 		public EntityReferenceViewModelCollection EntityReferences
 		{
@@ -775,13 +820,9 @@ namespace JalnoNor.Interop
 		}
 
 		// Each registers setting its property to null in the base's list of destroyers.
-		private void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter) => RegisterPropertyDestroyer(setter);
-		private void RegisterDoubleDestroyer(Action<EditableDoubleViewModel> setter) => RegisterPropertyDestroyer(setter);
-		private void RegisterIntDestroyer(Action<EditableIntViewModel> setter) => RegisterPropertyDestroyer(setter);
-		private void RegisterEntityReferencesDestroyer(Action<EntityReferenceViewModelCollection> setter) => RegisterPropertyDestroyer(setter);
-		private void RegisterOperationTypeDestroyer(Action<EditableOperationTypeViewModel> setter) => RegisterPropertyDestroyer(setter);
-		private void RegisterSelectionMethodDestroyer(Action<EditableSelectionMethodViewModel> setter) => RegisterPropertyDestroyer(setter);
-		private void RegisterColorMethodDestroyer(Action<EditableColorMethodViewModel> setter) => RegisterPropertyDestroyer(setter);
+		private void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter) => RegisterBoolPropertyDestroyer(setter);
+		private void RegisterDoubleDestroyer(Action<EditableDoubleViewModel> setter) => RegisterDoublePropertyDestroyer(setter);
+		private void RegisterIntDestroyer(Action<EditableIntViewModel> setter) => RegisterIntPropertyDestroyer(setter);
 	}
 }
 

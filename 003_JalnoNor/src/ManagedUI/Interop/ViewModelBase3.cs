@@ -44,6 +44,21 @@ namespace ManagedUI.Interop
     /// </summary>
     private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
+    public ViewModelBase3()
+    {
+    }
+
+    public unsafe ViewModelBase3(ISolidsFindHolesManager* pNativeModel)
+    {
+      m_spNativeModel = new NativeModelHandle3(pNativeModel);
+      m_spModelObserverImpl = new NativeModelObserverHandle4(null);
+    }
+
+    /// <summary>
+    /// The native manager, for calls such as NativeModel.OnOKCommand().
+    /// </summary>
+    protected unsafe ref ISolidsFindHolesManager NativeModel => ref *this.RawNativeModel;
+
     #region raise property-changed and errors-changed
     public virtual event PropertyChangedEventHandler PropertyChanged
     {
