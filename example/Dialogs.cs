@@ -42,6 +42,7 @@ namespace JalnoNor.Example
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
+         ["SolidsDraftToEdgeManager"] = On<ISolidsDraftToEdgeManager>(p => new JalnoNor.Interop.SolidsDraftToEdgeManagerViewModel((ISolidsDraftToEdgeManager*)p)),
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),

@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class DraftToEdgeManagerHandle : IDisposable
   {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe DraftToEdgeManagerHandle(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.NativeDraftToEdgeManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe App.NativeLayouts.NativeDraftToEdgeManager* pPtr;
 
     public unsafe ISolidsDraftToEdgeManager* GetManager()

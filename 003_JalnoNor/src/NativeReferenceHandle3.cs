@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 
 public sealed partial class NativeReferenceHandle3 : IDisposable
   {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeReferenceHandle3(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.RavenSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe App.NativeLayouts.RavenSlot* pPtr;
 
     public unsafe void reset(NativeViewHandle* ptr)

@@ -12,6 +12,14 @@ namespace JalnoNor.Interop
         private System.Windows.Input.ICommand m_HelpCommand;
         #endregion
         #region Constructors and Finalizers
+        public unsafe CommandDialogViewModel3(global::ISolidsDraftToEdgeManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+            this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+        }
         private void ReleaseManagedState()
         {
         }

@@ -33,6 +33,26 @@ namespace JalnoNor.Interop
         private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
         #endregion
         #region Constructors and Finalizers
+        public unsafe SolidsDraftToEdgeManagerViewModel(global::ISolidsDraftToEdgeManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            this.PreviewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPreviewCommand());
+            this.OKNewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.OKRegenCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKRegenCommand());
+            this.RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRemoveSolidEntityCommand());
+            this.AddSelectionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnAddSelectionCommand());
+            this.ReselectAllCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReselectAllCommand());
+            this.ReverseCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReverseCommand());
+            this.ListGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListGotFocusCommand());
+            this.ListLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListLostFocusCommand());
+            this.Preview = new EditableBoolViewModel();
+            this.PropagateAlongTangencies = new EditableBoolViewModel();
+            this.Name = new EditableStringViewModel();
+            this.Angle = new EditableDoubleViewModel();
+            this.DoNotCreateModelHistory = new EditableBoolViewModel();
+            // The host fills the selected solid entities.
+            this.ApplyEntityCollection(new System.Action<SolidEntityReferenceViewModelCollection>(collection => this.SolidEntityReferences = collection), null);
+        }
         private void ReleaseManagedState()
         {
             if (!this.m_IsDisposed)

@@ -14,9 +14,18 @@ namespace ManagedUI.Interop
         private readonly global::NativeReferenceHandle3 m_spModelObserverImpl;
         private bool m_IsDisposed;
         private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer;
-        private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers;
+        private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
         #endregion
         #region Constructors and Finalizers
+        public unsafe NativeModelViewModel4(global::ISolidsDraftToEdgeManager* pNativeModel)
+        {
+            this.m_spNativeModel = new global::DraftToEdgeManagerHandle(pNativeModel);
+            this.m_spModelObserverImpl = new global::NativeReferenceHandle3(null);
+        }
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsDraftToEdgeManager NativeModel => ref *this.RawNativeModel;
         /// <summary>
         /// Runs the registered destroyers before resetting the native model, so each field sets
         /// itself to null and disposes its view model while the native side still exists.
@@ -49,6 +58,8 @@ namespace ManagedUI.Interop
                 }
                 while (t.MoveNext());
             }
+            // Cleared so that a second disposal does not invoke the destroyers again.
+            this.m_PropertyDestroyers.Clear();
             // Comes after the destroyers, because disposing the field view models may still reach
             // the native model.
             this.m_spNativeModel.reset();

@@ -1,0 +1,19 @@
+using Xunit;
+
+namespace JalnoNor.Tests
+{
+   public class DraftRepairTests
+   {
+      [Fact]
+      public void DraftToEdgeAngleReverseAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsDraftToEdgeManagerViewModel>("SolidsDraftToEdgeManager",
+            new[] { "Name=Draft 1", "Angle=3.5", "ReverseCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Draft 1", vm.Name.Value);
+               Assert.Equal(3.5, vm.Angle.Value);
+               Assert.Empty(vm.SolidEntityReferences);
+            },
+            "OnReverseCommand", "OnOKCommand");
+   }
+}
