@@ -15,5 +15,16 @@ namespace JalnoNor.Tests
                Assert.Empty(vm.SolidEntityReferences);
             },
             "OnReverseCommand", "OnOKCommand");
+
+      [Fact]
+      public void DraftToExtrudeAngleReferenceFocusAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsDraftToExtrudeManagerViewModel>("SolidsDraftToExtrudeManager",
+            new[] { "Name=Draft 2", "Angle=2.25", "ReferenceExtrudeGotFocusCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Draft 2", vm.Name.Value);
+               Assert.Equal(2.25, vm.Angle.Value);
+            },
+            "OnReferenceExtrudeGotFocusCommand", "OnOKCommand");
    }
 }

@@ -1,5 +1,14 @@
 public sealed partial class NativeModelPointer2: System.IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelPointer2(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.vu*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     #region Fields
     /// <summary>
     /// Points at a native slot whose first word holds the manager pointer.

@@ -1,5 +1,14 @@
 public sealed partial class NativeObserverPointer: System.IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeObserverPointer(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.SlateSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     #region Fields
     /// <summary>
     /// Native slot holding the observer pointer; reset replaces its contents with the given

@@ -209,6 +209,32 @@ public unsafe struct ISolidsDraftToEdgeManager
 public unsafe struct ISolidsDraftToExtrudeManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnReverseCommand() => StandInHost.Call(Self, nameof(OnReverseCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnReferenceExtrudeGotFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceExtrudeGotFocusCommand));
+
+   public void OnReferenceExtrudeLostFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceExtrudeLostFocusCommand));
 }
 
 public unsafe struct ISolidsDraftToFaceManager

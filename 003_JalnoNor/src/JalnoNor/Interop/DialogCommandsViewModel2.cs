@@ -15,6 +15,15 @@ namespace JalnoNor.Interop
     /// </summary>
     public class DialogCommandsViewModel2 : ManagedUI.Interop.NativeExtrudeViewModel, IDisposable
     {
+        public unsafe DialogCommandsViewModel2(ISolidsDraftToExtrudeManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
         {

@@ -27,6 +27,27 @@ namespace JalnoNor.Interop
     /// </summary>
     public class SolidsDraftToExtrudeManagerViewModel : DialogCommandsViewModel2
     {
+        public unsafe SolidsDraftToExtrudeManagerViewModel(ISolidsDraftToExtrudeManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveSolidEntityCommand());
+            AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+            ReverseCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseCommand());
+            ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            ReferenceExtrudeGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReferenceExtrudeGotFocusCommand());
+            ReferenceExtrudeLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReferenceExtrudeLostFocusCommand());
+            Preview = new EditableBoolViewModel();
+            Name = new EditableStringViewModel();
+            Angle = new EditableDoubleViewModel();
+            // The host fills the selected solid entities.
+            ApplyEntityCollection(item => SolidEntityReferences = item, null);
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
         {

@@ -10,9 +10,18 @@ namespace ManagedUI.Interop
         private readonly global::NativeObserverPointer m_spModelObserverImpl;
         private bool m_IsDisposed;
         private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer;
-        private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers;
+        private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
         #endregion
         #region Constructors and Finalizers
+        public unsafe NativeExtrudeViewModel(global::ISolidsDraftToExtrudeManager* pNativeModel)
+        {
+            this.m_spNativeModel = new global::NativeModelPointer2(pNativeModel);
+            this.m_spModelObserverImpl = new global::NativeObserverPointer(null);
+        }
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsDraftToExtrudeManager NativeModel => ref *this.RawNativeModel;
         /// <summary>
         /// Destroyers run first, so each field view model is disposed while the native model is
         /// still held; the model is then reset.
@@ -39,6 +48,8 @@ namespace ManagedUI.Interop
                 }
                 while (t.MoveNext());
             }
+            // Cleared so that a second disposal does not invoke the destroyers again.
+            this.m_PropertyDestroyers.Clear();
             // Reset follows the field teardown, because the field view models may still call into
             // the native model.
             this.m_spNativeModel.reset();
