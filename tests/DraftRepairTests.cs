@@ -26,5 +26,16 @@ namespace JalnoNor.Tests
                Assert.Equal(2.25, vm.Angle.Value);
             },
             "OnReferenceExtrudeGotFocusCommand", "OnOKCommand");
+
+      [Fact]
+      public void DraftToFaceReferenceFaceSelectFaceAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsDraftToFaceManagerViewModel>("SolidsDraftToFaceManager",
+            new[] { "ReferenceFaceName=Face 7", "Angle=4", "SelectFaceCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Face 7", vm.ReferenceFaceName.Value);
+               Assert.Equal(4.0, vm.Angle.Value);
+            },
+            "OnSelectFaceCommand", "OnOKCommand");
    }
 }

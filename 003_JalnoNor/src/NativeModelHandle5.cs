@@ -8,6 +8,15 @@ using System.Security;
 public sealed partial class NativeModelHandle5 : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelHandle5(void* p)
+    {
+        this.pPtr = (ModelSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// True comes from Dispose() and releases the slot eagerly; false takes the finalizer path
     /// instead.
     /// </summary>

@@ -7,6 +7,15 @@ using System.Security;
 public sealed partial class NativeObserverHandle6 : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeObserverHandle6(void* p)
+    {
+        this.pPtr = (ThistleSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// True releases the observer slot eagerly; false is the finalizer path.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]

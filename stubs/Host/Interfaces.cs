@@ -240,6 +240,34 @@ public unsafe struct ISolidsDraftToExtrudeManager
 public unsafe struct ISolidsDraftToFaceManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnReverseCommand() => StandInHost.Call(Self, nameof(OnReverseCommand));
+
+   public void OnSelectFaceCommand() => StandInHost.Call(Self, nameof(OnSelectFaceCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnReferenceFaceGotFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceFaceGotFocusCommand));
+
+   public void OnReferenceFaceLostFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceFaceLostFocusCommand));
 }
 
 public unsafe struct ISolidsDraftToPlaneManager

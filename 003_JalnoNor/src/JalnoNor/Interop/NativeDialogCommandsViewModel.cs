@@ -27,6 +27,15 @@ namespace JalnoNor.Interop
     /// </summary>
     public class NativeDialogCommandsViewModel : ManagedUI.Interop.ViewModelBase8, IDisposable
     {
+        public unsafe NativeDialogCommandsViewModel(ISolidsDraftToFaceManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+            this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
         {

@@ -45,6 +45,31 @@ namespace JalnoNor.Interop
 
         #region Constructor/Destructor
 
+        public unsafe SolidsDraftToFaceManagerViewModel(ISolidsDraftToFaceManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveSolidEntityCommand());
+            AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+            ReverseCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseCommand());
+            SelectFaceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectFaceCommand());
+            ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            ReferenceFaceGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReferenceFaceGotFocusCommand());
+            ReferenceFaceLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReferenceFaceLostFocusCommand());
+            Preview = new ManagedUI.Interop.EditableBoolViewModel();
+            PropagateAlongTangencies = new ManagedUI.Interop.EditableBoolViewModel();
+            Name = new ManagedUI.Interop.EditableStringViewModel();
+            ReferenceFaceName = new ManagedUI.Interop.EditableStringViewModel();
+            Angle = new ManagedUI.Interop.EditableDoubleViewModel();
+            DoNotCreateModelHistory = new ManagedUI.Interop.EditableBoolViewModel();
+            // The host fills the selected solid entities.
+            InitializeSolidEntityReferences((o) => SolidEntityReferences = o, null);
+        }
+
         /// <summary>
         /// Both branches call base.Dispose from a finally block, so the base teardown still runs if
         /// code added to the try blocks throws.

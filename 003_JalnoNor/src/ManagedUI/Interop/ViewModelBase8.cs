@@ -14,6 +14,15 @@ namespace ManagedUI.Interop
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public partial class ViewModelBase8 : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable
     {
+        public unsafe ViewModelBase8(global::ISolidsDraftToFaceManager* pNativeModel)
+        {
+            this.m_spNativeModel = new global::NativeModelHandle5(pNativeModel);
+            this.m_spModelObserverImpl = new global::NativeObserverHandle6(null);
+        }
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsDraftToFaceManager NativeModel => ref *this.RawNativeModel;
         /// <summary>
         /// Order matters: the command destroyers run first, then the property destroyers, then the
         /// native model is reset, so every setter still sees a live model while it disposes its old
@@ -31,14 +40,14 @@ namespace ManagedUI.Interop
                 // Cleared so a second disposal does not run the setters again.
                 this.m_CommandDestroyer = null;
             }
-            // m_PropertyDestroyers is not cleared, so a repeated disposal invokes these setters
-            // again, where null equal to null does nothing.
             foreach (Delegate destroyer in this.m_PropertyDestroyers)
             {
                 // DynamicInvoke is needed because the list holds setters with different delegate
                 // types; each is called with a null argument.
                 destroyer.DynamicInvoke(new object[] { null });
             }
+            // Cleared so that a second disposal does not invoke the destroyers again.
+            this.m_PropertyDestroyers.Clear();
             this.m_spNativeModel.reset();
             bool flag2 = !this.m_IsDisposed;
             if (flag2)
@@ -227,7 +236,7 @@ namespace ManagedUI.Interop
 
         private Action<ICommand> m_CommandDestroyer;
 
-        private readonly List<Delegate> m_PropertyDestroyers;
+        private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
         public virtual bool HasErrors => false;
         public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
