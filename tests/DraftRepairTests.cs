@@ -37,5 +37,16 @@ namespace JalnoNor.Tests
                Assert.Equal(4.0, vm.Angle.Value);
             },
             "OnSelectFaceCommand", "OnOKCommand");
+
+      [Fact]
+      public void DraftToPlaneNamedPlaneAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsDraftToPlaneManagerViewModel>("SolidsDraftToPlaneManager",
+            new[] { "PlaneName=Top", "MakeAssociative=true", "NamedPlaneCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Top", vm.PlaneName.Value);
+               Assert.True(vm.MakeAssociative.Value);
+            },
+            "OnNamedPlaneCommand", "OnOKCommand");
    }
 }

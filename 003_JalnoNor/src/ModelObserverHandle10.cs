@@ -5,6 +5,15 @@ using ManagedUI.Interop;
 
 public unsafe sealed partial class ModelObserverHandle10 : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe ModelObserverHandle10(void* p)
+	{
+		this.pPtr = (UmberSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private UmberSlot* pPtr;
 
     /// <summary>

@@ -6,6 +6,15 @@ using App.NativeLayouts;
 public unsafe sealed partial class SolidsDraftToPlaneManagerHandle : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe SolidsDraftToPlaneManagerHandle(void* p)
+	{
+		this.pPtr = (NativeSolidsDraftToPlaneManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Points to a native block whose first pointer-sized slot holds the manager interface pointer.
 	/// </summary>
 	private NativeSolidsDraftToPlaneManager* pPtr;

@@ -273,6 +273,38 @@ public unsafe struct ISolidsDraftToFaceManager
 public unsafe struct ISolidsDraftToPlaneManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnReverseAllSolidEntitiesCommand() => StandInHost.Call(Self, nameof(OnReverseAllSolidEntitiesCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnPlaneByLineCommand() => StandInHost.Call(Self, nameof(OnPlaneByLineCommand));
+
+   public void OnPlaneByEntitiesCommand() => StandInHost.Call(Self, nameof(OnPlaneByEntitiesCommand));
+
+   public void OnNamedPlaneCommand() => StandInHost.Call(Self, nameof(OnNamedPlaneCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnPlaneNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameGotFocusCommand));
+
+   public void OnPlaneNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameLostFocusCommand));
 }
 
 public unsafe struct ISolidsExtrudeManager

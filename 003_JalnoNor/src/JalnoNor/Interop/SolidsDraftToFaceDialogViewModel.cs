@@ -94,6 +94,15 @@ namespace JalnoNor.Interop
         }
         #endregion
 		#region Constructor/Destructor
+		public unsafe SolidsDraftToFaceDialogViewModel(ISolidsDraftToPlaneManager* pNativeModel)
+			: base(pNativeModel)
+		{
+			// OK, Cancel and Help each forward straight to the native manager.
+			OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+			HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+		}
+
 		/// <summary>
 		/// Both branches end in base.Dispose inside a finally block, so the base teardown runs even
 		/// if code added to the try blocks throws.

@@ -37,6 +37,33 @@ namespace JalnoNor.Interop
     private EditableBoolViewModel m_DoNotCreateModelHistory;
     private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
 
+    public unsafe SolidsDraftToPlaneManagerViewModel(ISolidsDraftToPlaneManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      this.PreviewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPreviewCommand());
+      this.OKNewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+      this.OKRegenCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKRegenCommand());
+      this.RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRemoveSolidEntityCommand());
+      this.ReverseAllSolidEntitiesCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReverseAllSolidEntitiesCommand());
+      this.AddSelectionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnAddSelectionCommand());
+      this.ReselectAllCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReselectAllCommand());
+      this.PlaneByLineCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPlaneByLineCommand());
+      this.PlaneByEntitiesCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPlaneByEntitiesCommand());
+      this.NamedPlaneCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnNamedPlaneCommand());
+      this.ListGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListGotFocusCommand());
+      this.ListLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListLostFocusCommand());
+      this.PlaneNameGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPlaneNameGotFocusCommand());
+      this.PlaneNameLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPlaneNameLostFocusCommand());
+      this.Preview = new EditableBoolViewModel();
+      this.MakeAssociative = new EditableBoolViewModel();
+      this.Name = new EditableStringViewModel();
+      this.PlaneName = new EditableStringViewModel();
+      this.Angle = new EditableDoubleViewModel();
+      this.DoNotCreateModelHistory = new EditableBoolViewModel();
+      // The host fills the selected solid entities.
+      this.InitializeSolidEntityReferences(new Action<SolidEntityReferenceViewModelCollection>(collection => this.SolidEntityReferences = collection), null);
+    }
+
     /// <summary>
     /// The disposed flag is only set here. Both branches always reach base Dispose, so the native
     /// handles are released even if this level throws.

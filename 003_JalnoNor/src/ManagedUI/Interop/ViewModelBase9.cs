@@ -19,7 +19,18 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 
 		private Action<ICommand> m_CommandDestroyer;
-		private readonly List<Delegate> m_PropertyDestroyers;
+		private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+		public unsafe ViewModelBase9(global::ISolidsDraftToPlaneManager* pNativeModel)
+		{
+			m_spNativeModel = new global::SolidsDraftToPlaneManagerHandle(pNativeModel);
+			m_spModelObserverImpl = new global::ModelObserverHandle10(null);
+		}
+
+		/// <summary>
+		/// The native manager, for calls such as NativeModel.OnOKCommand().
+		/// </summary>
+		protected unsafe ref global::ISolidsDraftToPlaneManager NativeModel => ref *RawNativeModel;
 
 		/// <summary>
 		/// Teardown order: commands first, then properties, then the native model reset. Bindings
@@ -38,6 +49,8 @@ namespace ManagedUI.Interop
 
 			foreach (Delegate propertyDestroyer in m_PropertyDestroyers)
 				propertyDestroyer.DynamicInvoke(null as object);
+			// Cleared so that a second run does not invoke the property destroyers again.
+			m_PropertyDestroyers.Clear();
 			
 			m_spNativeModel.reset();
 
