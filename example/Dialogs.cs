@@ -46,6 +46,7 @@ namespace JalnoNor.Example
          ["SolidsDraftToExtrudeManager"] = On<ISolidsDraftToExtrudeManager>(p => new JalnoNor.Interop.SolidsDraftToExtrudeManagerViewModel((ISolidsDraftToExtrudeManager*)p)),
          ["SolidsDraftToFaceManager"] = On<ISolidsDraftToFaceManager>(p => new JalnoNor.Interop.SolidsDraftToFaceManagerViewModel((ISolidsDraftToFaceManager*)p)),
          ["SolidsDraftToPlaneManager"] = On<ISolidsDraftToPlaneManager>(p => new JalnoNor.Interop.SolidsDraftToPlaneManagerViewModel((ISolidsDraftToPlaneManager*)p)),
+         ["SolidsRemoveFacesManager"] = On<ISolidsRemoveFacesManager>(p => new JalnoNor.Interop.SolidsRemoveFacesManagerViewModel((ISolidsRemoveFacesManager*)p)),
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),

@@ -48,5 +48,16 @@ namespace JalnoNor.Tests
                Assert.True(vm.MakeAssociative.Value);
             },
             "OnNamedPlaneCommand", "OnOKCommand");
+
+      [Fact]
+      public void RemoveFacesOriginalSolidOpenEdgesAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsRemoveFacesManagerViewModel>("SolidsRemoveFacesManager",
+            new[] { "CreateCurvesOnOpenEdges=true", "SetOriginalSolidCommand=1", "OKNewCommand" },
+            vm =>
+            {
+               Assert.True(vm.CreateCurvesOnOpenEdges.Value);
+               Assert.Equal(1, vm.OriginalSolid);
+            },
+            "OnOKCommand");
    }
 }

@@ -5,6 +5,15 @@ using App.NativeLayouts;
 public sealed partial class NativeReferenceHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeReferenceHandle(void* p)
+    {
+        this.pPtr = (YarrowBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// The native reference held by this handle is pointed at ptr.
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.arf* ptr)

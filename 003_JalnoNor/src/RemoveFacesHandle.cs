@@ -5,6 +5,15 @@ using App.NativeLayouts;
 public sealed partial class RemoveFacesHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe RemoveFacesHandle(void* p)
+    {
+        this.pPtr = (AlderRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// This dereferences the native record to read the manager pointer it holds, so pPtr must be
     /// valid and not yet destroyed.
     /// </summary>

@@ -12,6 +12,15 @@ namespace JalnoNor.Interop
     /// </summary>
     public class DialogCommandViewModel : ManagedUI.Interop.NativeModelViewModel, IDisposable
     {
+        public unsafe DialogCommandViewModel(ISolidsRemoveFacesManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+            this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+        }
+
         #region m_OKCommand
         private ICommand m_OKCommand;
         [DisplayName("OK")]

@@ -10,6 +10,23 @@ namespace JalnoNor.Interop
     {
         private bool m_IsDisposed;
 
+        public unsafe SolidsRemoveFacesManagerViewModel(ISolidsRemoveFacesManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            this.OKNewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.SetOriginalSolidCommand = new ManagedUI.DelegateCommand<Int32>(value => this.OnSetOriginalSolidCommand(value));
+            this.RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRemoveSolidEntityCommand());
+            this.AddSelectionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnAddSelectionCommand());
+            this.ReselectAllCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReselectAllCommand());
+            this.ListGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListGotFocusCommand());
+            this.ListLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListLostFocusCommand());
+            this.PreviewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPreviewCommand());
+            this.Preview = new ManagedUI.Interop.EditableBoolViewModel();
+            this.CreateCurvesOnOpenEdges = new ManagedUI.Interop.EditableBoolViewModel();
+            // The host fills the selected solid entities.
+            this.InitializeCollection(collection => this.SolidEntityReferences = collection, null);
+        }
+
         /// <summary>
         /// Only sets the flag; the real release happens in the base class.
         /// </summary>

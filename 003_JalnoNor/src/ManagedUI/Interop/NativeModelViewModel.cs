@@ -15,6 +15,17 @@ namespace ManagedUI.Interop
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public class NativeModelViewModel : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable
     {
+        public unsafe NativeModelViewModel(ISolidsRemoveFacesManager* pNativeModel)
+        {
+            this.m_spNativeModel = new RemoveFacesHandle(pNativeModel);
+            this.m_spModelObserverImpl = new NativeReferenceHandle(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsRemoveFacesManager NativeModel => ref *this.RawNativeModel;
+
         /// <summary>
         /// Order matters: commands and properties are set to null first so each old value is
         /// disposed while the native model still exists, and only then is the native pointer reset.
@@ -36,6 +47,8 @@ namespace ManagedUI.Interop
             {
                 propertyDestroyer.DynamicInvoke(new object[] { null });
             }
+            // Cleared so that a second disposal does not invoke the destroyers again.
+            this.m_PropertyDestroyers.Clear();
 
             // Resets the native pointer; RawNativeModel reads through this same handle afterwards.
             this.m_spNativeModel.reset();
@@ -218,7 +231,7 @@ namespace ManagedUI.Interop
         private readonly NativeReferenceHandle m_spModelObserverImpl;
         private bool m_IsDisposed;
         private Action<ICommand> m_CommandDestroyer;
-        private readonly List<System.Delegate> m_PropertyDestroyers;
+        private readonly List<System.Delegate> m_PropertyDestroyers = new List<System.Delegate>();
 
         public virtual bool HasErrors => false;
         public virtual System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
