@@ -47,6 +47,7 @@ namespace JalnoNor.Example
          ["SolidsDraftToFaceManager"] = On<ISolidsDraftToFaceManager>(p => new JalnoNor.Interop.SolidsDraftToFaceManagerViewModel((ISolidsDraftToFaceManager*)p)),
          ["SolidsDraftToPlaneManager"] = On<ISolidsDraftToPlaneManager>(p => new JalnoNor.Interop.SolidsDraftToPlaneManagerViewModel((ISolidsDraftToPlaneManager*)p)),
          ["SolidsRemoveFacesManager"] = On<ISolidsRemoveFacesManager>(p => new JalnoNor.Interop.SolidsRemoveFacesManagerViewModel((ISolidsRemoveFacesManager*)p)),
+         ["SolidsRepairSmallFacesManager"] = On<ISolidsRepairSmallFacesManager>(p => new JalnoNor.Interop.SolidsRepairSmallFacesManagerViewModel((ISolidsRepairSmallFacesManager*)p)),
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),

@@ -59,5 +59,16 @@ namespace JalnoNor.Tests
                Assert.Equal(1, vm.OriginalSolid);
             },
             "OnOKCommand");
+
+      [Fact]
+      public void RepairSmallFacesToleranceVerifyAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsRepairSmallFacesManagerViewModel>("SolidsRepairSmallFacesManager",
+            new[] { "SmallFaces=true", "SmallFacesTolerance=0.05", "VerifySelectionCommand", "OKCommand" },
+            vm =>
+            {
+               Assert.True(vm.SmallFaces.Value);
+               Assert.Equal(0.05, vm.SmallFacesTolerance.Value);
+            },
+            "OnVerifySelectionCommand", "OnOKCommand");
    }
 }

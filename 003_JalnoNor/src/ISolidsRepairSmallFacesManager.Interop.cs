@@ -10,6 +10,15 @@ using App.NativeLayouts;
 // Generated Smart Pointer Unique Pointer for ISolidsRepairSmallFacesManager
 public unsafe sealed partial class SolidsRepairSmallFacesHandle : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe SolidsRepairSmallFacesHandle(void* p)
+   {
+      this.pPtr = (App.NativeLayouts.BirchCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
 #region Native Pointers
 /// <summary>
 /// Points to a native cell whose first field holds the manager interface pointer; both accessors

@@ -11,6 +11,15 @@ using ManagedUI.Interop;
 // Generated Smart Pointer Unique Pointer for a native model observer
 public unsafe sealed partial class ModelObserverHandle4 : IDisposable
 {
+   /// <summary>
+   /// Allocates the holder and stores the pointer it wraps in its first slot.
+   /// </summary>
+   public unsafe ModelObserverHandle4(void* p)
+   {
+      this.pPtr = (App.NativeLayouts.AlderBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+      *(void**)this.pPtr = p;
+   }
+
 #region Native Pointers
 /// <summary>
 /// Native cell for the observer that the model uses to call back into managed code.

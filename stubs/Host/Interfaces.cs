@@ -644,6 +644,22 @@ public unsafe struct ISolidsRemoveSolidFilletsManager
 public unsafe struct ISolidsRepairSmallFacesManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnApplyCommand() => StandInHost.Call(Self, nameof(OnApplyCommand));
+
+   public void OnVerifySelectionCommand() => StandInHost.Call(Self, nameof(OnVerifySelectionCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsRevolveManager

@@ -23,6 +23,15 @@ private ICommand m_HelpCommand;
 
 #region Construction, Finalization, and Cleanup
 
+public DialogViewModelBase2(global::ISolidsRepairSmallFacesManager * pNativeModel)
+	: base(pNativeModel)
+{
+	// OK, Cancel and Help each forward straight to the native manager.
+	OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+	CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+	HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+}
+
 /// <summary>
 /// Handles the managed portion of disposing the module.
 /// </summary>

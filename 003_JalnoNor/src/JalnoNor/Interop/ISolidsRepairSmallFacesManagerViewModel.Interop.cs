@@ -58,6 +58,30 @@ private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
 
 #region Construction, Finalization, and Cleanup
 
+public SolidsRepairSmallFacesManagerViewModel(global::ISolidsRepairSmallFacesManager * pNativeModel)
+	: base(pNativeModel)
+{
+	ApplyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnApplyCommand());
+	VerifySelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnVerifySelectionCommand());
+	PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+	ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+	ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+	SmallFaces = new EditableBoolViewModel();
+	SmallFacesTolerance = new EditableDoubleViewModel();
+	SmallEdges = new EditableBoolViewModel();
+	SmallEdgesTolerance = new EditableDoubleViewModel();
+	Spikes = new EditableBoolViewModel();
+	SpikesTolerance = new EditableDoubleViewModel();
+	SliverFaces = new EditableBoolViewModel();
+	SliverFacesTolerance = new EditableDoubleViewModel();
+	Gashes = new EditableBoolViewModel();
+	GashesTolerance = new EditableDoubleViewModel();
+	GashesAspectRatio = new EditableDoubleViewModel();
+	Preview = new EditableBoolViewModel();
+	// The host fills the selected solid entities.
+	InitializeCollection((Action<SolidEntityReferenceViewModelCollection>) delegate(SolidEntityReferenceViewModelCollection _i) { SolidEntityReferences = _i; }, null);
+}
+
 /// <summary>
 /// Handles the unmanaged portion of disposing the module.
 /// </summary>

@@ -26,10 +26,21 @@ private Boolean m_IsDisposed;
 
 private Action<ICommand> m_CommandDestroyer;
 
-private readonly List<Delegate> m_PropertyDestroyers;
+private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 #endregion
 
 #region Construction, Finalization, and Cleanup
+
+public NativeModelViewModelBase2(global::ISolidsRepairSmallFacesManager * pNativeModel)
+{
+	m_spNativeModel = new global::SolidsRepairSmallFacesHandle(pNativeModel);
+	m_spModelObserverImpl = new global::ModelObserverHandle4(null);
+}
+
+/// <summary>
+/// The native manager, for calls such as NativeModel.OnOKCommand().
+/// </summary>
+protected ref global::ISolidsRepairSmallFacesManager NativeModel => ref *RawNativeModel;
 
 /// <summary>
 /// Handles the managed portion of disposing the module.
@@ -51,6 +62,8 @@ private void DisposeManaged()
 		// collection properties. Each gets null, which disposes its current value.
 		propertyDestroyer.DynamicInvoke(new Object[] { null });
 	}
+	// Cleared so that a second dispose does not invoke the destroyers again.
+	m_PropertyDestroyers.Clear();
 
 	// The native model is reset only after all child view models are released, so none of them
 	// outlive the native object they may wrap.
