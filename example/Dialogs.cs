@@ -48,6 +48,7 @@ namespace JalnoNor.Example
          ["SolidsDraftToPlaneManager"] = On<ISolidsDraftToPlaneManager>(p => new JalnoNor.Interop.SolidsDraftToPlaneManagerViewModel((ISolidsDraftToPlaneManager*)p)),
          ["SolidsRemoveFacesManager"] = On<ISolidsRemoveFacesManager>(p => new JalnoNor.Interop.SolidsRemoveFacesManagerViewModel((ISolidsRemoveFacesManager*)p)),
          ["SolidsRepairSmallFacesManager"] = On<ISolidsRepairSmallFacesManager>(p => new JalnoNor.Interop.SolidsRepairSmallFacesManagerViewModel((ISolidsRepairSmallFacesManager*)p)),
+         ["SolidsModifySolidFeatureManager"] = On<ISolidsModifySolidFeatureManager>(p => new JalnoNor.Interop.SolidsModifySolidFeatureManagerViewModel((ISolidsModifySolidFeatureManager*)p)),
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),

@@ -70,5 +70,12 @@ namespace JalnoNor.Tests
                Assert.Equal(0.05, vm.SmallFacesTolerance.Value);
             },
             "OnVerifySelectionCommand", "OnOKCommand");
+
+      [Fact]
+      public void ModifySolidFeatureOptionAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsModifySolidFeatureManagerViewModel>("SolidsModifySolidFeatureManager",
+            new[] { "SetFeatureOptionCommand=2", "OKNewCommand" },
+            vm => Assert.Equal(2, vm.FeatureOption),
+            "OnOKCommand");
    }
 }

@@ -8,6 +8,15 @@ using ManagedUI.Interop;
 public sealed partial class NativeModelObserverHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelObserverHandle(void* p)
+    {
+        this.pPtr = (RavenBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Native storage holding the model observer.
     /// </summary>
     private unsafe RavenBlock* pPtr;

@@ -7,6 +7,15 @@ using System.Runtime.InteropServices;
 public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeSolidFeatureManagerHandle(void* p)
+    {
+        this.pPtr = (ThistleRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Points at native storage whose first 8 bytes hold the model interface pointer.
     /// </summary>
     private unsafe ThistleRecord* pPtr;

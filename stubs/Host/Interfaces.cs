@@ -566,6 +566,12 @@ public unsafe struct ISolidsManualPatternManager
 public unsafe struct ISolidsModifySolidFeatureManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
 }
 
 public unsafe struct ISolidsModifySolidFilletsManager

@@ -17,6 +17,15 @@ namespace JalnoNor.Interop
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
 
+        public unsafe SolidsDialogViewModel(ISolidsModifySolidFeatureManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+            this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+        }
+
         /// <summary>
         /// Left empty because these commands are cleared through the base class's destroyer.
         /// </summary>

@@ -17,6 +17,13 @@ public partial class SolidsModifySolidFeatureManagerViewModel : SolidsDialogView
 
 	private ICommand m_SetFeatureOptionCommand;
 
+	public unsafe SolidsModifySolidFeatureManagerViewModel(ISolidsModifySolidFeatureManager* pNativeModel)
+		: base(pNativeModel)
+	{
+		OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+		SetFeatureOptionCommand = new ManagedUI.DelegateCommand<int>(value => OnSetFeatureOptionCommand(value));
+	}
+
 	[DisplayName("OKNew")]
 	public ICommand OKNewCommand
 	{

@@ -18,7 +18,18 @@ namespace ManagedUI.Interop
         private readonly NativeModelObserverHandle m_spModelObserverImpl;
         private bool m_IsDisposed;
         private Action<ICommand> m_CommandDestroyer;
-        private readonly List<Delegate> m_PropertyDestroyers;
+        private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+        public unsafe NativeViewModelBase2(ISolidsModifySolidFeatureManager* pNativeModel)
+        {
+            this.m_spNativeModel = new NativeSolidFeatureManagerHandle(pNativeModel);
+            this.m_spModelObserverImpl = new NativeModelObserverHandle(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsModifySolidFeatureManager NativeModel => ref *this.RawNativeModel;
 
         /// <summary>
         /// Order matters: commands and fields are cleared first so their setters can still raise
