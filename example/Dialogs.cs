@@ -44,6 +44,13 @@ namespace JalnoNor.Example
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
+         ["SolidsDraftToEdgeManager"] = On<ISolidsDraftToEdgeManager>(p => new JalnoNor.Interop.SolidsDraftToEdgeManagerViewModel((ISolidsDraftToEdgeManager*)p)),
+         ["SolidsDraftToExtrudeManager"] = On<ISolidsDraftToExtrudeManager>(p => new JalnoNor.Interop.SolidsDraftToExtrudeManagerViewModel((ISolidsDraftToExtrudeManager*)p)),
+         ["SolidsDraftToFaceManager"] = On<ISolidsDraftToFaceManager>(p => new JalnoNor.Interop.SolidsDraftToFaceManagerViewModel((ISolidsDraftToFaceManager*)p)),
+         ["SolidsDraftToPlaneManager"] = On<ISolidsDraftToPlaneManager>(p => new JalnoNor.Interop.SolidsDraftToPlaneManagerViewModel((ISolidsDraftToPlaneManager*)p)),
+         ["SolidsRemoveFacesManager"] = On<ISolidsRemoveFacesManager>(p => new JalnoNor.Interop.SolidsRemoveFacesManagerViewModel((ISolidsRemoveFacesManager*)p)),
+         ["SolidsRepairSmallFacesManager"] = On<ISolidsRepairSmallFacesManager>(p => new JalnoNor.Interop.SolidsRepairSmallFacesManagerViewModel((ISolidsRepairSmallFacesManager*)p)),
+         ["SolidsModifySolidFeatureManager"] = On<ISolidsModifySolidFeatureManager>(p => new JalnoNor.Interop.SolidsModifySolidFeatureManagerViewModel((ISolidsModifySolidFeatureManager*)p)),
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),

@@ -182,21 +182,129 @@ public unsafe struct ISolidsDisassembleManager
 public unsafe struct ISolidsDraftToEdgeManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnReverseCommand() => StandInHost.Call(Self, nameof(OnReverseCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsDraftToExtrudeManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnReverseCommand() => StandInHost.Call(Self, nameof(OnReverseCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnReferenceExtrudeGotFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceExtrudeGotFocusCommand));
+
+   public void OnReferenceExtrudeLostFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceExtrudeLostFocusCommand));
 }
 
 public unsafe struct ISolidsDraftToFaceManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnReverseCommand() => StandInHost.Call(Self, nameof(OnReverseCommand));
+
+   public void OnSelectFaceCommand() => StandInHost.Call(Self, nameof(OnSelectFaceCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnReferenceFaceGotFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceFaceGotFocusCommand));
+
+   public void OnReferenceFaceLostFocusCommand() => StandInHost.Call(Self, nameof(OnReferenceFaceLostFocusCommand));
 }
 
 public unsafe struct ISolidsDraftToPlaneManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnReverseAllSolidEntitiesCommand() => StandInHost.Call(Self, nameof(OnReverseAllSolidEntitiesCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnPlaneByLineCommand() => StandInHost.Call(Self, nameof(OnPlaneByLineCommand));
+
+   public void OnPlaneByEntitiesCommand() => StandInHost.Call(Self, nameof(OnPlaneByEntitiesCommand));
+
+   public void OnNamedPlaneCommand() => StandInHost.Call(Self, nameof(OnNamedPlaneCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnPlaneNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameGotFocusCommand));
+
+   public void OnPlaneNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnPlaneNameLostFocusCommand));
 }
 
 public unsafe struct ISolidsExtrudeManager
@@ -490,6 +598,12 @@ public unsafe struct ISolidsManualPatternManager
 public unsafe struct ISolidsModifySolidFeatureManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
 }
 
 public unsafe struct ISolidsModifySolidFilletsManager
@@ -540,6 +654,24 @@ public unsafe struct ISolidsRectangularPatternManager
 public unsafe struct ISolidsRemoveFacesManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
 }
 
 public unsafe struct ISolidsRemoveSolidFilletsManager
@@ -550,6 +682,22 @@ public unsafe struct ISolidsRemoveSolidFilletsManager
 public unsafe struct ISolidsRepairSmallFacesManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnApplyCommand() => StandInHost.Call(Self, nameof(OnApplyCommand));
+
+   public void OnVerifySelectionCommand() => StandInHost.Call(Self, nameof(OnVerifySelectionCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsRevolveManager
