@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 /// </summary>
 public sealed partial class ModelObserverHandle12 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ModelObserverHandle12(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.VelvetSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     #region Fields
 
     /// <summary>

@@ -7,6 +7,15 @@ using System.Runtime.InteropServices;
 /// </summary>
 public sealed partial class SolidsExtrudeManagerHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsExtrudeManagerHandle(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.NativeExtrudeManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     #region Fields
 
     /// <summary>

@@ -202,6 +202,54 @@ public unsafe struct ISolidsDraftToPlaneManager
 public unsafe struct ISolidsExtrudeManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnDeleteChainCommand() => StandInHost.Call(Self, nameof(OnDeleteChainCommand));
+
+   public void OnReverseChainCommand() => StandInHost.Call(Self, nameof(OnReverseChainCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnReverseAllCommand() => StandInHost.Call(Self, nameof(OnReverseAllCommand));
+
+   public void OnSelectDistanceCommand() => StandInHost.Call(Self, nameof(OnSelectDistanceCommand));
+
+   public void OnDeleteSolidEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnTrimToFacesListGotFocusCommand() => StandInHost.Call(Self, nameof(OnTrimToFacesListGotFocusCommand));
+
+   public void OnTrimToFacesListLostFocusCommand() => StandInHost.Call(Self, nameof(OnTrimToFacesListLostFocusCommand));
+
+   public void OnSetNormalToChainCommand() => StandInHost.Call(Self, nameof(OnSetNormalToChainCommand));
+
+   public void OnSetCPlanePlusCommand() => StandInHost.Call(Self, nameof(OnSetCPlanePlusCommand));
+
+   public void OnSelectVectorCommand() => StandInHost.Call(Self, nameof(OnSelectVectorCommand));
 }
 
 public unsafe struct ISolidsFaceFaceFilletManager

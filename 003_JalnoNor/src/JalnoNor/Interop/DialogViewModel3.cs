@@ -25,6 +25,14 @@ namespace JalnoNor.Interop
 
     #endregion // Fields
 
+    public unsafe DialogViewModel3(ISolidsExtrudeManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+      CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+      HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+    }
+
     #region Private Methods
 
     /// <summary>

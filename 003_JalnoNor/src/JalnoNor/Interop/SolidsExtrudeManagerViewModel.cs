@@ -54,6 +54,56 @@ namespace JalnoNor.Interop
     private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
     private static bool s_TrimToFacesExpanded;
 
+    public unsafe SolidsExtrudeManagerViewModel(ISolidsExtrudeManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+      OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+      OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+      SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetOperationTypeCommand(value));
+      SelectSolidBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectSolidBodyCommand());
+      DeleteChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDeleteChainCommand());
+      ReverseChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseChainCommand());
+      AddChainsCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddChainsCommand());
+      RechainAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRechainAllCommand());
+      ReverseAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseAllCommand());
+      SetDistanceMethodCommand = new ManagedUI.DelegateCommand<int>(value => OnSetDistanceMethodCommand(value));
+      SelectDistanceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectDistanceCommand());
+      DeleteSolidEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDeleteSolidEntityCommand());
+      AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+      ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+      ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+      ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+      TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+      TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+      TrimToFacesListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTrimToFacesListGotFocusCommand());
+      TrimToFacesListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTrimToFacesListLostFocusCommand());
+      SetThinWallDirectionCommand = new ManagedUI.DelegateCommand<int>(value => OnSetThinWallDirectionCommand(value));
+      SetNormalToChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSetNormalToChainCommand());
+      SetCPlanePlusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSetCPlanePlusCommand());
+      SelectVectorCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectVectorCommand());
+      Preview = new ManagedUI.Interop.EditableBoolViewModel();
+      AutoOpType = new ManagedUI.Interop.EditableBoolViewModel();
+      Name = new ManagedUI.Interop.EditableStringViewModel();
+      TargetBodyName = new ManagedUI.Interop.EditableStringViewModel();
+      CreateASingleOperation = new ManagedUI.Interop.EditableBoolViewModel();
+      Distance = new ManagedUI.Interop.EditableDoubleViewModel();
+      BothDirections = new ManagedUI.Interop.EditableBoolViewModel();
+      TrimToFaces = new ManagedUI.Interop.EditableBoolViewModel();
+      Draft = new ManagedUI.Interop.EditableBoolViewModel();
+      DraftAngle = new ManagedUI.Interop.EditableDoubleViewModel();
+      ReverseDraft = new ManagedUI.Interop.EditableBoolViewModel();
+      Split = new ManagedUI.Interop.EditableBoolViewModel();
+      DraftEnds = new ManagedUI.Interop.EditableBoolViewModel();
+      ThinWall = new ManagedUI.Interop.EditableBoolViewModel();
+      ThinWallInwardDistance = new ManagedUI.Interop.EditableDoubleViewModel();
+      ThinWallOutwardDistance = new ManagedUI.Interop.EditableDoubleViewModel();
+      Vector = new ManagedUI.Interop.EditableStringViewModel();
+      DoNotCreateModelHistory = new ManagedUI.Interop.EditableBoolViewModel();
+      SolidChainReferences = new MCCoreBase.Interop.Chaining.ChainReferenceViewModelCollection();
+      SetEntityCollection(x => SolidEntityReferences = x, null);
+    }
+
     /// <summary>
     /// Runs the managed cleanup at most once, but always forwards to the base class.
     /// base.Dispose(true) sits in a finally so the base class is still released if the flag

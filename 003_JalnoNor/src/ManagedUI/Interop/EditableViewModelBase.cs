@@ -53,9 +53,20 @@ namespace ManagedUI.Interop
     /// <summary>
     /// Setters that clear the properties on dispose.
     /// </summary>
-    private readonly List<Delegate> m_PropertyDestroyers;
+    private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
     #endregion // Fields
+
+    public unsafe EditableViewModelBase(ISolidsExtrudeManager* pNativeModel)
+    {
+      m_spNativeModel = new SolidsExtrudeManagerHandle(pNativeModel);
+      m_spModelObserverImpl = new ModelObserverHandle12(null);
+    }
+
+    /// <summary>
+    /// The native manager, for calls such as NativeModel.OnOKCommand().
+    /// </summary>
+    protected unsafe ref ISolidsExtrudeManager NativeModel => ref *RawNativeModel;
 
     #region Event Notification
 

@@ -1,0 +1,14 @@
+using Xunit;
+
+namespace JalnoNor.Tests
+{
+   public class ExtrudeLoftSweepTests
+   {
+      [Fact]
+      public void ExtrudeDistanceDistanceMethodAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsExtrudeManagerViewModel>("SolidsExtrudeManager",
+            new[] { "Distance=12.5", "SetDistanceMethodCommand=1", "OKNewCommand" },
+            vm => { Assert.Equal(12.5, vm.Distance.Value); Assert.Equal(1, vm.DistanceMethod); },
+            "OnOKCommand");
+   }
+}
