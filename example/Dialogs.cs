@@ -41,6 +41,7 @@ namespace JalnoNor.Example
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          ["SolidsExtrudeManager"] = On<ISolidsExtrudeManager>(p => new JalnoNor.Interop.SolidsExtrudeManagerViewModel((ISolidsExtrudeManager*)p)),
+         ["SolidsLoftManager"] = On<ISolidsLoftManager>(p => new JalnoNor.Interop.SolidsLoftManagerViewModel((ISolidsLoftManager*)p)),
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),

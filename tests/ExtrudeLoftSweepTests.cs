@@ -10,5 +10,12 @@ namespace JalnoNor.Tests
             new[] { "Distance=12.5", "SetDistanceMethodCommand=1", "OKNewCommand" },
             vm => { Assert.Equal(12.5, vm.Distance.Value); Assert.Equal(1, vm.DistanceMethod); },
             "OnOKCommand");
+
+      [Fact]
+      public void LoftRuledOperationTypeAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsLoftManagerViewModel>("SolidsLoftManager",
+            new[] { "Ruled=true", "SetOperationTypeCommand=2", "OKNewCommand" },
+            vm => { Assert.True(vm.Ruled.Value); Assert.Equal(2, vm.OperationType); },
+            "OnOKCommand");
    }
 }

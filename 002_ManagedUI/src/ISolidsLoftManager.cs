@@ -9,6 +9,15 @@ using System.Security.Permissions;
 public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsLoftManagerHandle(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.RavenRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Points to native storage whose first pointer-sized field holds the model pointer.
     /// </summary>
     private unsafe App.NativeLayouts.RavenRecord* pPtr;
@@ -91,6 +100,15 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
 
 public sealed partial class LoftModelObserverHandle : global::System.IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe LoftModelObserverHandle(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.PineBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe App.NativeLayouts.PineBlock* pPtr;
 
     /// <summary>

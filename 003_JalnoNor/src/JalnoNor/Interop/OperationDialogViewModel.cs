@@ -15,6 +15,14 @@ namespace JalnoNor.Interop
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
 
+        public unsafe OperationDialogViewModel(ISolidsLoftManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         #region Properties
 
         [DisplayName("OK")]

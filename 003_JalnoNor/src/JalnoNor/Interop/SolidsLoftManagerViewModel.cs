@@ -17,6 +17,29 @@ namespace JalnoNor.Interop
         private EditableStringViewModel m_Name;
         private ChainReferenceViewModelCollection m_SolidChainReferences;
 
+        public unsafe SolidsLoftManagerViewModel(ISolidsLoftManager* pNativeModel)
+          : base(pNativeModel)
+        {
+          PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+          OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+          OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+          SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetOperationTypeCommand(value));
+          SelectTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectTargetBodyCommand());
+          RemoveChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveChainCommand());
+          AddChainsCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddChainsCommand());
+          RechainAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRechainAllCommand());
+          TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+          TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+          ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+          ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+          DoNotCreateModelHistory = new EditableBoolViewModel();
+          Preview = new EditableBoolViewModel();
+          TargetBodyName = new EditableStringViewModel();
+          Ruled = new EditableBoolViewModel();
+          Name = new EditableStringViewModel();
+          SolidChainReferences = new ChainReferenceViewModelCollection();
+        }
+
         #region Properties
 
         /// <summary>

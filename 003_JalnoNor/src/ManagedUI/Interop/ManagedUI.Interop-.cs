@@ -35,7 +35,18 @@ namespace ManagedUI.Interop
     /// Holds setters of differing delegate types, which is why they are called through
     /// DynamicInvoke.
     /// </summary>
-    private readonly List<Delegate> m_PropertyDestroyers;
+    private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+    public unsafe NativeBackedViewModel(global::ISolidsLoftManager* pNativeModel)
+    {
+      m_spNativeModel = new global::SolidsLoftManagerHandle(pNativeModel);
+      m_spModelObserverImpl = new global::LoftModelObserverHandle(null);
+    }
+
+    /// <summary>
+    /// The native manager, for calls such as NativeModel.OnOKCommand().
+    /// </summary>
+    protected unsafe ref global::ISolidsLoftManager NativeModel => ref *RawNativeModel;
 
     /// <summary>
     /// Order matters. Commands and settings are cleared first, so their disposal still sees a live
