@@ -17,5 +17,12 @@ namespace JalnoNor.Tests
             new[] { "Ruled=true", "SetOperationTypeCommand=2", "OKNewCommand" },
             vm => { Assert.True(vm.Ruled.Value); Assert.Equal(2, vm.OperationType); },
             "OnOKCommand");
+
+      [Fact]
+      public void SweepTwistAngleSectionToTwistAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsSweepManagerViewModel>("SolidsSweepManager",
+            new[] { "TwistAngle=30", "SetSectionToTwistCommand=ProfileToEnd", "OKNewCommand" },
+            vm => { Assert.Equal(30.0, vm.TwistAngle.Value); Assert.Equal(2, vm.TwistType.Value); Assert.True(vm.HasTwist); },
+            "OnOKCommand");
    }
 }

@@ -2,6 +2,15 @@ using System;
 using ManagedUI.Interop;
 public sealed partial class ModelObserverHandle5 : System.IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe ModelObserverHandle5(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.HollowChunk2*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe global::App.NativeLayouts.HollowChunk2* pPtr;
 	public unsafe void reset(NativeModelLayout* ptr)
 	{

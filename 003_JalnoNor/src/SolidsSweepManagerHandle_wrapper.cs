@@ -3,6 +3,15 @@ using ManagedUI.Interop;
 public sealed partial class SolidsSweepManagerHandle : System.IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe SolidsSweepManagerHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.JuniperCell2*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Native cell whose first 8 bytes hold the manager pointer; the reads below assume a 64-bit
 	/// process.
 	/// </summary>

@@ -695,6 +695,52 @@ public unsafe struct ISolidsSweepClassicManagerProxy
 public unsafe struct ISolidsSweepManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAlongChainNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnAlongChainNameGotFocusCommand));
+
+   public void OnAlongChainNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnAlongChainNameLostFocusCommand));
+
+   public void OnGuideChainNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnGuideChainNameGotFocusCommand));
+
+   public void OnGuideChainNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnGuideChainNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnEndProfileListGotFocusCommand() => StandInHost.Call(Self, nameof(OnEndProfileListGotFocusCommand));
+
+   public void OnEndProfileListLostFocusCommand() => StandInHost.Call(Self, nameof(OnEndProfileListLostFocusCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetBodyCommand() => StandInHost.Call(Self, nameof(OnSelectTargetBodyCommand));
+
+   public void OnRemoveChainCommand() => StandInHost.Call(Self, nameof(OnRemoveChainCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnRemoveEndProfileChainCommand() => StandInHost.Call(Self, nameof(OnRemoveEndProfileChainCommand));
+
+   public void OnAddEndProfileChainsCommand() => StandInHost.Call(Self, nameof(OnAddEndProfileChainsCommand));
+
+   public void OnRechainAllEndProfileCommand() => StandInHost.Call(Self, nameof(OnRechainAllEndProfileCommand));
+
+   public void OnSelectAlongChainCommand() => StandInHost.Call(Self, nameof(OnSelectAlongChainCommand));
+
+   public void OnSelectGuideChainCommand() => StandInHost.Call(Self, nameof(OnSelectGuideChainCommand));
+
+   public void OnRemoveGuideChainCommand() => StandInHost.Call(Self, nameof(OnRemoveGuideChainCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
 }
 
 public unsafe struct ISolidsSweepManagerProxy

@@ -10,7 +10,7 @@ using ManagedUI.Interop;
 using MCCoreBase.Interop.Chaining;
 namespace JalnoNor.Interop
 {
-  public partial class SolidsSweepManagerViewModel : ViewModelBase4
+  public partial class SolidsSweepManagerViewModel : ViewModelBase2
   {
     /// <summary>
     /// These values are stored directly in TwistType.Value, where 0 is reserved for "no twist".
@@ -78,6 +78,53 @@ namespace JalnoNor.Interop
     private ChainReferenceViewModelCollection m_SolidEndProfileChainReferences;
     private TwistSection m_SectionToTwist;
     private LockMethod m_LockDirectionBy;
+
+    public unsafe SolidsSweepManagerViewModel(ISolidsSweepManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+      OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+      OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+      SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetOperationTypeCommand(value));
+      SelectTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectTargetBodyCommand());
+      RemoveChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveChainCommand());
+      AddChainsCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddChainsCommand());
+      RechainAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRechainAllCommand());
+      RemoveEndProfileChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveEndProfileChainCommand());
+      AddEndProfileChainsCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddEndProfileChainsCommand());
+      RechainAllEndProfileCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRechainAllEndProfileCommand());
+      SelectAlongChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectAlongChainCommand());
+      SelectGuideChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectGuideChainCommand());
+      RemoveGuideChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveGuideChainCommand());
+      TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+      TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+      AlongChainNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAlongChainNameGotFocusCommand());
+      AlongChainNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAlongChainNameLostFocusCommand());
+      GuideChainNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnGuideChainNameGotFocusCommand());
+      GuideChainNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnGuideChainNameLostFocusCommand());
+      ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+      ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+      EndProfileListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnEndProfileListGotFocusCommand());
+      EndProfileListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnEndProfileListLostFocusCommand());
+      SetAlignmentCommand = new ManagedUI.DelegateCommand<int>(value => OnSetAlignmentCommand(value));
+      SetLockDirectionByCommand = new ManagedUI.DelegateCommand<string>(value => OnSetLockDirectionByCommand(value));
+      SetSectionToTwistCommand = new ManagedUI.DelegateCommand<string>(value => OnSetSectionToTwistCommand(value));
+      Preview = new EditableBoolViewModel();
+      TargetBodyName = new EditableStringViewModel();
+      CreateASingleOperation = new EditableBoolViewModel();
+      Name = new EditableStringViewModel();
+      Alignment = new EditableIntViewModel();
+      DirectionLocking = new EditableIntViewModel();
+      TwistType = new EditableIntViewModel();
+      TwistAngle = new EditableDoubleViewModel();
+      AlongChainName = new EditableStringViewModel();
+      GuideChainName = new EditableStringViewModel();
+      DoNotCreateModelHistory = new EditableBoolViewModel();
+      SolidChainReferences = new ChainReferenceViewModelCollection();
+      SolidEndProfileChainReferences = new ChainReferenceViewModelCollection();
+      TwistType.PropertyChanged += OnTwistValuePropertyChanged;
+      DirectionLocking.PropertyChanged += OnDirectionLockingValuePropertyChanged;
+    }
 
     /// <summary>
     /// This attribute lets corrupted-state exceptions reach the handlers in this method instead of
@@ -1212,5 +1259,8 @@ namespace JalnoNor.Interop
       get { return m_OperationType; }
       set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
     }
+
+    // Registers setting its property to null in the base's list of destroyers.
+    private void RegisterDestroyer<T>(Action<T> setter) => RegisterPropertyDestroyer(setter);
   }
 }

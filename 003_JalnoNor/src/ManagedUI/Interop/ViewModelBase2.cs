@@ -17,7 +17,18 @@ public partial class ViewModelBase2 : System.ComponentModel.INotifyPropertyChang
 	private readonly global::ModelObserverHandle5 m_spModelObserverImpl;
 	private bool m_IsDisposed = false;
 	private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer;
-	private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers;
+	private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
+	/// <summary>For the push-pull view model of this half, which derives from this.</summary>
+	protected unsafe ViewModelBase2() : this(null) { }
+	public unsafe ViewModelBase2(global::ISolidsSweepManager* pNativeModel)
+	{
+		m_spNativeModel = new global::SolidsSweepManagerHandle(pNativeModel);
+		m_spModelObserverImpl = new global::ModelObserverHandle5(null);
+	}
+	/// <summary>
+	/// The native manager, for calls such as NativeModel.OnOKCommand().
+	/// </summary>
+	protected unsafe ref global::ISolidsSweepManager NativeModel => ref *RawNativeModel;
 	/// <summary>
 	/// Order matters: commands and properties are cleared to null first so their setters dispose
 	/// them while the native model is still reachable, and the model is reset only after that.
