@@ -43,6 +43,7 @@ namespace JalnoNor.Example
          ["SolidsExtrudeManager"] = On<ISolidsExtrudeManager>(p => new JalnoNor.Interop.SolidsExtrudeManagerViewModel((ISolidsExtrudeManager*)p)),
          ["SolidsLoftManager"] = On<ISolidsLoftManager>(p => new JalnoNor.Interop.SolidsLoftManagerViewModel((ISolidsLoftManager*)p)),
          ["SolidsSweepManager"] = On<ISolidsSweepManager>(p => new JalnoNor.Interop.SolidsSweepManagerViewModel((ISolidsSweepManager*)p)),
+         ["SolidsSweepClassicManager"] = On<ISolidsSweepClassicManager>(p => new JalnoNor.Interop.SolidsSweepClassicManagerViewModel((ISolidsSweepClassicManager*)p)),
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),

@@ -24,5 +24,12 @@ namespace JalnoNor.Tests
             new[] { "TwistAngle=30", "SetSectionToTwistCommand=ProfileToEnd", "OKNewCommand" },
             vm => { Assert.Equal(30.0, vm.TwistAngle.Value); Assert.Equal(2, vm.TwistType.Value); Assert.True(vm.HasTwist); },
             "OnOKCommand");
+
+      [Fact]
+      public void SweepClassicAlongChainNameOperationTypeAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsSweepClassicManagerViewModel>("SolidsSweepClassicManager",
+            new[] { "AlongChainName=rail", "SetOperationTypeCommand=1", "SelectAlongChainCommand", "OKNewCommand" },
+            vm => { Assert.Equal("rail", vm.AlongChainName.Value); Assert.Equal(1, vm.OperationType); },
+            "OnSelectAlongChainCommand", "OnOKCommand");
    }
 }

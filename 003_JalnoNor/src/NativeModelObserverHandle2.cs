@@ -5,6 +5,15 @@ using ManagedUI.Interop;
 public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelObserverHandle2(void* p)
+    {
+        this.pPtr = (GraniteChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Native storage for the model observer, released through uxv or uxu.
     /// </summary>
     private GraniteChunk* pPtr;

@@ -3,6 +3,15 @@ using App.NativeLayouts;
 
 public sealed unsafe partial class NativeSolidsSweepManagerHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeSolidsSweepManagerHandle(void* p)
+    {
+        this.pPtr = (IronCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private IronCell* pPtr;
 
     /// <summary>

@@ -8,11 +8,18 @@ namespace JalnoNor.Interop
 /// Dialog base that adds OK, Cancel and Help commands; each is released with the other commands
 /// registered through RegisterCommandDestroyer.
 /// </summary>
-public class DialogViewModelBase3 : ViewModelBase, System.IDisposable
+public class DialogViewModelBase3 : ManagedUI.Interop.ViewModelBase, System.IDisposable
 {
 	private ICommand m_OKCommand;
 	private ICommand m_CancelCommand;
 	private ICommand m_HelpCommand;
+	public unsafe DialogViewModelBase3(ISolidsSweepClassicManager* pNativeModel)
+		: base(pNativeModel)
+	{
+		OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+		CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+		HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+	}
 [DisplayName("OK")]
 public ICommand OKCommand
 {

@@ -31,6 +31,31 @@ public partial class SolidsSweepClassicManagerViewModel : DialogViewModelBase3
 	private ManagedUI.Interop.EditableStringViewModel m_AlongChainName;
 
 private MCCoreBase.Interop.Chaining.ChainReferenceViewModelCollection m_SolidChainReferences;
+	public unsafe SolidsSweepClassicManagerViewModel(ISolidsSweepClassicManager* pNativeModel)
+		: base(pNativeModel)
+	{
+		PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+		OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+		OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+		SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetOperationTypeCommand(value));
+		SelectTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectTargetBodyCommand());
+		RemoveChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveChainCommand());
+		AddChainsCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddChainsCommand());
+		RechainAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRechainAllCommand());
+		SelectAlongChainCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectAlongChainCommand());
+		TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+		TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+		AlongChainNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAlongChainNameGotFocusCommand());
+		AlongChainNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAlongChainNameLostFocusCommand());
+		ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+		ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+		Preview = new ManagedUI.Interop.EditableBoolViewModel();
+		TargetBodyName = new ManagedUI.Interop.EditableStringViewModel();
+		CreateASingleOperation = new ManagedUI.Interop.EditableBoolViewModel();
+		Name = new ManagedUI.Interop.EditableStringViewModel();
+		AlongChainName = new ManagedUI.Interop.EditableStringViewModel();
+		SolidChainReferences = new MCCoreBase.Interop.Chaining.ChainReferenceViewModelCollection();
+	}
 /// <summary>
 /// Changes to ModifyParams, OperationType or TargetBody also raise EnableCutBoss, so views bound to
 /// it refresh without each setter naming it.

@@ -13,7 +13,18 @@ namespace ManagedUI.Interop
         private readonly NativeModelObserverHandle2 m_spModelObserverImpl;
         private bool m_IsDisposed;
         private Action<ICommand> m_CommandDestroyer;
-        private readonly List<Delegate> m_PropertyDestroyers;
+        private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+        public ViewModelBase(ISolidsSweepClassicManager* pNativeModel)
+        {
+            m_spNativeModel = new NativeSolidsSweepManagerHandle(pNativeModel);
+            m_spModelObserverImpl = new NativeModelObserverHandle2(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected ref ISolidsSweepClassicManager NativeModel => ref *RawNativeModel;
 
         /// <summary>
         /// Order matters: commands are cleared first, then child properties, and only then is the
