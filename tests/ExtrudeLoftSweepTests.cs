@@ -31,5 +31,12 @@ namespace JalnoNor.Tests
             new[] { "AlongChainName=rail", "SetOperationTypeCommand=1", "SelectAlongChainCommand", "OKNewCommand" },
             vm => { Assert.Equal("rail", vm.AlongChainName.Value); Assert.Equal(1, vm.OperationType); },
             "OnSelectAlongChainCommand", "OnOKCommand");
+
+      [Fact]
+      public void FromSurfacesEdgeToleranceOriginalSurfaceAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsFromSurfacesManagerViewModel>("SolidsFromSurfacesManager",
+            new[] { "EdgeTolerance=0.05", "SetOriginalSurfaceCommand=1", "OKNewCommand" },
+            vm => { Assert.Equal(0.05, vm.EdgeTolerance.Value); Assert.Equal(1, vm.OriginalSurface); },
+            "OnOKCommand");
    }
 }

@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeObjectHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeObjectHandle(void* p)
+    {
+        this.pPtr = (BirchBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe BirchBlock* pPtr;
 
     public unsafe void reset(NativeObjectPointer* ptr)

@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class SolidsFromSurfacesHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsFromSurfacesHandle(void* p)
+    {
+        this.pPtr = (DuskRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe DuskRecord* pPtr;
 
     public unsafe ISolidsFromSurfacesManager* @get()

@@ -285,6 +285,24 @@ public unsafe struct ISolidsFindHolesManagerProxy
 public unsafe struct ISolidsFromSurfacesManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnRemoveEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnSelectColorCommand() => StandInHost.Call(Self, nameof(OnSelectColorCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsHoleAxisManager

@@ -23,6 +23,13 @@ namespace JalnoNor.Interop {
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
 
+        public unsafe SolidsFromSurfacesDialogViewModel(ISolidsFromSurfacesManager* pNativeModel)
+            : base(pNativeModel) {
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         [DisplayName("OK")]
         public ICommand OKCommand {
             get { return this.m_OKCommand; }

@@ -226,6 +226,21 @@ namespace JalnoNor.Interop {
         private EditableDoubleViewModel m_EdgeTolerance;
         private EntityReferenceViewModelCollection m_EntityReferences;
 
+        public unsafe SolidsFromSurfacesManagerViewModel(ISolidsFromSurfacesManager* pNativeModel)
+            : base(pNativeModel) {
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            SetOriginalSurfaceCommand = new ManagedUI.DelegateCommand<int>(value => OnSetOriginalSurfaceCommand(value));
+            RemoveEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveEntityCommand());
+            AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+            SelectColorCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectColorCommand());
+            ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            CreateCurvesOnEdges = new EditableBoolViewModel();
+            EdgeTolerance = new EditableDoubleViewModel();
+            EntityReferences = new EntityReferenceViewModelCollection();
+        }
+
         /// <summary>
         /// Stores the entity id chosen by the set-original-surface command.
         /// </summary>

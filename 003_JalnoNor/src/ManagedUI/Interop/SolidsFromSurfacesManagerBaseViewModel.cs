@@ -120,7 +120,7 @@ namespace ManagedUI.Interop {
 
         private bool m_IsDisposed;
         private Action<ICommand> m_CommandDestroyer;
-        private readonly List<Delegate> m_PropertyDestroyers;
+        private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
         public void Dispose() {
             Dispose(true);
@@ -133,6 +133,16 @@ namespace ManagedUI.Interop {
 
         protected readonly global::SolidsFromSurfacesHandle m_spNativeModel;
         private readonly NativeObjectHandle m_spModelObserverImpl;
+
+        public unsafe SolidsFromSurfacesManagerBaseViewModel(global::ISolidsFromSurfacesManager* pNativeModel) {
+            m_spNativeModel = new global::SolidsFromSurfacesHandle(pNativeModel);
+            m_spModelObserverImpl = new NativeObjectHandle(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsFromSurfacesManager NativeModel => ref *RawNativeModel;
 
         // Protected implementation of Dispose pattern. 
         [HandleProcessCorruptedStateExceptions]
