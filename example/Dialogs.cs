@@ -45,6 +45,7 @@ namespace JalnoNor.Example
          ["SolidsSweepManager"] = On<ISolidsSweepManager>(p => new JalnoNor.Interop.SolidsSweepManagerViewModel((ISolidsSweepManager*)p)),
          ["SolidsSweepClassicManager"] = On<ISolidsSweepClassicManager>(p => new JalnoNor.Interop.SolidsSweepClassicManagerViewModel((ISolidsSweepClassicManager*)p)),
          ["SolidsFromSurfacesManager"] = On<ISolidsFromSurfacesManager>(p => new JalnoNor.Interop.SolidsFromSurfacesManagerViewModel((ISolidsFromSurfacesManager*)p)),
+         ["SolidsThickenManager"] = On<ISolidsThickenManager>(p => new JalnoNor.Interop.SolidsThickenManagerViewModel((ISolidsThickenManager*)p)),
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),

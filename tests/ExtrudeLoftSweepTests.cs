@@ -38,5 +38,12 @@ namespace JalnoNor.Tests
             new[] { "EdgeTolerance=0.05", "SetOriginalSurfaceCommand=1", "OKNewCommand" },
             vm => { Assert.Equal(0.05, vm.EdgeTolerance.Value); Assert.Equal(1, vm.OriginalSurface); },
             "OnOKCommand");
+
+      [Fact]
+      public void ThickenReverseSwapsDirectionAndThicknessesAndOkReachesTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsThickenManagerViewModel>("SolidsThickenManager",
+            new[] { "Direction1Thickness=3", "Direction2Thickness=5", "SetDirectionCommand=1", "ReverseCommand", "OKNewCommand" },
+            vm => { Assert.Equal(0, vm.Direction.Value); Assert.Equal(5.0, vm.Direction1Thickness.Value); Assert.Equal(3.0, vm.Direction2Thickness.Value); },
+            "OnOKCommand");
    }
 }

@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 
 public sealed partial class NativeModelPointer3 : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeModelPointer3(void* p)
+	{
+		this.pPtr = (KestrelCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe KestrelCell* pPtr;
 
 	public unsafe ISolidsThickenManager* GetManager()
@@ -79,6 +88,15 @@ public sealed partial class NativeModelPointer3 : IDisposable
 
 public sealed partial class ModelObserverHandle13 : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe ModelObserverHandle13(void* p)
+	{
+		this.pPtr = (IronChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe IronChunk* pPtr;
 
 	public unsafe void reset(NativeHandleData* ptr)

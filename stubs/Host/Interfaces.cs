@@ -801,6 +801,22 @@ public unsafe struct ISolidsSweepManagerProxy
 public unsafe struct ISolidsThickenManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetCommand() => StandInHost.Call(Self, nameof(OnSelectTargetCommand));
+
+   public void OnTargetNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetNameGotFocusCommand));
+
+   public void OnTargetNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetNameLostFocusCommand));
 }
 
 public unsafe struct ISolidsTrimToPlaneManager

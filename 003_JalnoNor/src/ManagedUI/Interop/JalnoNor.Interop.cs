@@ -24,7 +24,21 @@ namespace ManagedUI.Interop
 
         private Action<ICommand> m_CommandDestroyer;
 
-        private readonly List<Delegate> m_PropertyDestroyers;
+        private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+        /// <summary>For the face-thicken view model, which derives from this.</summary>
+        protected unsafe NativeViewModelBase7() : this(null) { }
+
+        public unsafe NativeViewModelBase7(ISolidsThickenManager* pNativeModel)
+        {
+            m_spNativeModel = new NativeModelPointer3(pNativeModel);
+            m_spModelObserverImpl = new ModelObserverHandle13(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsThickenManager NativeModel => ref *RawNativeModel;
 
         /// <summary>
         /// Disposal order matters: commands are nulled first, then every registered property
@@ -234,6 +248,14 @@ namespace JalnoNor.Interop
 
         private ICommand m_HelpCommand;
 
+        public unsafe DialogViewModelBase7(ISolidsThickenManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         [DisplayName("OK")]
         public ICommand OKCommand
         {
@@ -376,6 +398,26 @@ namespace JalnoNor.Interop
         private EditableBoolViewModel m_DoNotCreateModelHistory;
 
         private bool m_IsDirection1;
+
+        public unsafe SolidsThickenManagerViewModel(ISolidsThickenManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            SetDirectionCommand = new ManagedUI.DelegateCommand<int>(value => OnSetDirectionCommand(value));
+            SelectTargetCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectTargetCommand());
+            ReverseCommand = new ManagedUI.DelegateCommand(() => OnReverseCommand());
+            TargetNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetNameGotFocusCommand());
+            TargetNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetNameLostFocusCommand());
+            Preview = new EditableBoolViewModel();
+            Name = new EditableStringViewModel();
+            Direction = new EditableIntViewModel();
+            Direction1Thickness = new EditableDoubleViewModel();
+            Direction2Thickness = new EditableDoubleViewModel();
+            TargetName = new EditableStringViewModel();
+            DoNotCreateModelHistory = new EditableBoolViewModel();
+        }
 
         [DisplayName("Preview")]
         public ICommand PreviewCommand
