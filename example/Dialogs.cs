@@ -46,6 +46,7 @@ namespace JalnoNor.Example
          ["SolidsSweepClassicManager"] = On<ISolidsSweepClassicManager>(p => new JalnoNor.Interop.SolidsSweepClassicManagerViewModel((ISolidsSweepClassicManager*)p)),
          ["SolidsFromSurfacesManager"] = On<ISolidsFromSurfacesManager>(p => new JalnoNor.Interop.SolidsFromSurfacesManagerViewModel((ISolidsFromSurfacesManager*)p)),
          ["SolidsThickenManager"] = On<ISolidsThickenManager>(p => new JalnoNor.Interop.SolidsThickenManagerViewModel((ISolidsThickenManager*)p)),
+         ["SolidsShellManager"] = On<ISolidsShellManager>(p => new JalnoNor.Interop.SolidsShellManagerViewModel((ISolidsShellManager*)p)),
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),

@@ -45,5 +45,12 @@ namespace JalnoNor.Tests
             new[] { "Direction1Thickness=3", "Direction2Thickness=5", "SetDirectionCommand=1", "ReverseCommand", "OKNewCommand" },
             vm => { Assert.Equal(0, vm.Direction.Value); Assert.Equal(5.0, vm.Direction1Thickness.Value); Assert.Equal(3.0, vm.Direction2Thickness.Value); },
             "OnOKCommand");
+
+      [Fact]
+      public void ShellThicknessDirectionAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsShellManagerViewModel>("SolidsShellManager",
+            new[] { "Direction1Thickness=1.5", "SetDirectionCommand=2", "ReselectAllCommand", "OKNewCommand" },
+            vm => { Assert.Equal(1.5, vm.Direction1Thickness.Value); Assert.Equal(2, vm.Direction.Value); },
+            "OnReselectAllCommand", "OnOKCommand");
    }
 }

@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 
 public sealed partial class ManagedObjectHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ManagedObjectHandle(void* p)
+    {
+        this.pPtr = (BirchChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe BirchChunk* pPtr;
 
     ~ManagedObjectHandle()

@@ -6,6 +6,15 @@ using App.NativeLayouts;
 
 public sealed partial class SolidsShellHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsShellHandle(void* p)
+    {
+        this.pPtr = (DuskCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe DuskCell* pPtr;
 
     ~SolidsShellHandle()

@@ -157,6 +157,17 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         #endregion
 
+        public unsafe NativeViewModelBase5(ISolidsShellManager* pNativeModel)
+        {
+            m_spNativeModel = new SolidsShellHandle(pNativeModel);
+            m_spModelObserverImpl = new ManagedObjectHandle(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsShellManager NativeModel => ref *RawNativeModel;
+
         #region Dispose Methods
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -211,6 +222,14 @@ namespace JalnoNor.Interop
     
     public class CommandDialogViewModel : ManagedUI.Interop.NativeViewModelBase5, IDisposable
     {
+        public unsafe CommandDialogViewModel(ISolidsShellManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         #region Exposed Commands
         private ICommand m_OKCommand = null;
         [DisplayName("OK")]
@@ -352,6 +371,28 @@ namespace JalnoNor.Interop
         #region Declared Instance Variables
         private bool m_IsDisposed;
         #endregion
+
+        public unsafe SolidsShellManagerViewModel(ISolidsShellManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            SetDirectionCommand = new ManagedUI.DelegateCommand<int>(value => OnSetDirectionCommand(value));
+            RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveSolidEntityCommand());
+            AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+            ReverseCommand = new ManagedUI.DelegateCommand(() => OnReverseCommand());
+            ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            Preview = new ManagedUI.Interop.EditableBoolViewModel();
+            Name = new ManagedUI.Interop.EditableStringViewModel();
+            Direction = new ManagedUI.Interop.EditableIntViewModel();
+            Direction1Thickness = new ManagedUI.Interop.EditableDoubleViewModel();
+            Direction2Thickness = new ManagedUI.Interop.EditableDoubleViewModel();
+            DoNotCreateModelHistory = new ManagedUI.Interop.EditableBoolViewModel();
+            SetSolidEntityReferences(x => SolidEntityReferences = x, null);
+        }
 
         #region Exposed Commands
         private ICommand m_PreviewCommand = null;
