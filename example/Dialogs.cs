@@ -42,6 +42,13 @@ namespace JalnoNor.Example
          // fillets
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
+         ["SolidsExtrudeManager"] = On<ISolidsExtrudeManager>(p => new JalnoNor.Interop.SolidsExtrudeManagerViewModel((ISolidsExtrudeManager*)p)),
+         ["SolidsLoftManager"] = On<ISolidsLoftManager>(p => new JalnoNor.Interop.SolidsLoftManagerViewModel((ISolidsLoftManager*)p)),
+         ["SolidsSweepManager"] = On<ISolidsSweepManager>(p => new JalnoNor.Interop.SolidsSweepManagerViewModel((ISolidsSweepManager*)p)),
+         ["SolidsSweepClassicManager"] = On<ISolidsSweepClassicManager>(p => new JalnoNor.Interop.SolidsSweepClassicManagerViewModel((ISolidsSweepClassicManager*)p)),
+         ["SolidsFromSurfacesManager"] = On<ISolidsFromSurfacesManager>(p => new JalnoNor.Interop.SolidsFromSurfacesManagerViewModel((ISolidsFromSurfacesManager*)p)),
+         ["SolidsThickenManager"] = On<ISolidsThickenManager>(p => new JalnoNor.Interop.SolidsThickenManagerViewModel((ISolidsThickenManager*)p)),
+         ["SolidsShellManager"] = On<ISolidsShellManager>(p => new JalnoNor.Interop.SolidsShellManagerViewModel((ISolidsShellManager*)p)),
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature
          ["SolidsDraftToEdgeManager"] = On<ISolidsDraftToEdgeManager>(p => new JalnoNor.Interop.SolidsDraftToEdgeManagerViewModel((ISolidsDraftToEdgeManager*)p)),

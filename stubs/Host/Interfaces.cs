@@ -310,6 +310,54 @@ public unsafe struct ISolidsDraftToPlaneManager
 public unsafe struct ISolidsExtrudeManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnDeleteChainCommand() => StandInHost.Call(Self, nameof(OnDeleteChainCommand));
+
+   public void OnReverseChainCommand() => StandInHost.Call(Self, nameof(OnReverseChainCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnReverseAllCommand() => StandInHost.Call(Self, nameof(OnReverseAllCommand));
+
+   public void OnSelectDistanceCommand() => StandInHost.Call(Self, nameof(OnSelectDistanceCommand));
+
+   public void OnDeleteSolidEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnTrimToFacesListGotFocusCommand() => StandInHost.Call(Self, nameof(OnTrimToFacesListGotFocusCommand));
+
+   public void OnTrimToFacesListLostFocusCommand() => StandInHost.Call(Self, nameof(OnTrimToFacesListLostFocusCommand));
+
+   public void OnSetNormalToChainCommand() => StandInHost.Call(Self, nameof(OnSetNormalToChainCommand));
+
+   public void OnSetCPlanePlusCommand() => StandInHost.Call(Self, nameof(OnSetCPlanePlusCommand));
+
+   public void OnSelectVectorCommand() => StandInHost.Call(Self, nameof(OnSelectVectorCommand));
 }
 
 public unsafe struct ISolidsFaceFaceFilletManager
@@ -363,6 +411,24 @@ public unsafe struct ISolidsFindHolesManagerProxy
 public unsafe struct ISolidsFromSurfacesManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnRemoveEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnSelectColorCommand() => StandInHost.Call(Self, nameof(OnSelectColorCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsHoleAxisManager
@@ -588,6 +654,32 @@ public unsafe struct ISolidsHoleThreadedStyle
 public unsafe struct ISolidsLoftManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetBodyCommand() => StandInHost.Call(Self, nameof(OnSelectTargetBodyCommand));
+
+   public void OnRemoveChainCommand() => StandInHost.Call(Self, nameof(OnRemoveChainCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsManualPatternManager
@@ -742,6 +834,26 @@ public unsafe struct ISolidsRevolveManager
 public unsafe struct ISolidsShellManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsSolidPositionManager
@@ -791,6 +903,38 @@ public unsafe struct ISolidsSplitManager
 public unsafe struct ISolidsSweepClassicManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetBodyCommand() => StandInHost.Call(Self, nameof(OnSelectTargetBodyCommand));
+
+   public void OnRemoveChainCommand() => StandInHost.Call(Self, nameof(OnRemoveChainCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnSelectAlongChainCommand() => StandInHost.Call(Self, nameof(OnSelectAlongChainCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAlongChainNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnAlongChainNameGotFocusCommand));
+
+   public void OnAlongChainNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnAlongChainNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsSweepClassicManagerProxy
@@ -801,6 +945,52 @@ public unsafe struct ISolidsSweepClassicManagerProxy
 public unsafe struct ISolidsSweepManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAlongChainNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnAlongChainNameGotFocusCommand));
+
+   public void OnAlongChainNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnAlongChainNameLostFocusCommand));
+
+   public void OnGuideChainNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnGuideChainNameGotFocusCommand));
+
+   public void OnGuideChainNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnGuideChainNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnEndProfileListGotFocusCommand() => StandInHost.Call(Self, nameof(OnEndProfileListGotFocusCommand));
+
+   public void OnEndProfileListLostFocusCommand() => StandInHost.Call(Self, nameof(OnEndProfileListLostFocusCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetBodyCommand() => StandInHost.Call(Self, nameof(OnSelectTargetBodyCommand));
+
+   public void OnRemoveChainCommand() => StandInHost.Call(Self, nameof(OnRemoveChainCommand));
+
+   public void OnAddChainsCommand() => StandInHost.Call(Self, nameof(OnAddChainsCommand));
+
+   public void OnRechainAllCommand() => StandInHost.Call(Self, nameof(OnRechainAllCommand));
+
+   public void OnRemoveEndProfileChainCommand() => StandInHost.Call(Self, nameof(OnRemoveEndProfileChainCommand));
+
+   public void OnAddEndProfileChainsCommand() => StandInHost.Call(Self, nameof(OnAddEndProfileChainsCommand));
+
+   public void OnRechainAllEndProfileCommand() => StandInHost.Call(Self, nameof(OnRechainAllEndProfileCommand));
+
+   public void OnSelectAlongChainCommand() => StandInHost.Call(Self, nameof(OnSelectAlongChainCommand));
+
+   public void OnSelectGuideChainCommand() => StandInHost.Call(Self, nameof(OnSelectGuideChainCommand));
+
+   public void OnRemoveGuideChainCommand() => StandInHost.Call(Self, nameof(OnRemoveGuideChainCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
 }
 
 public unsafe struct ISolidsSweepManagerProxy
@@ -811,6 +1001,22 @@ public unsafe struct ISolidsSweepManagerProxy
 public unsafe struct ISolidsThickenManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetCommand() => StandInHost.Call(Self, nameof(OnSelectTargetCommand));
+
+   public void OnTargetNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetNameGotFocusCommand));
+
+   public void OnTargetNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetNameLostFocusCommand));
 }
 
 public unsafe struct ISolidsTrimToPlaneManager
