@@ -94,6 +94,15 @@ public sealed partial class SolidInstanceCollectionHandle: IDisposable
 
 public sealed partial class InstanceCollectionObserverHandle: IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe InstanceCollectionObserverHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.QuartzCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	unsafe private App.NativeLayouts.QuartzCell* pPtr; // Reference to the instance of the unmanaged class that this interface instance references.
 
 	[SpecialName]

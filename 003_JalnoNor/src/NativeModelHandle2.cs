@@ -6,6 +6,15 @@ using App.NativeLayouts;
 
 public sealed partial class NativeModelHandle2 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelHandle2(void* p)
+    {
+        this.pPtr = (ZephyrRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private ZephyrRecord* pPtr;
 
 	/// <summary>

@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 
 public sealed partial class NativeObserverHandle3 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeObserverHandle3(void* p)
+    {
+        this.pPtr = (WillowBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private WillowBlock* pPtr;
 
 	/// <summary>

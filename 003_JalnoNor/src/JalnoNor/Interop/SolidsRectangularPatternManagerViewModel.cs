@@ -14,6 +14,45 @@ namespace JalnoNor.Interop
     /// </summary>
     public class SolidsRectangularPatternManagerViewModel : DialogViewModelBase
     {
+        public unsafe SolidsRectangularPatternManagerViewModel(ISolidsRectangularPatternManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            SetPatternTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetPatternTypeCommand(value));
+            SelectSolidBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectSolidBodyCommand());
+            TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+            TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+            AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            MakeSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnMakeSelectionCommand());
+            DeleteEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDeleteEntityCommand());
+            RemoveInstanceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveInstanceCommand());
+            ResetInstanceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResetInstanceCommand());
+            ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            ResultListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResultListGotFocusCommand());
+            ResultListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResultListLostFocusCommand());
+            Preview = new EditableBoolViewModel();
+            Name = new EditableStringViewModel();
+            DoNotCreateModelHistory = new EditableBoolViewModel();
+            TargetBodyName = new EditableStringViewModel();
+            DirectionOneInstances = new EditableIntViewModel();
+            DirectionOneDistance = new EditableDoubleViewModel();
+            DirectionOneAngle = new EditableDoubleViewModel();
+            DirectionOneReverse = new EditableBoolViewModel();
+            DirectionOneReverseBoth = new EditableBoolViewModel();
+            DirectionTwoInstances = new EditableIntViewModel();
+            DirectionTwoDistance = new EditableDoubleViewModel();
+            DirectionTwoAngle = new EditableDoubleViewModel();
+            RelativeToDirOne = new EditableBoolViewModel();
+            DirectionTwoReverse = new EditableBoolViewModel();
+            DirectionTwoReverseBoth = new EditableBoolViewModel();
+            // The host fills the pattern's instances and its target bodies.
+            CreateInstanceCollection(collection => SolidInstanceReferences = collection, null);
+            CreateEntityCollection(collection => SolidEntityReferences = collection, null);
+        }
+
         /// <summary>
         /// This attribute lets the method observe corrupted-state exceptions raised while native
         /// resources are torn down, instead of those exceptions bypassing the finally blocks.

@@ -20,7 +20,18 @@ namespace ManagedUI.Interop
 
 		private Action<ICommand> m_CommandDestroyer;
 
-		private readonly List<Delegate> m_PropertyDestroyers;
+		private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+		public unsafe NativeViewModelBase4(ISolidsRectangularPatternManager* pNativeModel)
+		{
+			m_spNativeModel = new NativeModelHandle2(pNativeModel);
+			m_spModelObserverImpl = new NativeObserverHandle3(null);
+		}
+
+		/// <summary>
+		/// The native manager, for calls such as NativeModel.OnOKCommand().
+		/// </summary>
+		protected unsafe ref ISolidsRectangularPatternManager NativeModel => ref *RawNativeModel;
 
 		public virtual event PropertyChangedEventHandler PropertyChanged;
 

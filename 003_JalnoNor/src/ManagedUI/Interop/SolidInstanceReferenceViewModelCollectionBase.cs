@@ -24,6 +24,8 @@ namespace ManagedUI.Interop
 			: base(new ObservableCollection<JalnoNor.Interop.SolidInstanceReferenceViewModel>())
 		{
 			m_ProxyWrapping = wrapping;
+			m_spWrapping = new global::SolidInstanceCollectionHandle((App.NativeLayouts.InstanceCollectionSource*)input);
+			m_spCollectionObserver = new global::InstanceCollectionObserverHandle(null);
 		}
 
 		protected unsafe SolidInstanceReferenceViewModelCollectionBase(SolidInstanceReferenceCollectionNative* input)
