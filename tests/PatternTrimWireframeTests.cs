@@ -14,5 +14,16 @@ namespace JalnoNor.Tests
                Assert.Equal(1, vm.OperationType);
             },
             "OnOKCommand");
+
+      [Fact]
+      public void CircularPatternInstancesDistributionCentreAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsCircularPatternManagerViewModel>("SolidsCircularPatternManager",
+            new[] { "Instances=6", "SetDistributionCommand=2", "SetCenterPointCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(6, vm.Instances.Value);
+               Assert.Equal(2, vm.Distribution);
+            },
+            "OnSetCenterPointCommand", "OnOKCommand");
    }
 }

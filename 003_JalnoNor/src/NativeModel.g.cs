@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 /// Native class NativeModel.
 /// </summary>
 public sealed partial class NativeModel : System.IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModel(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.NativeModelHandleLayout*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     
     /// <summary>
     /// The native type holder.

@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 /// Native class NativeModelObserver2.
 /// </summary>
 public sealed partial class NativeModelObserver2 : System.IDisposable {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelObserver2(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.OnyxSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     
     /// <summary>
     /// The native type holder.

@@ -154,6 +154,42 @@ public unsafe struct ISolidsChangeFaceColorManager
 public unsafe struct ISolidsCircularPatternManager
 {
    internal nint Self;
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnMakeSelectionCommand() => StandInHost.Call(Self, nameof(OnMakeSelectionCommand));
+
+   public void OnDeleteEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteEntityCommand));
+
+   public void OnSetCenterPointCommand() => StandInHost.Call(Self, nameof(OnSetCenterPointCommand));
+
+   public void OnRemoveInstanceCommand() => StandInHost.Call(Self, nameof(OnRemoveInstanceCommand));
+
+   public void OnResetInstanceCommand() => StandInHost.Call(Self, nameof(OnResetInstanceCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
+
+   public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
+
 }
 
 public unsafe struct ISolidsConstantFilletManager

@@ -24,6 +24,14 @@ namespace JalnoNor.Interop
         /// </summary>
         private System.Windows.Input.ICommand m_HelpCommand;
         
+        public unsafe SolidCommandViewModel(global::ISolidsCircularPatternManager* pNativeModel) : 
+                base(pNativeModel) {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+            this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+        }
+        
         /// <summary>
         /// Gets the public read-only property.
         /// </summary>

@@ -70,6 +70,41 @@ namespace JalnoNor.Interop
 		
 		private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
 
+    public unsafe SolidsCircularPatternManagerViewModel(ISolidsCircularPatternManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+      OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+      OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+      SetPatternTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetPatternTypeCommand(value));
+      SelectSolidBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectSolidBodyCommand());
+      TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+      TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+      AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+      MakeSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnMakeSelectionCommand());
+      DeleteEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDeleteEntityCommand());
+      SetCenterPointCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSetCenterPointCommand());
+      SetDistributionCommand = new ManagedUI.DelegateCommand<int>(value => OnSetDistributionCommand(value));
+      RemoveInstanceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveInstanceCommand());
+      ResetInstanceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResetInstanceCommand());
+      ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+      ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+      ResultListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResultListGotFocusCommand());
+      ResultListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResultListLostFocusCommand());
+      Preview = new EditableBoolViewModel();
+      Name = new EditableStringViewModel();
+      DoNotCreateModelHistory = new EditableBoolViewModel();
+      TargetBodyName = new EditableStringViewModel();
+      Instances = new EditableIntViewModel();
+      CenterPointString = new EditableStringViewModel();
+      Angle = new EditableDoubleViewModel();
+      TotalSweepAngle = new EditableBoolViewModel();
+      Reverse = new EditableBoolViewModel();
+      // The host fills the pattern's instances and its target bodies.
+      BindInstanceCollection(collection => SolidInstanceReferences = collection, null);
+      BindEntityCollection(collection => SolidEntityReferences = collection, null);
+    }
+
     [DisplayName("Preview")]
     public ICommand PreviewCommand
 		{

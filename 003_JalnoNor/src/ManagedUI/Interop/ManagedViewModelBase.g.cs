@@ -44,7 +44,17 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Properties destroyer list.
         /// </summary>
-        private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers;
+        private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
+        
+        public unsafe ManagedViewModelBase(global::ISolidsCircularPatternManager* pNativeModel) {
+            this.m_spNativeModel = new global::NativeModel(pNativeModel);
+            this.m_spModelObserverImpl = new global::NativeModelObserver2(null);
+        }
+        
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsCircularPatternManager NativeModel => ref *this.RawNativeModel;
         
         /// <summary>
         /// Performs memory free procedures.
