@@ -45,6 +45,7 @@ namespace JalnoNor.Example
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
          ["SolidsCircularPatternManager"] = On<ISolidsCircularPatternManager>(p => new JalnoNor.Interop.SolidsCircularPatternManagerViewModel((ISolidsCircularPatternManager*)p)),
+         ["SolidsManualPatternManager"] = On<ISolidsManualPatternManager>(p => new JalnoNor.Interop.SolidsManualPatternManagerViewModel((ISolidsManualPatternManager*)p)),
          ["SolidsRectangularPatternManager"] = On<ISolidsRectangularPatternManager>(p => new JalnoNor.Interop.SolidsRectangularPatternManagerViewModel((ISolidsRectangularPatternManager*)p)),
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),
          ["SolidsTrimToPlaneManager"] = On<ISolidsTrimToPlaneManager>(p => new JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel((ISolidsTrimToPlaneManager*)p)),

@@ -25,5 +25,16 @@ namespace JalnoNor.Tests
                Assert.Equal(2, vm.Distribution);
             },
             "OnSetCenterPointCommand", "OnOKCommand");
+
+      [Fact]
+      public void ManualPatternTargetBodyPatternTypeInstanceAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsManualPatternManagerViewModel>("SolidsManualPatternManager",
+            new[] { "TargetBodyName=Body1", "SetPatternTypeCommand=2", "AddInstanceCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Body1", vm.TargetBodyName.Value);
+               Assert.Equal(2, vm.OperationType);
+            },
+            "OnAddInstanceCommand", "OnOKCommand");
    }
 }

@@ -5,6 +5,15 @@ using System.Security.Permissions;
 public sealed unsafe partial class ModelObserverHandle2 : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe ModelObserverHandle2(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.QuartzBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Native storage for the observer this handle owns.
 	/// </summary>
 	private App.NativeLayouts.QuartzBlock* pPtr;

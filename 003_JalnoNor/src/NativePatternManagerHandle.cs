@@ -5,6 +5,15 @@ using System.Security.Permissions;
 public sealed unsafe partial class NativePatternManagerHandle : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativePatternManagerHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.SlateRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Points to a slot holding the manager interface pointer, not to the manager itself, so reads
 	/// go through one extra dereference.
 	/// </summary>

@@ -489,6 +489,40 @@ public unsafe struct ISolidsLoftManager
 public unsafe struct ISolidsManualPatternManager
 {
    internal nint Self;
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnMakeSelectionCommand() => StandInHost.Call(Self, nameof(OnMakeSelectionCommand));
+
+   public void OnDeleteEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteEntityCommand));
+
+   public void OnAddInstanceCommand() => StandInHost.Call(Self, nameof(OnAddInstanceCommand));
+
+   public void OnRemoveInstanceCommand() => StandInHost.Call(Self, nameof(OnRemoveInstanceCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
+
+   public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
+
 }
 
 public unsafe struct ISolidsModifySolidFeatureManager

@@ -15,6 +15,15 @@ namespace JalnoNor.Interop
 
         #region Construction/Destruction
 
+        public unsafe DialogCommandsViewModel(global::ISolidsManualPatternManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         /// <summary>
         /// Standard destructor
         /// </summary>

@@ -38,6 +38,34 @@ namespace JalnoNor.Interop
         private SolidInstanceReferenceViewModelCollection m_SolidInstanceReferences;
         private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
 
+        public unsafe SolidsManualPatternManagerViewModel(global::ISolidsManualPatternManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            SetPatternTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetPatternTypeCommand(value));
+            SelectSolidBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectSolidBodyCommand());
+            TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+            TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+            AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            MakeSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnMakeSelectionCommand());
+            DeleteEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDeleteEntityCommand());
+            AddInstanceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddInstanceCommand());
+            RemoveInstanceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveInstanceCommand());
+            ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            ResultListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResultListGotFocusCommand());
+            ResultListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnResultListLostFocusCommand());
+            Preview = new EditableBoolViewModel();
+            Name = new EditableStringViewModel();
+            DoNotCreateModelHistory = new EditableBoolViewModel();
+            TargetBodyName = new EditableStringViewModel();
+            // The host fills the pattern's instances and its target bodies.
+            SetInstanceReferences(collection => SolidInstanceReferences = collection, null);
+            SetEntityReferences(collection => SolidEntityReferences = collection, null);
+        }
+
 
         /// <summary>
         /// Only flips the disposed flag; the shared teardown of commands, editable fields and the

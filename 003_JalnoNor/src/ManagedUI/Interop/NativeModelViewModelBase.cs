@@ -20,7 +20,18 @@ namespace ManagedUI.Interop
         /// Holds setters of mixed delegate types, so they are invoked with DynamicInvoke on
         /// teardown.
         /// </summary>
-        private readonly List<Delegate> m_PropertyDestroyers;
+        private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+        public NativeModelViewModelBase(global::ISolidsManualPatternManager* pNativeModel)
+        {
+            m_spNativeModel = new NativePatternManagerHandle(pNativeModel);
+            m_spModelObserverImpl = new ModelObserverHandle2(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected ref global::ISolidsManualPatternManager NativeModel => ref *RawNativeModel;
 
         #region Events
 
