@@ -47,6 +47,7 @@ namespace JalnoNor.Example
          ["SolidsCircularPatternManager"] = On<ISolidsCircularPatternManager>(p => new JalnoNor.Interop.SolidsCircularPatternManagerViewModel((ISolidsCircularPatternManager*)p)),
          ["SolidsManualPatternManager"] = On<ISolidsManualPatternManager>(p => new JalnoNor.Interop.SolidsManualPatternManagerViewModel((ISolidsManualPatternManager*)p)),
          ["SolidsRectangularPatternManager"] = On<ISolidsRectangularPatternManager>(p => new JalnoNor.Interop.SolidsRectangularPatternManagerViewModel((ISolidsRectangularPatternManager*)p)),
+         ["SolidsTrimToSurfaceManager"] = On<ISolidsTrimToSurfaceManager>(p => new JalnoNor.Interop.SolidsTrimToSurfaceManagerViewModel((ISolidsTrimToSurfaceManager*)p)),
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),
          ["SolidsTrimToPlaneManager"] = On<ISolidsTrimToPlaneManager>(p => new JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel((ISolidsTrimToPlaneManager*)p)),
          ["SolidsAddHistoryManager"] = On<ISolidsAddHistoryManager>(p => new JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel((ISolidsAddHistoryManager*)p)),

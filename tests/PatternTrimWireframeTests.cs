@@ -36,5 +36,16 @@ namespace JalnoNor.Tests
                Assert.Equal(2, vm.OperationType);
             },
             "OnAddInstanceCommand", "OnOKCommand");
+
+      [Fact]
+      public void TrimToSurfaceNameOptionSurfaceAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsTrimToSurfaceManagerViewModel>("SolidsTrimToSurfaceManager",
+            new[] { "SurfaceName=Surf1", "SetTrimmedSurfaceOptionCommand=2", "SelectSurfaceCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Surf1", vm.SurfaceName.Value);
+               Assert.Equal(2, vm.TrimmedSurfaceOption.Value);
+            },
+            "OnSelectSurfaceCommand", "OnOKCommand");
    }
 }

@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsTrimToSurfaceManagerHandle(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.MapleCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Points to a native cell whose first field holds the manager pointer, read by the two
     /// accessors below.
     /// </summary>
@@ -81,6 +90,15 @@ public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposabl
 
 public unsafe sealed partial class ModelObserverHandle6 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ModelObserverHandle6(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.KestrelChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private App.NativeLayouts.KestrelChunk* pPtr;
 
     /// <summary>

@@ -786,6 +786,36 @@ public unsafe struct ISolidsTrimToPlaneManagerProxy
 public unsafe struct ISolidsTrimToSurfaceManager
 {
    internal nint Self;
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveTargetBodyCommand() => StandInHost.Call(Self, nameof(OnRemoveTargetBodyCommand));
+
+   public void OnReverseTargetBodyCommand() => StandInHost.Call(Self, nameof(OnReverseTargetBodyCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnReverseAllCommand() => StandInHost.Call(Self, nameof(OnReverseAllCommand));
+
+   public void OnSelectSurfaceCommand() => StandInHost.Call(Self, nameof(OnSelectSurfaceCommand));
+
+   public void OnSurfaceNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceNameGotFocusCommand));
+
+   public void OnSurfaceNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
 }
 
 public unsafe struct ISolidsTrimToSurfaceManagerProxy

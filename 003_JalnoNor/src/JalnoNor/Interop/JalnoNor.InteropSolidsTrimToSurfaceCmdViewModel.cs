@@ -13,6 +13,15 @@ namespace JalnoNor.Interop
     public class DialogViewModelBase4 : NativeViewModelBase6, IDisposable
     {
         #region Constructors, Destructors
+        public unsafe DialogViewModelBase4(ISolidsTrimToSurfaceManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         /// <summary>
         /// Frees, releases, or resets unmanaged resources and when overridden in a derived class, releases, or resets unmanaged resources.
         /// </summary>
@@ -167,6 +176,33 @@ namespace JalnoNor.Interop
     public class SolidsTrimToSurfaceManagerViewModel : DialogViewModelBase4
     {
         #region Constructors, Destructors
+        public unsafe SolidsTrimToSurfaceManagerViewModel(ISolidsTrimToSurfaceManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            SetTrimmedSurfaceOptionCommand = new ManagedUI.DelegateCommand<int>(value => OnSetTrimmedSurfaceOptionCommand(value));
+            RemoveTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveTargetBodyCommand());
+            ReverseTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseTargetBodyCommand());
+            AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+            ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+            ReverseAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReverseAllCommand());
+            SelectSurfaceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectSurfaceCommand());
+            SurfaceNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSurfaceNameGotFocusCommand());
+            SurfaceNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSurfaceNameLostFocusCommand());
+            ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+            ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+            Preview = new EditableBoolViewModel();
+            SplitSolid = new EditableBoolViewModel();
+            TrimmedSurfaceOption = new EditableIntViewModel();
+            Name = new EditableStringViewModel();
+            SurfaceName = new EditableStringViewModel();
+            DoNotCreateModelHistory = new EditableBoolViewModel();
+            // The host fills the target bodies.
+            InitializeSolidEntityReferences(collection => SolidEntityReferences = collection, null);
+        }
+
         /// <summary>
         /// Frees, releases, or resets unmanaged resources and when overridden in a derived class, releases, or resets unmanaged resources.
         /// </summary>

@@ -275,7 +275,18 @@ namespace ManagedUI.Interop
         /// Declared readonly and used in CommandDestroyer without a null check, so it must be
         /// created before any property registers a destroyer.
         /// </summary>
-        private readonly List<Delegate> m_PropertyDestroyers;
+        private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+        public unsafe NativeViewModelBase6(ISolidsTrimToSurfaceManager* pNativeModel)
+        {
+            m_spNativeModel = new SolidsTrimToSurfaceManagerHandle(pNativeModel);
+            m_spModelObserverImpl = new ModelObserverHandle6(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsTrimToSurfaceManager NativeModel => ref *RawNativeModel;
 
         #endregion // Member Declarations
 
