@@ -50,6 +50,7 @@ namespace JalnoNor.Example
          ["SolidsTrimToSurfaceManager"] = On<ISolidsTrimToSurfaceManager>(p => new JalnoNor.Interop.SolidsTrimToSurfaceManagerViewModel((ISolidsTrimToSurfaceManager*)p)),
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),
          ["SolidsTrimToPlaneManager"] = On<ISolidsTrimToPlaneManager>(p => new JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel((ISolidsTrimToPlaneManager*)p)),
+         ["SolidsDisassembleManager"] = On<ISolidsDisassembleManager>(p => new JalnoNor.Interop.SolidsDisassembleManagerViewModel((ISolidsDisassembleManager*)p)),
          ["SolidsAddHistoryManager"] = On<ISolidsAddHistoryManager>(p => new JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel((ISolidsAddHistoryManager*)p)),
       };
 

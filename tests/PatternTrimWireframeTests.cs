@@ -47,5 +47,16 @@ namespace JalnoNor.Tests
                Assert.Equal(2, vm.TrimmedSurfaceOption.Value);
             },
             "OnSelectSurfaceCommand", "OnOKCommand");
+
+      [Fact]
+      public void DisassembleSpacingPlacementPlaneAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsDisassembleManagerViewModel>("SolidsDisassembleManager",
+            new[] { "Spacing=2.5", "EnumPlacementByCommand=Manual", "SelectPlaneCommand", "OKCommand" },
+            vm =>
+            {
+               Assert.Equal(2.5, vm.Spacing.Value);
+               Assert.Equal(JalnoNor.Interop.SolidsDisassembleManagerViewModel.PlacementStrategy.Manual, vm.PlacementBy);
+            },
+            "OnSelectPlaneCommand", "OnOKCommand");
    }
 }

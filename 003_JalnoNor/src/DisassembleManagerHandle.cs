@@ -7,6 +7,15 @@ using System.Runtime.InteropServices;
 public sealed partial class DisassembleManagerHandle : IDisposable
 {
   /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe DisassembleManagerHandle(void* p)
+  {
+     this.pPtr = (NativeDisassembleManagerLayout*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
+  /// <summary>
   /// Native storage whose first field is read as the manager pointer.
   /// </summary>
   private unsafe NativeDisassembleManagerLayout* pPtr;

@@ -7,6 +7,15 @@ using System.Runtime.InteropServices;
 public sealed partial class ModelObserverHandle11 : IDisposable
 {
   /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe ModelObserverHandle11(void* p)
+  {
+     this.pPtr = (QuartzSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
+  /// <summary>
   /// Native slot that holds the observer target set by reset.
   /// </summary>
   private unsafe QuartzSlot* pPtr;

@@ -213,6 +213,24 @@ public unsafe struct ISolidsConstantFilletManager
 public unsafe struct ISolidsDisassembleManager
 {
    internal nint Self;
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnApplyCommand() => StandInHost.Call(Self, nameof(OnApplyCommand));
+
+   public void OnSelectPlaneCommand() => StandInHost.Call(Self, nameof(OnSelectPlaneCommand));
+
+   public void OnSelectStartPointCommand() => StandInHost.Call(Self, nameof(OnSelectStartPointCommand));
+
+   public void OnSelectBaseLevelCommand() => StandInHost.Call(Self, nameof(OnSelectBaseLevelCommand));
+
+   public void OnFaceColorSampleCommand() => StandInHost.Call(Self, nameof(OnFaceColorSampleCommand));
+
+   public void OnFaceColorDialogCommand() => StandInHost.Call(Self, nameof(OnFaceColorDialogCommand));
+
 }
 
 public unsafe struct ISolidsDraftToEdgeManager

@@ -17,6 +17,15 @@ namespace JalnoNor.Interop
     private ICommand m_CancelCommand;
     private ICommand m_HelpCommand;
 
+    public unsafe DialogViewModel2(ISolidsDisassembleManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      // OK, Cancel and Help each forward straight to the native manager.
+      this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+      this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+      this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+    }
+
     /// <summary>
     /// The empty try blocks keep the same shape as the derived class. Both paths always reach the
     /// base Dispose.

@@ -44,6 +44,31 @@ namespace JalnoNor.Interop
 
         #endregion // Fields used by Properties
 
+        public unsafe SolidsDisassembleManagerViewModel(ISolidsDisassembleManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            ApplyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnApplyCommand());
+            SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetOperationTypeCommand(value));
+            EnumPlacementByCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumPlacementByCommand(value));
+            SelectPlaneCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectPlaneCommand());
+            SelectStartPointCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectStartPointCommand());
+            SelectBaseLevelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectBaseLevelCommand());
+            EnumIncrementLevelsByCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumIncrementLevelsByCommand(value));
+            FaceColorSampleCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnFaceColorSampleCommand());
+            FaceColorDialogCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnFaceColorDialogCommand());
+            PlaneName = new ManagedUI.Interop.EditableStringViewModel();
+            DisplayBoundingBox = new ManagedUI.Interop.EditableBoolViewModel();
+            Spacing = new ManagedUI.Interop.EditableDoubleViewModel();
+            StartPoint = new ManagedUI.Interop.EditableStringViewModel();
+            SortByThickness = new ManagedUI.Interop.EditableBoolViewModel();
+            UseLevels = new ManagedUI.Interop.EditableBoolViewModel();
+            BaseLevel = new ManagedUI.Interop.EditableIntViewModel();
+            IncrementLevelNumbers = new ManagedUI.Interop.EditableBoolViewModel();
+            MoveWireframe = new ManagedUI.Interop.EditableBoolViewModel();
+            CreateViewsheets = new ManagedUI.Interop.EditableBoolViewModel();
+            UseFaceColor = new ManagedUI.Interop.EditableBoolViewModel();
+        }
+
         #region Private Methods
 
         /// <summary>

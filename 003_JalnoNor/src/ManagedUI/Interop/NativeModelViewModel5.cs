@@ -22,7 +22,18 @@ namespace ManagedUI.Interop
     private readonly ModelObserverHandle11 m_spModelObserverImpl;
     private bool m_IsDisposed;
     private Action<ICommand> m_CommandDestroyer;
-    private readonly List<Delegate> m_PropertyDestroyers;
+    private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
+
+    public unsafe NativeModelViewModel5(ISolidsDisassembleManager* pNativeModel)
+    {
+      this.m_spNativeModel = new DisassembleManagerHandle(pNativeModel);
+      this.m_spModelObserverImpl = new ModelObserverHandle11(null);
+    }
+
+    /// <summary>
+    /// The native manager, for calls such as NativeModel.OnOKCommand().
+    /// </summary>
+    protected unsafe ref ISolidsDisassembleManager NativeModel => ref *this.RawNativeModel;
 
     public virtual event PropertyChangedEventHandler PropertyChanged
     {
