@@ -52,6 +52,7 @@ namespace JalnoNor.Example
          ["SolidsTrimToPlaneManager"] = On<ISolidsTrimToPlaneManager>(p => new JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel((ISolidsTrimToPlaneManager*)p)),
          ["SolidsDisassembleManager"] = On<ISolidsDisassembleManager>(p => new JalnoNor.Interop.SolidsDisassembleManagerViewModel((ISolidsDisassembleManager*)p)),
          ["SolidsAddHistoryManager"] = On<ISolidsAddHistoryManager>(p => new JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel((ISolidsAddHistoryManager*)p)),
+         ["WireframeModifyAtIntersectionManager"] = On<IWireframeModifyAtIntersectionManager>(p => new JalnoNor.Interop.WireframeModifyAtIntersectionManagerViewModel((IWireframeModifyAtIntersectionManager*)p)),
       };
 
       static Func<Dialog> On<T>(Func<nint, object> open) where T : unmanaged => () =>

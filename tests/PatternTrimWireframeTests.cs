@@ -58,5 +58,16 @@ namespace JalnoNor.Tests
                Assert.Equal(JalnoNor.Interop.SolidsDisassembleManagerViewModel.PlacementStrategy.Manual, vm.PlacementBy);
             },
             "OnSelectPlaneCommand", "OnOKCommand");
+
+      [Fact]
+      public void WireframeTrimPointsModifyByEntityAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.WireframeModifyAtIntersectionManagerViewModel>("WireframeModifyAtIntersectionManager",
+            new[] { "CreatePointsAtTrim=true", "SetModifyByCommand=Break", "AddEntityCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.True(vm.CreatePointsAtTrim.Value);
+               Assert.Equal(JalnoNor.Interop.WireframeModifyAtIntersectionManagerViewModel.ModifyAction.Break, vm.ModifyBy);
+            },
+            "OnAddEntityCommand", "OnOKCommand");
    }
 }

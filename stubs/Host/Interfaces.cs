@@ -854,4 +854,24 @@ public unsafe struct ISolidsVariableFilletManagerProxy
 public unsafe struct IWireframeModifyAtIntersectionManager
 {
    internal nint Self;
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnRemoveEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveEntityCommand));
+
+   public void OnAddEntityCommand() => StandInHost.Call(Self, nameof(OnAddEntityCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnSelectionListGotFocusCommand() => StandInHost.Call(Self, nameof(OnSelectionListGotFocusCommand));
+
+   public void OnSelectionListLostFocusCommand() => StandInHost.Call(Self, nameof(OnSelectionListLostFocusCommand));
+
+   public void OnSurfaceSolidMeshNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceSolidMeshNameGotFocusCommand));
+
+   public void OnSurfaceSolidMeshNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceSolidMeshNameLostFocusCommand));
+
+   public void OnReselectSurfaceSolidMeshCommand() => StandInHost.Call(Self, nameof(OnReselectSurfaceSolidMeshCommand));
+
+   public void OnReselectSectionToKeepCommand() => StandInHost.Call(Self, nameof(OnReselectSectionToKeepCommand));
+
 }

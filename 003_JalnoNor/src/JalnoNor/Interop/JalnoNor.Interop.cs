@@ -819,6 +819,15 @@ namespace App.NativeLayouts
 
 public sealed partial class WireframeManagerHandle : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe WireframeManagerHandle(void* p)
+	{
+		this.pPtr = (OnyxCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe OnyxCell* pPtr;
 
 	[HandleProcessCorruptedStateExceptions]
@@ -898,6 +907,15 @@ public sealed partial class WireframeManagerHandle : IDisposable
 
 public sealed partial class EntityHandleHolder : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe EntityHandleHolder(void* p)
+	{
+		this.pPtr = (MapleChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe MapleChunk* pPtr;
 
 	[HandleProcessCorruptedStateExceptions]

@@ -10,7 +10,7 @@ using MCCoreBase.ViewModels.Entity;
 
 namespace JalnoNor.Interop
 {
-    public partial class WireframeModifyAtIntersectionManagerViewModel : ViewModelBase
+    public partial class WireframeModifyAtIntersectionManagerViewModel : NativeModelViewModelBase3
     {
         /// <summary>
         /// Enum member names must match the strings passed to the SetModifyBy command, because
@@ -62,6 +62,27 @@ namespace JalnoNor.Interop
         private EditableStringViewModel m_SurfaceSolidMeshName;
 
         private EntityReferenceViewModelCollection m_EntityReferences;
+
+        public unsafe WireframeModifyAtIntersectionManagerViewModel(IWireframeModifyAtIntersectionManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            SetModifyByCommand = new ManagedUI.DelegateCommand<string>(value => OnSetModifyByCommand(value));
+            RemoveEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveEntityCommand());
+            AddEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddEntityCommand());
+            ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+            SelectionListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectionListGotFocusCommand());
+            SelectionListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectionListLostFocusCommand());
+            SurfaceSolidMeshNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSurfaceSolidMeshNameGotFocusCommand());
+            SurfaceSolidMeshNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSurfaceSolidMeshNameLostFocusCommand());
+            ReselectSurfaceSolidMeshCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectSurfaceSolidMeshCommand());
+            ReselectSectionToKeepCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectSectionToKeepCommand());
+            CreatePointsAtTrim = new EditableBoolViewModel();
+            CreatePointsAtBreak = new EditableBoolViewModel();
+            SurfaceSolidMeshName = new EditableStringViewModel();
+            // The host fills the selected entities.
+            EntityReferences = new EntityReferenceViewModelCollection();
+        }
 
         [DisplayName("OKNew")]
         public ICommand OKNewCommand

@@ -36,7 +36,18 @@ namespace ManagedUI.Interop
         /// Repeated assignments add duplicates, which is harmless because each one is only ever
         /// called with null.
         /// </summary>
-        private readonly System.Collections.Generic.List<Delegate> m_PropertyDestroyers;
+        private readonly System.Collections.Generic.List<Delegate> m_PropertyDestroyers = new System.Collections.Generic.List<Delegate>();
+
+        public unsafe NativeModelViewModelBase3(IWireframeModifyAtIntersectionManager* pNativeModel)
+        {
+            m_spNativeModel = new WireframeManagerHandle(pNativeModel);
+            m_spModelObserverImpl = new EntityHandleHolder(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref IWireframeModifyAtIntersectionManager NativeModel => ref *RawNativeModel;
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
