@@ -154,6 +154,7 @@ public unsafe struct ISolidsChangeFaceColorManager
 public unsafe struct ISolidsCircularPatternManager
 {
    internal nint Self;
+
    public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
 
    public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
@@ -189,7 +190,6 @@ public unsafe struct ISolidsCircularPatternManager
    public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
 
    public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
-
 }
 
 public unsafe struct ISolidsConstantFilletManager
@@ -213,6 +213,7 @@ public unsafe struct ISolidsConstantFilletManager
 public unsafe struct ISolidsDisassembleManager
 {
    internal nint Self;
+
    public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
 
    public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
@@ -230,7 +231,6 @@ public unsafe struct ISolidsDisassembleManager
    public void OnFaceColorSampleCommand() => StandInHost.Call(Self, nameof(OnFaceColorSampleCommand));
 
    public void OnFaceColorDialogCommand() => StandInHost.Call(Self, nameof(OnFaceColorDialogCommand));
-
 }
 
 public unsafe struct ISolidsDraftToEdgeManager
@@ -507,6 +507,7 @@ public unsafe struct ISolidsLoftManager
 public unsafe struct ISolidsManualPatternManager
 {
    internal nint Self;
+
    public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
 
    public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
@@ -540,7 +541,6 @@ public unsafe struct ISolidsManualPatternManager
    public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
 
    public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
-
 }
 
 public unsafe struct ISolidsModifySolidFeatureManager
@@ -591,6 +591,7 @@ public unsafe struct ISolidsPushPullManager
 public unsafe struct ISolidsRectangularPatternManager
 {
    internal nint Self;
+
    public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
 
    public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
@@ -624,7 +625,6 @@ public unsafe struct ISolidsRectangularPatternManager
    public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
 
    public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
-
 }
 
 public unsafe struct ISolidsRemoveFacesManager
@@ -804,9 +804,14 @@ public unsafe struct ISolidsTrimToPlaneManagerProxy
 public unsafe struct ISolidsTrimToSurfaceManager
 {
    internal nint Self;
-   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
 
    public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
 
    public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
 
@@ -829,11 +834,6 @@ public unsafe struct ISolidsTrimToSurfaceManager
    public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
 
    public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
-
-   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
-
-   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
-
 }
 
 public unsafe struct ISolidsTrimToSurfaceManagerProxy
@@ -854,6 +854,7 @@ public unsafe struct ISolidsVariableFilletManagerProxy
 public unsafe struct IWireframeModifyAtIntersectionManager
 {
    internal nint Self;
+
    public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
 
    public void OnRemoveEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveEntityCommand));
@@ -873,5 +874,4 @@ public unsafe struct IWireframeModifyAtIntersectionManager
    public void OnReselectSurfaceSolidMeshCommand() => StandInHost.Call(Self, nameof(OnReselectSurfaceSolidMeshCommand));
 
    public void OnReselectSectionToKeepCommand() => StandInHost.Call(Self, nameof(OnReselectSectionToKeepCommand));
-
 }
