@@ -60,9 +60,15 @@ namespace JalnoNor.Example
          ["SolidsModifySolidFeatureManager"] = On<ISolidsModifySolidFeatureManager>(p => new JalnoNor.Interop.SolidsModifySolidFeatureManagerViewModel((ISolidsModifySolidFeatureManager*)p)),
          ["SolidsPushPullManager"] = On<ISolidsPushPullManager>(p => new JalnoNor.ViewModels.SolidsPushPullManagerViewModel((ISolidsPushPullManager*)p)),
          // pattern, split, trim, disassemble, add history, wireframe
+         ["SolidsCircularPatternManager"] = On<ISolidsCircularPatternManager>(p => new JalnoNor.Interop.SolidsCircularPatternManagerViewModel((ISolidsCircularPatternManager*)p)),
+         ["SolidsManualPatternManager"] = On<ISolidsManualPatternManager>(p => new JalnoNor.Interop.SolidsManualPatternManagerViewModel((ISolidsManualPatternManager*)p)),
+         ["SolidsRectangularPatternManager"] = On<ISolidsRectangularPatternManager>(p => new JalnoNor.Interop.SolidsRectangularPatternManagerViewModel((ISolidsRectangularPatternManager*)p)),
+         ["SolidsTrimToSurfaceManager"] = On<ISolidsTrimToSurfaceManager>(p => new JalnoNor.Interop.SolidsTrimToSurfaceManagerViewModel((ISolidsTrimToSurfaceManager*)p)),
          ["SolidsSplitManager"] = On<ISolidsSplitManager>(p => new JalnoNor.ViewModels.SolidsSplitManagerViewModel((ISolidsSplitManager*)p)),
          ["SolidsTrimToPlaneManager"] = On<ISolidsTrimToPlaneManager>(p => new JalnoNor.ViewModels.SolidsTrimToPlaneManagerViewModel((ISolidsTrimToPlaneManager*)p)),
+         ["SolidsDisassembleManager"] = On<ISolidsDisassembleManager>(p => new JalnoNor.Interop.SolidsDisassembleManagerViewModel((ISolidsDisassembleManager*)p)),
          ["SolidsAddHistoryManager"] = On<ISolidsAddHistoryManager>(p => new JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel((ISolidsAddHistoryManager*)p)),
+         ["WireframeModifyAtIntersectionManager"] = On<IWireframeModifyAtIntersectionManager>(p => new JalnoNor.Interop.WireframeModifyAtIntersectionManagerViewModel((IWireframeModifyAtIntersectionManager*)p)),
       };
 
       static Func<Dialog> On<T>(Func<nint, object> open) where T : unmanaged => () =>

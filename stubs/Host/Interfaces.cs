@@ -154,6 +154,42 @@ public unsafe struct ISolidsChangeFaceColorManager
 public unsafe struct ISolidsCircularPatternManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnMakeSelectionCommand() => StandInHost.Call(Self, nameof(OnMakeSelectionCommand));
+
+   public void OnDeleteEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteEntityCommand));
+
+   public void OnSetCenterPointCommand() => StandInHost.Call(Self, nameof(OnSetCenterPointCommand));
+
+   public void OnRemoveInstanceCommand() => StandInHost.Call(Self, nameof(OnRemoveInstanceCommand));
+
+   public void OnResetInstanceCommand() => StandInHost.Call(Self, nameof(OnResetInstanceCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
+
+   public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
 }
 
 public unsafe struct ISolidsConstantFilletManager
@@ -177,6 +213,24 @@ public unsafe struct ISolidsConstantFilletManager
 public unsafe struct ISolidsDisassembleManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnApplyCommand() => StandInHost.Call(Self, nameof(OnApplyCommand));
+
+   public void OnSelectPlaneCommand() => StandInHost.Call(Self, nameof(OnSelectPlaneCommand));
+
+   public void OnSelectStartPointCommand() => StandInHost.Call(Self, nameof(OnSelectStartPointCommand));
+
+   public void OnSelectBaseLevelCommand() => StandInHost.Call(Self, nameof(OnSelectBaseLevelCommand));
+
+   public void OnFaceColorSampleCommand() => StandInHost.Call(Self, nameof(OnFaceColorSampleCommand));
+
+   public void OnFaceColorDialogCommand() => StandInHost.Call(Self, nameof(OnFaceColorDialogCommand));
 }
 
 public unsafe struct ISolidsDraftToEdgeManager
@@ -685,6 +739,40 @@ public unsafe struct ISolidsLoftManager
 public unsafe struct ISolidsManualPatternManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnMakeSelectionCommand() => StandInHost.Call(Self, nameof(OnMakeSelectionCommand));
+
+   public void OnDeleteEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteEntityCommand));
+
+   public void OnAddInstanceCommand() => StandInHost.Call(Self, nameof(OnAddInstanceCommand));
+
+   public void OnRemoveInstanceCommand() => StandInHost.Call(Self, nameof(OnRemoveInstanceCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
+
+   public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
 }
 
 public unsafe struct ISolidsModifySolidFeatureManager
@@ -741,6 +829,40 @@ public unsafe struct ISolidsPushPullManager
 public unsafe struct ISolidsRectangularPatternManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectSolidBodyCommand() => StandInHost.Call(Self, nameof(OnSelectSolidBodyCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnMakeSelectionCommand() => StandInHost.Call(Self, nameof(OnMakeSelectionCommand));
+
+   public void OnDeleteEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteEntityCommand));
+
+   public void OnRemoveInstanceCommand() => StandInHost.Call(Self, nameof(OnRemoveInstanceCommand));
+
+   public void OnResetInstanceCommand() => StandInHost.Call(Self, nameof(OnResetInstanceCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnResultListGotFocusCommand() => StandInHost.Call(Self, nameof(OnResultListGotFocusCommand));
+
+   public void OnResultListLostFocusCommand() => StandInHost.Call(Self, nameof(OnResultListLostFocusCommand));
 }
 
 public unsafe struct ISolidsRemoveFacesManager
@@ -1068,6 +1190,36 @@ public unsafe struct ISolidsTrimToPlaneManagerProxy
 public unsafe struct ISolidsTrimToSurfaceManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveTargetBodyCommand() => StandInHost.Call(Self, nameof(OnRemoveTargetBodyCommand));
+
+   public void OnReverseTargetBodyCommand() => StandInHost.Call(Self, nameof(OnReverseTargetBodyCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnReverseAllCommand() => StandInHost.Call(Self, nameof(OnReverseAllCommand));
+
+   public void OnSelectSurfaceCommand() => StandInHost.Call(Self, nameof(OnSelectSurfaceCommand));
+
+   public void OnSurfaceNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceNameGotFocusCommand));
+
+   public void OnSurfaceNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsTrimToSurfaceManagerProxy
@@ -1088,4 +1240,24 @@ public unsafe struct ISolidsVariableFilletManagerProxy
 public unsafe struct IWireframeModifyAtIntersectionManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnRemoveEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveEntityCommand));
+
+   public void OnAddEntityCommand() => StandInHost.Call(Self, nameof(OnAddEntityCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnSelectionListGotFocusCommand() => StandInHost.Call(Self, nameof(OnSelectionListGotFocusCommand));
+
+   public void OnSelectionListLostFocusCommand() => StandInHost.Call(Self, nameof(OnSelectionListLostFocusCommand));
+
+   public void OnSurfaceSolidMeshNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceSolidMeshNameGotFocusCommand));
+
+   public void OnSurfaceSolidMeshNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnSurfaceSolidMeshNameLostFocusCommand));
+
+   public void OnReselectSurfaceSolidMeshCommand() => StandInHost.Call(Self, nameof(OnReselectSurfaceSolidMeshCommand));
+
+   public void OnReselectSectionToKeepCommand() => StandInHost.Call(Self, nameof(OnReselectSectionToKeepCommand));
 }
