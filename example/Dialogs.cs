@@ -34,6 +34,7 @@ namespace JalnoNor.Example
       {
          ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
          // chamfer, boolean, align, position, move
+         ["SolidsChamferTwoDistanceManager"] = On<ISolidsChamferTwoDistanceManager>(p => new JalnoNor.Interop.SolidsChamferTwoDistanceManagerViewModel((ISolidsChamferTwoDistanceManager*)p)),
          ["SolidsMoveManager"] = On<ISolidsMoveManager>(p => new JalnoNor.ViewModels.SolidsMoveManagerViewModel((ISolidsMoveManager*)p)),
          // hole, hole axis, find holes
          ["SolidsHoleManager"] = On<ISolidsHoleManager>(p => new JalnoNor.ViewModels.SolidsHoleManagerViewModel((ISolidsHoleManager*)p)),

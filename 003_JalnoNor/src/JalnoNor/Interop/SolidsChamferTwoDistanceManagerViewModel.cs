@@ -8,6 +8,28 @@ namespace JalnoNor.Interop
 		/// This flag is only set during disposal and nothing in this class reads it.
 		/// </summary>
 		private bool m_IsDisposed = false;
+		public unsafe SolidsChamferTwoDistanceManagerViewModel(global::ISolidsChamferTwoDistanceManager* pNativeModel) : base(pNativeModel)
+		{
+			PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+			OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+			RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveSolidEntityCommand());
+			AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+			ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+			SwitchReferenceFaceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSwitchReferenceFaceCommand());
+			SwitchAllReferenceFacesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSwitchAllReferenceFacesCommand());
+			ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+			ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+			Preview = new ManagedUI.Interop.EditableBoolViewModel();
+			PropagateAlongTangencies = new ManagedUI.Interop.EditableBoolViewModel();
+			MiteredCorners = new ManagedUI.Interop.EditableBoolViewModel();
+			Name = new ManagedUI.Interop.EditableStringViewModel();
+			Distance1 = new ManagedUI.Interop.EditableDoubleViewModel();
+			Distance2 = new ManagedUI.Interop.EditableDoubleViewModel();
+			DoNotCreateModelHistory = new ManagedUI.Interop.EditableBoolViewModel();
+			// The host hands over no collection of its own: it starts empty, over a null native pointer.
+			SetCollectionProperty((v) => { this.SolidEntityReferences = v; }, null);
+		}
 		private System.Windows.Input.ICommand m_PreviewCommand;
 		/// <summary>This command executes Preview</summary>
 		[System.ComponentModel.DisplayName("Preview")]

@@ -7,6 +7,13 @@ namespace JalnoNor.Interop
 	/// </summary>
 	public class StandardDialogViewModel : global::ManagedUI.Interop.ChamferTwoNativeModelViewModelBase, System.IDisposable
 	{
+		public unsafe StandardDialogViewModel(global::ISolidsChamferTwoDistanceManager* pNativeModel) : base(pNativeModel)
+		{
+			// OK, Cancel and Help each forward straight to the native manager.
+			OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+			HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+		}
 		private System.Windows.Input.ICommand m_OKCommand;
 		/// <summary>This command executes OK</summary>
 		[System.ComponentModel.DisplayName("OK")]

@@ -5,6 +5,15 @@ using System.Windows.Input;
 
 public sealed partial class ChamferTwoDistanceHandle : System.IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe ChamferTwoDistanceHandle(void* p)
+  {
+     this.pPtr = (App.NativeLayouts.sh*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   private unsafe App.NativeLayouts.sh* pPtr;
   
   public unsafe ISolidsChamferTwoDistanceManager* GetHandle()
@@ -86,6 +95,15 @@ public sealed partial class ChamferTwoDistanceHandle : System.IDisposable
 
 public sealed partial class ObserverHandle : System.IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe ObserverHandle(void* p)
+  {
+     this.pPtr = (App.NativeLayouts.MapleSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   private unsafe App.NativeLayouts.MapleSlot* pPtr;
   
   /// <summary>
@@ -246,6 +264,17 @@ namespace ManagedUI.Interop
     
     protected readonly global::ChamferTwoDistanceHandle m_spNativeModel;
     private readonly global::ObserverHandle m_spModelObserverImpl;
+
+    public unsafe ChamferTwoNativeModelViewModelBase(global::ISolidsChamferTwoDistanceManager* pNativeModel)
+    {
+      this.m_spNativeModel = new global::ChamferTwoDistanceHandle(pNativeModel);
+      this.m_spModelObserverImpl = new global::ObserverHandle(null);
+    }
+
+    /// <summary>
+    /// The native manager, for calls such as NativeModel.OnOKCommand().
+    /// </summary>
+    protected unsafe ref global::ISolidsChamferTwoDistanceManager NativeModel => ref *this.RawNativeModel;
     private bool m_IsDisposed;
     private Action<ICommand> m_CommandDestroyer;
     private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers =
