@@ -14,5 +14,16 @@ namespace JalnoNor.Tests
                Assert.Equal(0.25, vm.Distance2.Value);
             },
             "OnSwitchReferenceFaceCommand", "OnOKCommand");
+
+      [Fact]
+      public void ChamferOneDistanceMiterReselectAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsChamferOneDistanceManagerViewModel>("SolidsChamferOneDistanceManager",
+            new[] { "Distance=0.75", "MiteredCorners=true", "ReselectAllCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(0.75, vm.Distance.Value);
+               Assert.True(vm.MiteredCorners.Value);
+            },
+            "OnReselectAllCommand", "OnOKCommand");
    }
 }

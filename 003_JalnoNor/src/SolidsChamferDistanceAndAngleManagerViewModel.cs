@@ -9,6 +9,15 @@ using System.Runtime.InteropServices;
 public sealed partial class NativeModelPointer : IDisposable
 {
   /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeModelPointer(void* p)
+  {
+     this.pPtr = (App.NativeLayouts.ModelPointerSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
+  /// <summary>
   /// pPtr points to native storage whose first field is read as the manager pointer.
   /// </summary>
   private unsafe App.NativeLayouts.ModelPointerSlot* pPtr;
@@ -81,6 +90,15 @@ public sealed partial class NativeModelPointer : IDisposable
 #nullable disable
 public sealed partial class NativeTargetHolder : IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeTargetHolder(void* p)
+  {
+     this.pPtr = (App.NativeLayouts.LumenSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   private unsafe App.NativeLayouts.LumenSlot* pPtr;
 
   /// <summary>

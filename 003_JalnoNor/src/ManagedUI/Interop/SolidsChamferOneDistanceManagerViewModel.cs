@@ -117,6 +117,17 @@ namespace ManagedUI.Interop
 
     protected readonly global::NativeModelPointer m_spNativeModel;
     private readonly global::NativeTargetHolder m_spModelObserverImpl;
+
+    public unsafe NativeModelViewModelBase4(global::ISolidsChamferOneDistanceManager* pNativeModel)
+    {
+      this.m_spNativeModel = new global::NativeModelPointer(pNativeModel);
+      this.m_spModelObserverImpl = new global::NativeTargetHolder(null);
+    }
+
+    /// <summary>
+    /// The native manager, for calls such as NativeModel.OnOKCommand().
+    /// </summary>
+    protected unsafe ref global::ISolidsChamferOneDistanceManager NativeModel => ref *this.RawNativeModel;
     private bool m_IsDisposed;
     private Action<ICommand> m_CommandDestroyer;
     private readonly System.Collections.Generic.List<Delegate> m_PropertyDestroyers = new System.Collections.Generic.List<Delegate>();
@@ -256,6 +267,14 @@ namespace JalnoNor.Interop
     private System.Windows.Input.ICommand m_OKCommand;
     private System.Windows.Input.ICommand m_CancelCommand;
     private System.Windows.Input.ICommand m_HelpCommand;
+
+    public unsafe CommandDialogViewModelBase(global::ISolidsChamferOneDistanceManager* pNativeModel) : base(pNativeModel)
+    {
+      // OK, Cancel and Help each forward straight to the native manager.
+      this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+      this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+      this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+    }
     
     /// <summary>
     /// Gets or sets the <see cref="ICommand"/> invoked when the dialog window OK button is pressed.
@@ -414,6 +433,26 @@ namespace JalnoNor.Interop
     private global::ManagedUI.Interop.EditableDoubleViewModel m_Distance;
     private global::ManagedUI.Interop.EditableBoolViewModel m_DoNotCreateModelHistory;
     private JalnoNor.Interop.SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
+
+    public unsafe SolidsChamferOneDistanceManagerViewModel(global::ISolidsChamferOneDistanceManager* pNativeModel) : base(pNativeModel)
+    {
+      this.PreviewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPreviewCommand());
+      this.OKNewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+      this.OKRegenCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKRegenCommand());
+      this.RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRemoveSolidEntityCommand());
+      this.AddSelectionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnAddSelectionCommand());
+      this.ReselectAllCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReselectAllCommand());
+      this.ListGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListGotFocusCommand());
+      this.ListLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListLostFocusCommand());
+      this.Preview = new global::ManagedUI.Interop.EditableBoolViewModel();
+      this.PropagateAlongTangencies = new global::ManagedUI.Interop.EditableBoolViewModel();
+      this.MiteredCorners = new global::ManagedUI.Interop.EditableBoolViewModel();
+      this.Name = new global::ManagedUI.Interop.EditableStringViewModel();
+      this.Distance = new global::ManagedUI.Interop.EditableDoubleViewModel();
+      this.DoNotCreateModelHistory = new global::ManagedUI.Interop.EditableBoolViewModel();
+      // The host hands over no collection of its own: it starts empty, over a null native pointer.
+      this.SetCollectionProperty(v => this.SolidEntityReferences = v, null);
+    }
     
     /// <summary>
     /// Gets or sets the <see cref="ICommand"/> invoked when the Preview button is pressed.
