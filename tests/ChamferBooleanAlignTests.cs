@@ -25,5 +25,16 @@ namespace JalnoNor.Tests
                Assert.True(vm.MiteredCorners.Value);
             },
             "OnReselectAllCommand", "OnOKCommand");
+
+      [Fact]
+      public void ChamferDistanceAngleSwitchAllAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsChamferDistanceAndAngleManagerViewModel>("SolidsChamferDistanceAndAngleManager",
+            new[] { "Distance=0.4", "Angle=30", "SwitchAllReferenceFacesCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(0.4, vm.Distance.Value);
+               Assert.Equal(30, vm.Angle.Value);
+            },
+            "OnSwitchAllReferenceFacesCommand", "OnOKCommand");
    }
 }

@@ -126,6 +126,30 @@ public unsafe struct ISolidsBooleanManager
 public unsafe struct ISolidsChamferDistanceAndAngleManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnSwitchReferenceFaceCommand() => StandInHost.Call(Self, nameof(OnSwitchReferenceFaceCommand));
+
+   public void OnSwitchAllReferenceFacesCommand() => StandInHost.Call(Self, nameof(OnSwitchAllReferenceFacesCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsChamferOneDistanceManager

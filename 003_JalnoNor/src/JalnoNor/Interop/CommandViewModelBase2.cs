@@ -15,6 +15,14 @@ namespace JalnoNor.Interop
     private ICommand m_CancelCommand;
     private ICommand m_HelpCommand;
 
+    public unsafe CommandViewModelBase2(ISolidsChamferDistanceAndAngleManager* pNativeModel) : base(pNativeModel)
+    {
+      // OK, Cancel and Help each forward straight to the native manager.
+      this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+      this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+      this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+    }
+
     /// <summary>
     /// DisplayName gives the label used by property grids, matching the ExpandableObjectConverter
     /// on the base class.

@@ -535,6 +535,15 @@ using System;
 
 public sealed partial class ChamferManagerHandle : System.IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe ChamferManagerHandle(void* p)
+  {
+     this.pPtr = (App.NativeLayouts.ra*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   private unsafe App.NativeLayouts.ra* pPtr;
 
   public unsafe ISolidsChamferDistanceAndAngleManager* GetChamferManager()
@@ -596,6 +605,15 @@ public sealed partial class ChamferManagerHandle : System.IDisposable
 
 public sealed partial class NativeReferenceHandle2 : System.IDisposable
 {
+  /// <summary>
+  /// Allocates the holder and stores the pointer it wraps in its first slot.
+  /// </summary>
+  public unsafe NativeReferenceHandle2(void* p)
+  {
+     this.pPtr = (App.NativeLayouts.KestrelSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+     *(void**)this.pPtr = p;
+  }
+
   private unsafe App.NativeLayouts.KestrelSlot* pPtr;
 
   public unsafe void reset(ManagedUI.Interop.rc* ptr)

@@ -31,6 +31,29 @@ namespace JalnoNor.Interop
     private ManagedUI.Interop.EditableBoolViewModel m_DoNotCreateModelHistory;
     private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
 
+    public unsafe SolidsChamferDistanceAndAngleManagerViewModel(ISolidsChamferDistanceAndAngleManager* pNativeModel) : base(pNativeModel)
+    {
+      this.PreviewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnPreviewCommand());
+      this.OKNewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+      this.OKRegenCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKRegenCommand());
+      this.RemoveSolidEntityCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRemoveSolidEntityCommand());
+      this.AddSelectionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnAddSelectionCommand());
+      this.ReselectAllCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReselectAllCommand());
+      this.SwitchReferenceFaceCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnSwitchReferenceFaceCommand());
+      this.SwitchAllReferenceFacesCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnSwitchAllReferenceFacesCommand());
+      this.ListGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListGotFocusCommand());
+      this.ListLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnListLostFocusCommand());
+      this.Preview = new ManagedUI.Interop.EditableBoolViewModel();
+      this.PropagateAlongTangencies = new ManagedUI.Interop.EditableBoolViewModel();
+      this.MiteredCorners = new ManagedUI.Interop.EditableBoolViewModel();
+      this.Name = new ManagedUI.Interop.EditableStringViewModel();
+      this.Distance = new ManagedUI.Interop.EditableDoubleViewModel();
+      this.Angle = new ManagedUI.Interop.EditableDoubleViewModel();
+      this.DoNotCreateModelHistory = new ManagedUI.Interop.EditableBoolViewModel();
+      // The host hands over no collection of its own: it starts empty, over a null native pointer.
+      this.SetEntityCollection(v => this.SolidEntityReferences = v, null);
+    }
+
     [DisplayName("Preview")]
     public ICommand PreviewCommand
     {

@@ -22,6 +22,21 @@ namespace ManagedUI.Interop
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;
 
+    /// <summary>For the find-holes view model, which still derives from this.</summary>
+    protected unsafe ViewModelBase6() : this(null) { }
+
+    public unsafe ViewModelBase6(ISolidsChamferDistanceAndAngleManager* pNativeModel)
+    {
+      this.m_spNativeModel = new ChamferManagerHandle(pNativeModel);
+      this.m_spModelObserverImpl = new NativeReferenceHandle2(null);
+      this.m_PropertyDestroyers = new List<Delegate>();
+    }
+
+    /// <summary>
+    /// The native manager, for calls such as NativeModel.OnOKCommand().
+    /// </summary>
+    protected unsafe ref ISolidsChamferDistanceAndAngleManager NativeModel => ref *this.RawNativeModel;
+
     /// <summary>
     /// Clears every registered command and property by invoking its destroyer with null, then
     /// resets the native model. Commands go first, then properties in registration order, and the
