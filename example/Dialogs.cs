@@ -34,6 +34,7 @@ namespace JalnoNor.Example
       {
          ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
          // chamfer, boolean, align, position, move
+         ["SolidsBooleanManager"] = On<ISolidsBooleanManager>(p => new JalnoNor.Interop.SolidsBooleanManagerViewModel((ISolidsBooleanManager*)p)),
          ["SolidsChamferDistanceAndAngleManager"] = On<ISolidsChamferDistanceAndAngleManager>(p => new JalnoNor.Interop.SolidsChamferDistanceAndAngleManagerViewModel((ISolidsChamferDistanceAndAngleManager*)p)),
          ["SolidsChamferOneDistanceManager"] = On<ISolidsChamferOneDistanceManager>(p => new JalnoNor.Interop.SolidsChamferOneDistanceManagerViewModel((ISolidsChamferOneDistanceManager*)p)),
          ["SolidsChamferTwoDistanceManager"] = On<ISolidsChamferTwoDistanceManager>(p => new JalnoNor.Interop.SolidsChamferTwoDistanceManagerViewModel((ISolidsChamferTwoDistanceManager*)p)),

@@ -36,5 +36,16 @@ namespace JalnoNor.Tests
                Assert.Equal(30, vm.Angle.Value);
             },
             "OnSwitchAllReferenceFacesCommand", "OnOKCommand");
+
+      [Fact]
+      public void BooleanTargetOperationTypeAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsBooleanManagerViewModel>("SolidsBooleanManager",
+            new[] { "TargetBodyName=Body1", "SetOperationTypeCommand=2", "SelectTargetBodyCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Body1", vm.TargetBodyName.Value);
+               Assert.Equal(2, vm.OperationType);
+            },
+            "OnSelectTargetBodyCommand", "OnOKCommand");
    }
 }

@@ -7,6 +7,15 @@ using System.Runtime.InteropServices;
 //! Opaque pointer to block of memory on unmanaged heap
 public sealed unsafe partial class NativeModelReference: IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelReference(void* p)
+    {
+        this.pPtr = (NativePointerState*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private NativePointerState* pPtr;
 
     //! Dereference the pointer
@@ -85,6 +94,15 @@ public sealed unsafe partial class NativeModelReference: IDisposable
 //! Opaque pointer to block of memory on unmanaged heap
 public sealed unsafe partial class NativeTargetBinding: IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeTargetBinding(void* p)
+    {
+        this.pPtr = (JuniperSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private JuniperSlot* pPtr;
 
     //! Clear the pointer and free the memory it references

@@ -121,6 +121,32 @@ public unsafe struct ISolidsAlignToPlaneManager
 public unsafe struct ISolidsBooleanManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetBodyCommand() => StandInHost.Call(Self, nameof(OnSelectTargetBodyCommand));
+
+   public void OnRemoveToolBodyCommand() => StandInHost.Call(Self, nameof(OnRemoveToolBodyCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsChamferDistanceAndAngleManager

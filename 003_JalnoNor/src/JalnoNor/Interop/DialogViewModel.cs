@@ -12,6 +12,14 @@ namespace JalnoNor.Interop
       private ICommand m_CancelCommand;
       private ICommand m_HelpCommand;
 
+      public unsafe DialogViewModel(global::ISolidsBooleanManager* pNativeModel) : base(pNativeModel)
+      {
+        // OK, Cancel and Help each forward straight to the native manager.
+        OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+        CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+        HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+      }
+
       [DisplayName("OK")]
       public ICommand OKCommand
       {

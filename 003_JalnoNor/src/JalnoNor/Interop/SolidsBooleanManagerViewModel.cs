@@ -47,6 +47,32 @@ using System;
       private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
       private ManagedUI.Interop.EditableBoolViewModel m_DoNotCreateModelHistory;
 
+      public unsafe SolidsBooleanManagerViewModel(global::ISolidsBooleanManager* pNativeModel) : base(pNativeModel)
+      {
+        PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+        OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+        OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+        SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>(value => OnSetOperationTypeCommand(value));
+        SelectTargetBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectTargetBodyCommand());
+        RemoveToolBodyCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveToolBodyCommand());
+        AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+        ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+        TargetBodyNameGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameGotFocusCommand());
+        TargetBodyNameLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnTargetBodyNameLostFocusCommand());
+        ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+        ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+        Preview = new ManagedUI.Interop.EditableBoolViewModel();
+        TargetBodyName = new ManagedUI.Interop.EditableStringViewModel();
+        Name = new ManagedUI.Interop.EditableStringViewModel();
+        NonAssociative = new ManagedUI.Interop.EditableBoolViewModel();
+        KeepOriginalTarget = new ManagedUI.Interop.EditableBoolViewModel();
+        KeepOriginalTool = new ManagedUI.Interop.EditableBoolViewModel();
+        MaintainOriginalAttributes = new ManagedUI.Interop.EditableBoolViewModel();
+        // The host hands over no collection of its own: it starts empty, over a null native pointer.
+        InitializeEntityReferences(collection => SolidEntityReferences = collection, null);
+        DoNotCreateModelHistory = new ManagedUI.Interop.EditableBoolViewModel();
+      }
+
       [DisplayName("Preview")]
       public ICommand PreviewCommand
       {

@@ -25,6 +25,18 @@ using System.Windows.Input;
       /// </summary>
       private readonly List<Delegate> m_PropertyDestroyers;
 
+      public unsafe NativeModelViewModel3(global::ISolidsBooleanManager* pNativeModel)
+      {
+        m_spNativeModel = new global::NativeModelReference(pNativeModel);
+        m_spModelObserverImpl = new global::NativeTargetBinding(null);
+        m_PropertyDestroyers = new List<Delegate>();
+      }
+
+      /// <summary>
+      /// The native manager, for calls such as NativeModel.OnOKCommand().
+      /// </summary>
+      protected unsafe ref global::ISolidsBooleanManager NativeModel => ref *RawNativeModel;
+
       /// <summary>
       /// Clears every command and property by assigning null through its own setter. Each setter
       /// then raises PropertyChanged and disposes the value it held. This runs before the native
