@@ -34,6 +34,7 @@ namespace JalnoNor.Example
       {
          ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
          // chamfer, boolean, align, position, move
+         ["SolidsAlignToFaceManager"] = On<ISolidsAlignToFaceManager>(p => new JalnoNor.Interop.SolidsAlignToFaceManagerViewModel((ISolidsAlignToFaceManager*)p)),
          ["SolidsBooleanManager"] = On<ISolidsBooleanManager>(p => new JalnoNor.Interop.SolidsBooleanManagerViewModel((ISolidsBooleanManager*)p)),
          ["SolidsChamferDistanceAndAngleManager"] = On<ISolidsChamferDistanceAndAngleManager>(p => new JalnoNor.Interop.SolidsChamferDistanceAndAngleManagerViewModel((ISolidsChamferDistanceAndAngleManager*)p)),
          ["SolidsChamferOneDistanceManager"] = On<ISolidsChamferOneDistanceManager>(p => new JalnoNor.Interop.SolidsChamferOneDistanceManagerViewModel((ISolidsChamferOneDistanceManager*)p)),

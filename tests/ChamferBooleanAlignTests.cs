@@ -47,5 +47,17 @@ namespace JalnoNor.Tests
                Assert.Equal(2, vm.OperationType);
             },
             "OnSelectTargetBodyCommand", "OnOKCommand");
+
+      [Fact]
+      public void AlignToFaceBodiesResultAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsAlignToFaceManagerViewModel>("SolidsAlignToFaceManager",
+            new[] { "SourceBody.SolidName=Body1", "TargetBody.AlignmentEdgeName=Edge7", "EnumCreateResultByCommand=Copy", "SelectGeometryCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Body1", vm.SourceBody.SolidName.Value);
+               Assert.Equal("Edge7", vm.TargetBody.AlignmentEdgeName.Value);
+               Assert.Equal(JalnoNor.Interop.SolidsAlignToFaceManagerViewModel.ResultMethod.Copy, vm.CreateResultBy);
+            },
+            "OnSelectGeometryCommand", "OnOKCommand");
    }
 }

@@ -7,6 +7,15 @@ using ManagedUI.Interop;
 public sealed partial class NativeManagerHandle : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeManagerHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.NativeManagerPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Points to a native slot whose first field is the manager pointer, read through a double
 	/// dereference.
 	/// </summary>

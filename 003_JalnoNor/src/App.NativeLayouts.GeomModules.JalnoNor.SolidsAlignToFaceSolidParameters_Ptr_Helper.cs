@@ -6,6 +6,15 @@ using ManagedUI.Interop;
 public sealed partial class NativeObserverHandle5 : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeObserverHandle5(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.GraniteSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Native slot that holds the observer target; reset swaps the target it points to.
 	/// </summary>
 	unsafe App.NativeLayouts.GraniteSlot* pPtr = null;

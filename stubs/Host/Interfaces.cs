@@ -106,6 +106,22 @@ public unsafe struct ISolidsAddHistoryManager
 public unsafe struct ISolidsAlignToFaceManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectGeometryCommand() => StandInHost.Call(Self, nameof(OnSelectGeometryCommand));
+
+   public void OnReselectGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectGeometryCommand));
+
+   public void OnRemoveGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveGeometryCommand));
+
+   public void OnGeometryGotFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryGotFocusCommand));
+
+   public void OnGeometryLostFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryLostFocusCommand));
 }
 
 public unsafe struct ISolidsAlignToFaceSolidParameters

@@ -11,6 +11,14 @@ namespace JalnoNor.Interop
     /// </summary>
     public class DialogViewModelBase5:ManagerViewModelBase, IDisposable
     {
+        public unsafe DialogViewModelBase5(global::ISolidsAlignToFaceManager* pNativeModel) : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         [DisplayName("OK")]
         public ICommand OKCommand
         {

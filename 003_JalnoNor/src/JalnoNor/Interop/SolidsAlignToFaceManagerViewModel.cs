@@ -11,6 +11,23 @@ namespace JalnoNor.Interop
     {
         private bool m_IsDisposed = false;
 
+        public unsafe SolidsAlignToFaceManagerViewModel(global::ISolidsAlignToFaceManager* pNativeModel) : base(pNativeModel)
+        {
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            EnumCreateResultByCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumCreateResultByCommand(value));
+            EnumAlignBodiesByCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumAlignBodiesByCommand(value));
+            SelectGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectGeometryCommand());
+            ReselectGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectGeometryCommand());
+            RemoveGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveGeometryCommand());
+            GeometryGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnGeometryGotFocusCommand());
+            GeometryLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnGeometryLostFocusCommand());
+            // The host hands over the two bodies' parameters and the geometry through members the
+            // code never names: each starts empty, the bodies over a null native pointer.
+            SourceBody = new SolidsAlignToFaceSolidParametersViewModel(null);
+            TargetBody = new SolidsAlignToFaceSolidParametersViewModel(null);
+            AdditionalGeometryReferences = new EntityReferenceViewModelCollection();
+        }
+
         /// <summary>
         /// The numeric values are set explicitly because Enum.Parse and native code may depend on
         /// them: Coincident 0, Perpendicular 1, Parallel 2.

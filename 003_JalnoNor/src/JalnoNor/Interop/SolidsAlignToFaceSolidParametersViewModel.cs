@@ -14,6 +14,16 @@ namespace JalnoNor.Interop
     {
 		private bool m_IsDisposed = false;
 
+        /// <summary>
+        /// Its select commands have no handler of their own and the host names no member for
+        /// them, so they stay unset.
+        /// </summary>
+        public unsafe SolidsAlignToFaceSolidParametersViewModel(global::ISolidsAlignToFaceSolidParameters* pNativeModel) : base(pNativeModel)
+        {
+            SolidName = new EditableStringViewModel();
+            AlignmentEdgeName = new EditableStringViewModel();
+        }
+
         [DisplayName("SelectSolid")]
         public ICommand SelectSolidCommand
         {

@@ -325,6 +325,15 @@ namespace ManagedUI.Interop
 public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeAlignToFaceParametersHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.NativeParametersSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// The slot holds the parameters pointer as a 64-bit value. The pointer is valid until reset()
 	/// or Dispose.
 	/// </summary>
@@ -389,6 +398,15 @@ public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposab
 }
 public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeAlignToFaceObserverHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.HollowSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
 	{

@@ -55,6 +55,17 @@ namespace ManagedUI.Interop
         protected readonly global::NativeManagerHandle m_spNativeModel = null;
         private readonly global::NativeObserverHandle5 m_spModelObserverImpl = null;
 
+        public unsafe ManagerViewModelBase(global::ISolidsAlignToFaceManager* pNativeModel)
+        {
+            m_spNativeModel = new global::NativeManagerHandle(pNativeModel);
+            m_spModelObserverImpl = new global::NativeObserverHandle5(null);
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsAlignToFaceManager NativeModel => ref *RawNativeModel;
+
         private bool m_IsDisposed = false;
 
 		/// <summary>

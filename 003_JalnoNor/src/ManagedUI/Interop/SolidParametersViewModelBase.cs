@@ -24,6 +24,12 @@ namespace ManagedUI.Interop
         protected readonly NativeAlignToFaceParametersHandle m_spNativeModel = null;
         private readonly NativeAlignToFaceObserverHandle m_spModelObserverImpl = null;
 
+        public unsafe SolidParametersViewModelBase(global::ISolidsAlignToFaceSolidParameters* pNativeModel)
+        {
+            m_spNativeModel = new NativeAlignToFaceParametersHandle(pNativeModel);
+            m_spModelObserverImpl = new NativeAlignToFaceObserverHandle(null);
+        }
+
         private bool m_IsDisposed = false;
 
         /// <summary>
