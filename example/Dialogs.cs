@@ -35,6 +35,7 @@ namespace JalnoNor.Example
          ["SolidsChangeFaceColorManager"] = On<ISolidsChangeFaceColorManager>(p => new JalnoNor.ViewModels.SolidsChangeFaceColorManagerViewModel((ISolidsChangeFaceColorManager*)p)),
          // chamfer, boolean, align, position, move
          ["SolidsAlignToFaceManager"] = On<ISolidsAlignToFaceManager>(p => new JalnoNor.Interop.SolidsAlignToFaceManagerViewModel((ISolidsAlignToFaceManager*)p)),
+         ["SolidsAlignToPlaneManager"] = On<ISolidsAlignToPlaneManager>(p => new JalnoNor.Interop.SolidsAlignToPlaneManagerViewModel((ISolidsAlignToPlaneManager*)p)),
          ["SolidsBooleanManager"] = On<ISolidsBooleanManager>(p => new JalnoNor.Interop.SolidsBooleanManagerViewModel((ISolidsBooleanManager*)p)),
          ["SolidsChamferDistanceAndAngleManager"] = On<ISolidsChamferDistanceAndAngleManager>(p => new JalnoNor.Interop.SolidsChamferDistanceAndAngleManagerViewModel((ISolidsChamferDistanceAndAngleManager*)p)),
          ["SolidsChamferOneDistanceManager"] = On<ISolidsChamferOneDistanceManager>(p => new JalnoNor.Interop.SolidsChamferOneDistanceManagerViewModel((ISolidsChamferOneDistanceManager*)p)),

@@ -59,5 +59,17 @@ namespace JalnoNor.Tests
                Assert.Equal(JalnoNor.Interop.SolidsAlignToFaceManagerViewModel.ResultMethod.Copy, vm.CreateResultBy);
             },
             "OnSelectGeometryCommand", "OnOKCommand");
+
+      [Fact]
+      public void AlignToPlaneNameMethodOriginAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsAlignToPlaneManagerViewModel>("SolidsAlignToPlaneManager",
+            new[] { "WCSName=Front", "EnumDefineAlignToPlaneByCommand=TransformToPlane", "EnumRectangularOriginCommand=TopCenter", "ReselectEdgeCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("Front", vm.WCSName.Value);
+               Assert.Equal(JalnoNor.Interop.SolidsAlignToPlaneManagerViewModel.AlignToPlaneMode.TransformToPlane, vm.DefineAlignToPlaneBy);
+               Assert.Equal(JalnoNor.Interop.SolidsAlignToPlaneManagerViewModel.RectangularOriginType.TopCenter, vm.RectangularOrigin);
+            },
+            "OnReselectEdgeCommand", "OnOKCommand");
    }
 }

@@ -6,6 +6,15 @@ using App.NativeLayouts;
 
 public sealed partial class AlignToPlaneNativeHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe AlignToPlaneNativeHandle(void* p)
+    {
+        this.pPtr = (AlignToPlaneManagerSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe AlignToPlaneManagerSlot* pPtr;
 
     /// <summary>

@@ -6,6 +6,15 @@ using App.NativeLayouts;
 
 public sealed partial class NativeModelObserver : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelObserver(void* p)
+    {
+        this.pPtr = (IronSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe IronSlot* pPtr;
 
     /// <summary>

@@ -132,6 +132,30 @@ public unsafe struct ISolidsAlignToFaceSolidParameters
 public unsafe struct ISolidsAlignToPlaneManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectDestinationPlaneCommand() => StandInHost.Call(Self, nameof(OnSelectDestinationPlaneCommand));
+
+   public void OnReselectTopFaceCommand() => StandInHost.Call(Self, nameof(OnReselectTopFaceCommand));
+
+   public void OnReselectEdgeCommand() => StandInHost.Call(Self, nameof(OnReselectEdgeCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnSelectGeometryCommand() => StandInHost.Call(Self, nameof(OnSelectGeometryCommand));
+
+   public void OnReselectGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectGeometryCommand));
+
+   public void OnRemoveGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveGeometryCommand));
+
+   public void OnGeometryGotFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryGotFocusCommand));
+
+   public void OnGeometryLostFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryLostFocusCommand));
 }
 
 public unsafe struct ISolidsBooleanManager

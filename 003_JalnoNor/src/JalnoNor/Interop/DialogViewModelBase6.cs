@@ -19,6 +19,14 @@ namespace JalnoNor.Interop
 
 		private ICommand m_HelpCommand;
 
+		public unsafe DialogViewModelBase6(ISolidsAlignToPlaneManager* pNativeModel) : base(pNativeModel)
+		{
+			// OK, Cancel and Help each forward straight to the native manager.
+			OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+			HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+		}
+
 		[DisplayName("OK")]
 		public ICommand OKCommand
 		{

@@ -75,6 +75,29 @@ namespace JalnoNor.Interop
 
 		private EditableBoolViewModel m_Preview;
 
+		public unsafe SolidsAlignToPlaneManagerViewModel(ISolidsAlignToPlaneManager* pNativeModel) : base(pNativeModel)
+		{
+			OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+			EnumDefineAlignToPlaneByCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumDefineAlignToPlaneByCommand(value));
+			SelectDestinationPlaneCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectDestinationPlaneCommand());
+			ReselectTopFaceCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectTopFaceCommand());
+			ReselectEdgeCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectEdgeCommand());
+			EnumRectangularOriginCommand = new ManagedUI.DelegateCommand<string>(value => OnEnumRectangularOriginCommand(value));
+			PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+			SelectGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelectGeometryCommand());
+			ReselectGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectGeometryCommand());
+			RemoveGeometryCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveGeometryCommand());
+			GeometryGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnGeometryGotFocusCommand());
+			GeometryLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnGeometryLostFocusCommand());
+			WCSName = new EditableStringViewModel();
+			DestinationPlaneName = new EditableStringViewModel();
+			TopFaceName = new EditableStringViewModel();
+			AlignmentEntityName = new EditableStringViewModel();
+			// The host hands over no geometry of its own: the collection starts empty.
+			AdditionalGeometryReferences = new EntityReferenceViewModelCollection();
+			Preview = new EditableBoolViewModel();
+		}
+
 		/// <summary>
 		/// Only sets the flag; this type holds no other miscellaneous objects to release.
 		/// </summary>

@@ -94,6 +94,20 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
+		/// <summary>For the sweep view model, which still derives from this.</summary>
+		protected unsafe ViewModelBase4() : this(null) { }
+
+		public unsafe ViewModelBase4(ISolidsAlignToPlaneManager* pNativeModel)
+		{
+			m_spNativeModel = new AlignToPlaneNativeHandle(pNativeModel);
+			m_spModelObserverImpl = new NativeModelObserver(null);
+		}
+
+		/// <summary>
+		/// The native manager, for calls such as NativeModel.OnOKCommand().
+		/// </summary>
+		protected unsafe ref ISolidsAlignToPlaneManager NativeModel => ref *RawNativeModel;
+
 		public unsafe ISolidsAlignToPlaneManager* RawNativeModel
 		{
 			get
