@@ -40,6 +40,7 @@ namespace JalnoNor.Example
          ["SolidsChamferDistanceAndAngleManager"] = On<ISolidsChamferDistanceAndAngleManager>(p => new JalnoNor.Interop.SolidsChamferDistanceAndAngleManagerViewModel((ISolidsChamferDistanceAndAngleManager*)p)),
          ["SolidsChamferOneDistanceManager"] = On<ISolidsChamferOneDistanceManager>(p => new JalnoNor.Interop.SolidsChamferOneDistanceManagerViewModel((ISolidsChamferOneDistanceManager*)p)),
          ["SolidsChamferTwoDistanceManager"] = On<ISolidsChamferTwoDistanceManager>(p => new JalnoNor.Interop.SolidsChamferTwoDistanceManagerViewModel((ISolidsChamferTwoDistanceManager*)p)),
+         ["SolidsSolidPositionManager"] = On<ISolidsSolidPositionManager>(p => new JalnoNor.Interop.SolidsSolidPositionManagerViewModel((ISolidsSolidPositionManager*)p)),
          ["SolidsMoveManager"] = On<ISolidsMoveManager>(p => new JalnoNor.ViewModels.SolidsMoveManagerViewModel((ISolidsMoveManager*)p)),
          // hole, hole axis, find holes
          ["SolidsHoleManager"] = On<ISolidsHoleManager>(p => new JalnoNor.ViewModels.SolidsHoleManagerViewModel((ISolidsHoleManager*)p)),

@@ -71,5 +71,16 @@ namespace JalnoNor.Tests
                Assert.Equal(JalnoNor.Interop.SolidsAlignToPlaneManagerViewModel.RectangularOriginType.TopCenter, vm.RectangularOrigin);
             },
             "OnReselectEdgeCommand", "OnOKCommand");
+
+      [Fact]
+      public void SolidPositionVectorResultCollisionAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsSolidPositionManagerViewModel>("SolidsSolidPositionManager",
+            new[] { "SelectionVector=X+", "EnumCreateResultByCommand=Copy", "SelectCollisionCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal("X+", vm.SelectionVector.Value);
+               Assert.Equal(JalnoNor.Interop.SolidsSolidPositionManagerViewModel.ResultMethod.Copy, vm.CreateResultBy);
+            },
+            "OnSelectCollisionCommand", "OnOKCommand");
    }
 }

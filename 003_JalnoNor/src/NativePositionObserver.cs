@@ -6,6 +6,15 @@ using App.NativeLayouts;
 
 public sealed partial class NativePositionObserver : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativePositionObserver(void* p)
+    {
+        this.pPtr = (CedarChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe CedarChunk* pPtr;
 
     /// <summary>

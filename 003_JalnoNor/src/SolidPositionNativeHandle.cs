@@ -6,6 +6,15 @@ using App.NativeLayouts;
 
 public sealed partial class SolidPositionNativeHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidPositionNativeHandle(void* p)
+    {
+        this.pPtr = (EmberCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     private unsafe EmberCell* pPtr;
 
     /// <summary>

@@ -701,6 +701,36 @@ public unsafe struct ISolidsShellManager
 public unsafe struct ISolidsSolidPositionManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectVectorCommand() => StandInHost.Call(Self, nameof(OnSelectVectorCommand));
+
+   public void OnSelectTargetCommand() => StandInHost.Call(Self, nameof(OnSelectTargetCommand));
+
+   public void OnSelectGeometryCommand() => StandInHost.Call(Self, nameof(OnSelectGeometryCommand));
+
+   public void OnReselectGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectGeometryCommand));
+
+   public void OnRemoveGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveGeometryCommand));
+
+   public void OnGeometryGotFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryGotFocusCommand));
+
+   public void OnGeometryLostFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryLostFocusCommand));
+
+   public void OnSelectCollisionCommand() => StandInHost.Call(Self, nameof(OnSelectCollisionCommand));
+
+   public void OnReselectCollisionCommand() => StandInHost.Call(Self, nameof(OnReselectCollisionCommand));
+
+   public void OnRemoveCollisionCommand() => StandInHost.Call(Self, nameof(OnRemoveCollisionCommand));
+
+   public void OnCollisionGotFocusCommand() => StandInHost.Call(Self, nameof(OnCollisionGotFocusCommand));
+
+   public void OnCollisionLostFocusCommand() => StandInHost.Call(Self, nameof(OnCollisionLostFocusCommand));
 }
 
 public unsafe struct ISolidsSplitManager

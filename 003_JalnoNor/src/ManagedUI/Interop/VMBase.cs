@@ -19,6 +19,21 @@ namespace ManagedUI.Interop
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
 
+        /// <summary>For the trim-to-plane twin, which derives from this.</summary>
+        protected unsafe ViewModelBase5() : this(null) { }
+
+        public unsafe ViewModelBase5(ISolidsSolidPositionManager* pNativeModel)
+        {
+            this.m_spNativeModel = new SolidPositionNativeHandle(pNativeModel);
+            this.m_spModelObserverImpl = new NativePositionObserver(null);
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsSolidPositionManager NativeModel => ref *this.RawNativeModel;
+
         //! Clears every registered command and property, then releases the native model.
         private void DestroyProperties()
         {
@@ -192,6 +207,14 @@ namespace JalnoNor.Interop
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
 
+        public unsafe CommandViewModelBase(ISolidsSolidPositionManager* pNativeModel) : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.OKCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.CancelCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCancelCommand());
+            this.HelpCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnHelpCommand());
+        }
+
         [DisplayName("OK")]
         public ICommand OKCommand
         {
@@ -314,6 +337,29 @@ namespace JalnoNor.Interop
         private EditableStringViewModel m_SelectionTarget;
         private EntityReferenceViewModelCollection m_CollisionReferences;
         private EntityReferenceViewModelCollection m_AdditionalGeometryReferences;
+
+        public unsafe SolidsSolidPositionManagerViewModel(ISolidsSolidPositionManager* pNativeModel) : base(pNativeModel)
+        {
+            this.OKNewCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnOKCommand());
+            this.EnumCreateResultByCommand = new ManagedUI.DelegateCommand<string>(value => this.OnEnumCreateResultByCommand(value));
+            this.SelectVectorCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnSelectVectorCommand());
+            this.SelectTargetCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnSelectTargetCommand());
+            this.SelectGeometryCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnSelectGeometryCommand());
+            this.ReselectGeometryCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReselectGeometryCommand());
+            this.RemoveGeometryCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRemoveGeometryCommand());
+            this.GeometryGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnGeometryGotFocusCommand());
+            this.GeometryLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnGeometryLostFocusCommand());
+            this.SelectCollisionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnSelectCollisionCommand());
+            this.ReselectCollisionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnReselectCollisionCommand());
+            this.RemoveCollisionCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnRemoveCollisionCommand());
+            this.CollisionGotFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCollisionGotFocusCommand());
+            this.CollisionLostFocusCommand = new ManagedUI.DelegateCommand(() => this.NativeModel.OnCollisionLostFocusCommand());
+            this.SelectionVector = new EditableStringViewModel();
+            this.SelectionTarget = new EditableStringViewModel();
+            // The host hands over no collision or geometry entities of its own: both start empty.
+            this.CollisionReferences = new EntityReferenceViewModelCollection();
+            this.AdditionalGeometryReferences = new EntityReferenceViewModelCollection();
+        }
 
         [DisplayName("OKNew")]
         public ICommand OKNewCommand
