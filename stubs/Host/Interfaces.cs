@@ -106,6 +106,22 @@ public unsafe struct ISolidsAddHistoryManager
 public unsafe struct ISolidsAlignToFaceManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectGeometryCommand() => StandInHost.Call(Self, nameof(OnSelectGeometryCommand));
+
+   public void OnReselectGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectGeometryCommand));
+
+   public void OnRemoveGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveGeometryCommand));
+
+   public void OnGeometryGotFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryGotFocusCommand));
+
+   public void OnGeometryLostFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryLostFocusCommand));
 }
 
 public unsafe struct ISolidsAlignToFaceSolidParameters
@@ -116,26 +132,144 @@ public unsafe struct ISolidsAlignToFaceSolidParameters
 public unsafe struct ISolidsAlignToPlaneManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectDestinationPlaneCommand() => StandInHost.Call(Self, nameof(OnSelectDestinationPlaneCommand));
+
+   public void OnReselectTopFaceCommand() => StandInHost.Call(Self, nameof(OnReselectTopFaceCommand));
+
+   public void OnReselectEdgeCommand() => StandInHost.Call(Self, nameof(OnReselectEdgeCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnSelectGeometryCommand() => StandInHost.Call(Self, nameof(OnSelectGeometryCommand));
+
+   public void OnReselectGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectGeometryCommand));
+
+   public void OnRemoveGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveGeometryCommand));
+
+   public void OnGeometryGotFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryGotFocusCommand));
+
+   public void OnGeometryLostFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryLostFocusCommand));
 }
 
 public unsafe struct ISolidsBooleanManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnSelectTargetBodyCommand() => StandInHost.Call(Self, nameof(OnSelectTargetBodyCommand));
+
+   public void OnRemoveToolBodyCommand() => StandInHost.Call(Self, nameof(OnRemoveToolBodyCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnTargetBodyNameGotFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameGotFocusCommand));
+
+   public void OnTargetBodyNameLostFocusCommand() => StandInHost.Call(Self, nameof(OnTargetBodyNameLostFocusCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsChamferDistanceAndAngleManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnSwitchReferenceFaceCommand() => StandInHost.Call(Self, nameof(OnSwitchReferenceFaceCommand));
+
+   public void OnSwitchAllReferenceFacesCommand() => StandInHost.Call(Self, nameof(OnSwitchAllReferenceFacesCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsChamferOneDistanceManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsChamferTwoDistanceManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSolidEntityCommand() => StandInHost.Call(Self, nameof(OnRemoveSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnSwitchReferenceFaceCommand() => StandInHost.Call(Self, nameof(OnSwitchReferenceFaceCommand));
+
+   public void OnSwitchAllReferenceFacesCommand() => StandInHost.Call(Self, nameof(OnSwitchAllReferenceFacesCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
 }
 
 public unsafe struct ISolidsChangeFaceColorManager
@@ -981,6 +1115,36 @@ public unsafe struct ISolidsShellManager
 public unsafe struct ISolidsSolidPositionManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnSelectVectorCommand() => StandInHost.Call(Self, nameof(OnSelectVectorCommand));
+
+   public void OnSelectTargetCommand() => StandInHost.Call(Self, nameof(OnSelectTargetCommand));
+
+   public void OnSelectGeometryCommand() => StandInHost.Call(Self, nameof(OnSelectGeometryCommand));
+
+   public void OnReselectGeometryCommand() => StandInHost.Call(Self, nameof(OnReselectGeometryCommand));
+
+   public void OnRemoveGeometryCommand() => StandInHost.Call(Self, nameof(OnRemoveGeometryCommand));
+
+   public void OnGeometryGotFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryGotFocusCommand));
+
+   public void OnGeometryLostFocusCommand() => StandInHost.Call(Self, nameof(OnGeometryLostFocusCommand));
+
+   public void OnSelectCollisionCommand() => StandInHost.Call(Self, nameof(OnSelectCollisionCommand));
+
+   public void OnReselectCollisionCommand() => StandInHost.Call(Self, nameof(OnReselectCollisionCommand));
+
+   public void OnRemoveCollisionCommand() => StandInHost.Call(Self, nameof(OnRemoveCollisionCommand));
+
+   public void OnCollisionGotFocusCommand() => StandInHost.Call(Self, nameof(OnCollisionGotFocusCommand));
+
+   public void OnCollisionLostFocusCommand() => StandInHost.Call(Self, nameof(OnCollisionLostFocusCommand));
 }
 
 public unsafe struct ISolidsSplitManager
