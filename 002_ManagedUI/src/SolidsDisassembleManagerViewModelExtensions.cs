@@ -8,6 +8,15 @@ using System.Runtime.ExceptionServices;
 public sealed partial class SolidsExtrudeManagerHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe SolidsExtrudeManagerHandle(void* p)
+    {
+        this.pPtr = (NativeLayouts.NativeSolidsExtrudeManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Points to a native layout whose first field is read as the ISolidsExtrudeManager pointer.
     /// </summary>
     private unsafe NativeLayouts.NativeSolidsExtrudeManager* pPtr;

@@ -7,15 +7,6 @@ using System.Runtime.InteropServices;
 /// </summary>
 public sealed partial class SolidsExtrudeManagerHandle : IDisposable
 {
-    /// <summary>
-    /// Allocates the holder and stores the pointer it wraps in its first slot.
-    /// </summary>
-    public unsafe SolidsExtrudeManagerHandle(void* p)
-    {
-        this.pPtr = (App.NativeLayouts.NativeExtrudeManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
-    }
-
     #region Fields
 
     /// <summary>
@@ -106,24 +97,4 @@ public sealed partial class SolidsExtrudeManagerHandle : IDisposable
     }
 
     #endregion // Methods Used By Dispose Pattern
-
-    private unsafe void tev()
-    {
-        // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
-    }
-
-    private unsafe void teu()
-    {
-        // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
-    }
 }
