@@ -39,6 +39,7 @@ namespace JalnoNor.Example
          ["SolidsHoleManager"] = On<ISolidsHoleManager>(p => new JalnoNor.ViewModels.SolidsHoleManagerViewModel((ISolidsHoleManager*)p)),
          // fillets
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
+         ["SolidsFaceFaceFilletManager"] = On<ISolidsFaceFaceFilletManager>(p => new JalnoNor.Interop.SolidsFaceFaceFilletManagerViewModel((ISolidsFaceFaceFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),
          // draft, push-pull, remove faces, repair, modify feature

@@ -14,5 +14,18 @@ namespace JalnoNor.Tests
                Assert.Equal((JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel.CheckMethod)1, vm.Overflow.Value);
             },
             "OnReselectAllCommand", "OnOKCommand");
+
+      [Fact]
+      public void FaceFaceFilletRadiusOperationHoldLineAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsFaceFaceFilletManagerViewModel>("SolidsFaceFaceFilletManager",
+            new[] { "Radius=1.5", "SetOperationTypeCommand=2", "SetHoldLineTypeCommand=1", "ReselectAllEdgesCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(1.5, vm.Radius.Value);
+               Assert.Equal(2, vm.OperationType);
+               Assert.Equal(1, vm.HoldLineType);
+               Assert.Empty(vm.EdgesReferences);
+            },
+            "OnReselectAllEdgesCommand", "OnOKCommand");
    }
 }

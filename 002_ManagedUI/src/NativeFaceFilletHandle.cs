@@ -4,6 +4,15 @@ using NativeLayouts;
 public sealed unsafe partial class NativeFaceFilletHandle : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeFaceFilletHandle(void* p)
+	{
+		this.pPtr = (NativeFaceFilletData*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// This points to native memory owned by this handle, and it is released by DestroyHandle or
 	/// FinalizeHandle.
 	/// </summary>

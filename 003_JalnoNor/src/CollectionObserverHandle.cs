@@ -10,6 +10,15 @@ using msclr.interop;
 public sealed partial class CollectionObserverHandle: IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe CollectionObserverHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.PineCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Native holder for the collection observer reference; allocated by op_Assign.
 	/// </summary>
 	unsafe private App.NativeLayouts.PineCell* pPtr; // Reference to the instance of the unmanaged class that this interface instance references.

@@ -207,6 +207,44 @@ public unsafe struct ISolidsExtrudeManager
 public unsafe struct ISolidsFaceFaceFilletManager
 {
    internal nint Self;
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSelection1Command() => StandInHost.Call(Self, nameof(OnRemoveSelection1Command));
+
+   public void OnAddSelection1Command() => StandInHost.Call(Self, nameof(OnAddSelection1Command));
+
+   public void OnReselectAllSelection1Command() => StandInHost.Call(Self, nameof(OnReselectAllSelection1Command));
+
+   public void OnSelection1ListGotFocusCommand() => StandInHost.Call(Self, nameof(OnSelection1ListGotFocusCommand));
+
+   public void OnSelection1ListLostFocusCommand() => StandInHost.Call(Self, nameof(OnSelection1ListLostFocusCommand));
+
+   public void OnRemoveSelection2Command() => StandInHost.Call(Self, nameof(OnRemoveSelection2Command));
+
+   public void OnAddSelection2Command() => StandInHost.Call(Self, nameof(OnAddSelection2Command));
+
+   public void OnReselectAllSelection2Command() => StandInHost.Call(Self, nameof(OnReselectAllSelection2Command));
+
+   public void OnSelection2ListGotFocusCommand() => StandInHost.Call(Self, nameof(OnSelection2ListGotFocusCommand));
+
+   public void OnSelection2ListLostFocusCommand() => StandInHost.Call(Self, nameof(OnSelection2ListLostFocusCommand));
+
+   public void OnRemoveEdgesCommand() => StandInHost.Call(Self, nameof(OnRemoveEdgesCommand));
+
+   public void OnAddEdgesCommand() => StandInHost.Call(Self, nameof(OnAddEdgesCommand));
+
+   public void OnReselectAllEdgesCommand() => StandInHost.Call(Self, nameof(OnReselectAllEdgesCommand));
+
+   public void OnEdgesListGotFocusCommand() => StandInHost.Call(Self, nameof(OnEdgesListGotFocusCommand));
+
+   public void OnEdgesListLostFocusCommand() => StandInHost.Call(Self, nameof(OnEdgesListLostFocusCommand));
+
+   public void OnHelpPointCommand() => StandInHost.Call(Self, nameof(OnHelpPointCommand));
 }
 
 public unsafe struct ISolidsFindHolesManager

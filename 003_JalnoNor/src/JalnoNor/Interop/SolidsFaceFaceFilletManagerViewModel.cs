@@ -6,7 +6,7 @@ using ManagedUI.Interop;
 
 namespace JalnoNor.Interop
 {
-    public partial class SolidsFaceFaceFilletManagerViewModel : ViewModelBase7
+    public partial class SolidsFaceFaceFilletManagerViewModel : FaceFaceFilletViewModelBase
     {
         private bool m_IsDisposed;
         private global::System.Windows.Input.ICommand PreviewCommand_BackingStore;
@@ -41,6 +41,48 @@ namespace JalnoNor.Interop
         private global::JalnoNor.Interop.SolidEntityReferenceViewModelCollection Selection1References_BackingStore;
         private global::JalnoNor.Interop.SolidEntityReferenceViewModelCollection Selection2References_BackingStore;
         private global::JalnoNor.Interop.SolidEntityReferenceViewModelCollection EdgesReferences_BackingStore;
+
+        public unsafe SolidsFaceFaceFilletManagerViewModel(ISolidsFaceFaceFilletManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // Each parameterless command forwards straight to the native manager; the two with a
+            // parameter go through this class's handlers.
+            PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+            OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+            SetOperationTypeCommand = new ManagedUI.DelegateCommand<int>(v => OnSetOperationTypeCommand(v));
+            RemoveSelection1Command = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveSelection1Command());
+            AddSelection1Command = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelection1Command());
+            ReselectAllSelection1Command = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllSelection1Command());
+            Selection1ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelection1ListGotFocusCommand());
+            Selection1ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelection1ListLostFocusCommand());
+            RemoveSelection2Command = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveSelection2Command());
+            AddSelection2Command = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelection2Command());
+            ReselectAllSelection2Command = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllSelection2Command());
+            Selection2ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelection2ListGotFocusCommand());
+            Selection2ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSelection2ListLostFocusCommand());
+            RemoveEdgesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveEdgesCommand());
+            AddEdgesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddEdgesCommand());
+            ReselectAllEdgesCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllEdgesCommand());
+            EdgesListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnEdgesListGotFocusCommand());
+            EdgesListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnEdgesListLostFocusCommand());
+            SetHoldLineTypeCommand = new ManagedUI.DelegateCommand<int>(v => OnSetHoldLineTypeCommand(v));
+            HelpPointCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpPointCommand());
+
+            Preview = new EditableBoolViewModel();
+            Name = new EditableStringViewModel();
+            Radius = new EditableDoubleViewModel();
+            Width = new EditableDoubleViewModel();
+            Ratio = new EditableDoubleViewModel();
+            PropagateAlongTangencies = new EditableBoolViewModel();
+            ContinuousCurvature = new EditableBoolViewModel();
+            DoNotCreateModelHistory = new EditableBoolViewModel();
+            // The host would hand over its three selections; no member names them, so each starts
+            // empty over a null native pointer.
+            Selection1References = new SolidEntityReferenceViewModelCollection(null);
+            Selection2References = new SolidEntityReferenceViewModelCollection(null);
+            EdgesReferences = new SolidEntityReferenceViewModelCollection(null);
+        }
 
         [DisplayName("Preview")]
         public ICommand PreviewCommand

@@ -69,6 +69,15 @@ public sealed partial class NativeModelHandle4 : System.IDisposable
 
 public sealed partial class ModelObserverHandle9 : System.IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe ModelObserverHandle9(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.NimbusSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe App.NativeLayouts.NimbusSlot* pPtr;
 
 	public unsafe void reset(ManagedUI.Interop.NativeObserverContext* ptr)
@@ -226,12 +235,6 @@ namespace ManagedUI.Interop
 			m_CommandDestroyer += setter;
 		}
 
-		protected void RegisterPropertyDestroyer<T>(System.Action<T> setter)
-		{
-			m_PropertyDestroyers.Add(setter);
-			GC.KeepAlive(this);
-		}
-
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
@@ -267,14 +270,6 @@ namespace ManagedUI.Interop
 		{
 			get { return m_OperationType; }
 			set { m_OperationType = value; RaisePropertyChanged("OperationType"); }
-		}
-
-		private int m_HoldLineType;
-
-		public int HoldLineType
-		{
-			get { return m_HoldLineType; }
-			set { m_HoldLineType = value; RaisePropertyChanged("HoldLineType"); }
 		}
 	}
 }

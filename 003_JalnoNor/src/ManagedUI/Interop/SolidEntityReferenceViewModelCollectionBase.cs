@@ -27,6 +27,8 @@ namespace ManagedUI.Interop
 			: base(new ObservableCollection<JalnoNor.Interop.SolidEntityReferenceViewModel>())
 		{
 			m_ProxyWrapping = wrapping;
+			m_spWrapping = new global::SolidEntityCollectionHandle((App.NativeLayouts.CollectionSource*)input);
+			m_spCollectionObserver = new global::CollectionObserverHandle(null);
 		}
 
 		protected unsafe SolidEntityReferenceViewModelCollectionBase(SolidEntityReferenceCollectionNative* input)
