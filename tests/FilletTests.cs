@@ -27,5 +27,17 @@ namespace JalnoNor.Tests
                Assert.Empty(vm.EdgesReferences);
             },
             "OnReselectAllEdgesCommand", "OnOKCommand");
+
+      [Fact]
+      public void VariableFilletRadiusFlowTypeAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsVariableFilletManagerViewModel>("SolidsVariableFilletManager",
+            new[] { "Radius=0.75", "SetFlowTypeCommand=1", "CycleCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(0.75, vm.Radius.Value);
+               Assert.Equal(1, vm.FlowType);
+               Assert.Empty(vm.SolidEntityReferences);
+            },
+            "OnCycleCommand", "OnOKCommand");
    }
 }

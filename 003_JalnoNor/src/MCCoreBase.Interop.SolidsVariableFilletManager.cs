@@ -9,6 +9,15 @@ using System.Windows;
 /// </summary>
 public sealed partial class NativeFilletManagerHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeFilletManagerHandle(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.NimbusCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     
     
     /// <summary>

@@ -5,6 +5,15 @@ using System.Runtime.InteropServices;
 
 public sealed partial class NativeModelObserverHandle3: IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe NativeModelObserverHandle3(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.LumenChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	
 	
     

@@ -534,7 +534,8 @@ internal static unsafe partial class NativeSharedPtr
 {
    internal static unsafe void Reset(void* p0, void* p1 = null)
    {
-      *(void**)p0 = p1;
+      if (p0 != null)
+         *(void**)p0 = p1;
    }
 }
 

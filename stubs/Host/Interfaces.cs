@@ -730,6 +730,40 @@ public unsafe struct ISolidsTrimToSurfaceManagerProxy
 public unsafe struct ISolidsVariableFilletManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnDeleteSolidEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnMidpointCommand() => StandInHost.Call(Self, nameof(OnMidpointCommand));
+
+   public void OnDynamicCommand() => StandInHost.Call(Self, nameof(OnDynamicCommand));
+
+   public void OnPositionCommand() => StandInHost.Call(Self, nameof(OnPositionCommand));
+
+   public void OnRemoveVertexCommand() => StandInHost.Call(Self, nameof(OnRemoveVertexCommand));
+
+   public void OnSetAllCommand() => StandInHost.Call(Self, nameof(OnSetAllCommand));
+
+   public void OnCycleCommand() => StandInHost.Call(Self, nameof(OnCycleCommand));
+
+   public void OnRadiusCommand() => StandInHost.Call(Self, nameof(OnRadiusCommand));
 }
 
 public unsafe struct ISolidsVariableFilletManagerProxy

@@ -22,6 +22,15 @@ namespace JalnoNor.Interop
     private ICommand m_CancelCommand;
     private ICommand m_HelpCommand;
 
+    public unsafe CommandDialogViewModel2(ISolidsVariableFilletManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      // OK, Cancel and Help each forward straight to the native manager.
+      OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+      CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+      HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+    }
+
     //
     // Destructor to clean up associated resources.
     //
@@ -173,6 +182,38 @@ namespace JalnoNor.Interop
     private EditableBoolViewModel m_PropagateAlongTangencies;
     private EditableBoolViewModel m_DoNotCreateModelHistory;
     private SolidEntityReferenceViewModelCollection m_SolidEntityReferences;
+
+    public unsafe SolidsVariableFilletManagerViewModel(ISolidsVariableFilletManager* pNativeModel)
+      : base(pNativeModel)
+    {
+      // Each parameterless command forwards straight to the native manager; SetFlowType goes
+      // through this class's handler.
+      PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+      OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+      OKRegenCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKRegenCommand());
+      SetFlowTypeCommand = new ManagedUI.DelegateCommand<int>(v => OnSetFlowTypeCommand(v));
+      DeleteSolidEntityCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDeleteSolidEntityCommand());
+      AddSelectionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnAddSelectionCommand());
+      ReselectAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnReselectAllCommand());
+      ListGotFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListGotFocusCommand());
+      ListLostFocusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnListLostFocusCommand());
+      MidpointCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnMidpointCommand());
+      DynamicCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnDynamicCommand());
+      PositionCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPositionCommand());
+      RemoveVertexCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRemoveVertexCommand());
+      SetAllCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnSetAllCommand());
+      CycleCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCycleCommand());
+      RadiusCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnRadiusCommand());
+
+      Preview = new EditableBoolViewModel();
+      Name = new EditableStringViewModel();
+      Radius = new EditableDoubleViewModel();
+      PropagateAlongTangencies = new EditableBoolViewModel();
+      DoNotCreateModelHistory = new EditableBoolViewModel();
+      // The host would hand over its selected entities; no member names them, so the collection
+      // starts empty over a null native pointer.
+      SetSolidEntityReferences(c => SolidEntityReferences = c, null);
+    }
 
 
     //

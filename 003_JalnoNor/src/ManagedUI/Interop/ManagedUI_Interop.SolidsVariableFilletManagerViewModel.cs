@@ -29,6 +29,18 @@ namespace ManagedUI.Interop
         /// Determines whether this instance is disposed.
         /// </summary>
         private bool m_IsDisposed = false;
+
+        public unsafe NativeBackedViewModel2(global::ISolidsVariableFilletManager* pNativeModel)
+        {
+            m_spNativeModel = new global::NativeFilletManagerHandle(pNativeModel);
+            m_spModelObserverImpl = new global::NativeModelObserverHandle3(null);
+            m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref global::ISolidsVariableFilletManager NativeModel => ref *RawNativeModel;
         /// <summary>
         /// Destroys all commands.
         /// Destroys all properties.
@@ -66,6 +78,7 @@ namespace ManagedUI.Interop
 			        {
 				        spPropertyDestroyer.DynamicInvoke(new object[] { null });
 			        }
+			        m_PropertyDestroyers.Clear();
 			        
                     // The manager pointer is reset only after commands and properties have been
                     // released, since those may still touch the native manager while they are torn
