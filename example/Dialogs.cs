@@ -40,6 +40,8 @@ namespace JalnoNor.Example
          // fillets
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
          ["SolidsFaceFaceFilletManager"] = On<ISolidsFaceFaceFilletManager>(p => new JalnoNor.Interop.SolidsFaceFaceFilletManagerViewModel((ISolidsFaceFaceFilletManager*)p)),
+         ["SolidsModifySolidFilletsManager"] = On<ISolidsModifySolidFilletsManager>(p => new JalnoNor.Interop.SolidsModifySolidFilletsManagerViewModel((ISolidsModifySolidFilletsManager*)p)),
+         ["SolidsRemoveSolidFilletsManager"] = On<ISolidsRemoveSolidFilletsManager>(p => new JalnoNor.Interop.SolidsRemoveSolidFilletsManagerViewModel((ISolidsRemoveSolidFilletsManager*)p)),
          ["SolidsVariableFilletManager"] = On<ISolidsVariableFilletManager>(p => new JalnoNor.Interop.SolidsVariableFilletManagerViewModel((ISolidsVariableFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          ["SolidsRevolveManager"] = On<ISolidsRevolveManager>(p => new JalnoNor.ViewModels.SolidsRevolveManagerViewModel((ISolidsRevolveManager*)p)),

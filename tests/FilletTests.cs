@@ -39,5 +39,23 @@ namespace JalnoNor.Tests
                Assert.Empty(vm.SolidEntityReferences);
             },
             "OnCycleCommand", "OnOKCommand");
+
+      [Fact]
+      public void ModifySolidFilletsRadiusPreviewAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsModifySolidFilletsManagerViewModel>("SolidsModifySolidFilletsManager",
+            new[] { "Radius=0.25", "Preview=True", "PreviewCommand", "OKNewCommand" },
+            vm =>
+            {
+               Assert.Equal(0.25, vm.Radius.Value);
+               Assert.True(vm.Preview.Value);
+            },
+            "OnPreviewCommand", "OnOKCommand");
+
+      [Fact]
+      public void RemoveSolidFilletsCapEndsAndOkReachTheHost() =>
+         DialogRun.Check<JalnoNor.Interop.SolidsRemoveSolidFilletsManagerViewModel>("SolidsRemoveSolidFilletsManager",
+            new[] { "CapEnds=True", "CancelCommand", "OKNewCommand" },
+            vm => Assert.True(vm.CapEnds.Value),
+            "OnCancelCommand", "OnOKCommand");
    }
 }

@@ -5,6 +5,15 @@ using ManagedUI.Interop;
 
 public sealed partial class ModelObserverHandle3 : IDisposable
 {
+	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe ModelObserverHandle3(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.SlateBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
 	private unsafe App.NativeLayouts.SlateBlock* pPtr;
 
 	/// <summary>

@@ -8,6 +8,15 @@ using System.Runtime.InteropServices;
 /// </summary>
 public sealed partial class NativeFilletsManagerHandle : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeFilletsManagerHandle(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.AmberCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private App.NativeLayouts.AmberCell* pPtr;
 
     unsafe public ISolidsRemoveSolidFilletsManager* GetHandle()

@@ -8,6 +8,15 @@ using System.Runtime.InteropServices;
 /// </summary>
 public sealed partial class NativeObserverHandle4 : IDisposable
 {
+    /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeObserverHandle4(void* p)
+    {
+        this.pPtr = (App.NativeLayouts.ZephyrBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
     unsafe private App.NativeLayouts.ZephyrBlock* pPtr;
 
     /// <summary>

@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 public sealed partial class SolidsFilletsManagerHandle : IDisposable
 {
 	/// <summary>
+	/// Allocates the holder and stores the pointer it wraps in its first slot.
+	/// </summary>
+	public unsafe SolidsFilletsManagerHandle(void* p)
+	{
+		this.pPtr = (App.NativeLayouts.UmberRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+		*(void**)this.pPtr = p;
+	}
+
+	/// <summary>
 	/// Points at native storage whose first field holds the manager's interface pointer.
 	/// </summary>
 	private unsafe App.NativeLayouts.UmberRecord* pPtr;

@@ -501,6 +501,14 @@ public unsafe struct ISolidsModifySolidFeatureManager
 public unsafe struct ISolidsModifySolidFilletsManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
 }
 
 public unsafe struct ISolidsMoveManager
@@ -551,6 +559,12 @@ public unsafe struct ISolidsRemoveFacesManager
 public unsafe struct ISolidsRemoveSolidFilletsManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
 }
 
 public unsafe struct ISolidsRepairSmallFacesManager

@@ -12,6 +12,15 @@ namespace JalnoNor.Interop
     /// </summary>
     public class FilletsDialogCommandViewModel : ManagedUI.Interop.NativeFilletsViewModelBase, IDisposable
     {
+        public unsafe FilletsDialogCommandViewModel(ISolidsRemoveSolidFilletsManager* pNativeModel)
+            : base(pNativeModel)
+        {
+            // OK, Cancel and Help each forward straight to the native manager.
+            this.OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+            this.CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+            this.HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+        }
+
         #region m_OKCommand
         private ICommand m_OKCommand;
         [DisplayName("OK")]

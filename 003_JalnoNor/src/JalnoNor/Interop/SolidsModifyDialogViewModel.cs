@@ -18,6 +18,15 @@ public class SolidsModifyDialogViewModel : NativeViewModelBase3
 
 	private ICommand m_HelpCommand;
 
+	public unsafe SolidsModifyDialogViewModel(ISolidsModifySolidFilletsManager* pNativeModel)
+		: base(pNativeModel)
+	{
+		// OK, Cancel and Help each forward straight to the native manager.
+		OKCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+		CancelCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnCancelCommand());
+		HelpCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnHelpCommand());
+	}
+
 	[DisplayName("OK")]
 	public ICommand OKCommand
 	{

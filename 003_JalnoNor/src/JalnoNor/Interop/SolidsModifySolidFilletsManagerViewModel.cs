@@ -22,6 +22,15 @@ public class SolidsModifySolidFilletsManagerViewModel : SolidsModifyDialogViewMo
 
 	private EditableDoubleViewModel m_Radius;
 
+	public unsafe SolidsModifySolidFilletsManagerViewModel(ISolidsModifySolidFilletsManager* pNativeModel)
+		: base(pNativeModel)
+	{
+		PreviewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnPreviewCommand());
+		OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+		Preview = new EditableBoolViewModel();
+		Radius = new EditableDoubleViewModel();
+	}
+
 	[DisplayName("Preview")]
 	public ICommand PreviewCommand
 	{

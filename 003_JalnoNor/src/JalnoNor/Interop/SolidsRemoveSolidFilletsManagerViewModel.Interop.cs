@@ -25,6 +25,13 @@ private global::ManagedUI.Interop.EditableBoolViewModel m_CapEnds;
 
 #region Construction, Finalization, and Cleanup
 
+public SolidsRemoveSolidFilletsManagerViewModel(ISolidsRemoveSolidFilletsManager* pNativeModel)
+	: base(pNativeModel)
+{
+	OKNewCommand = new ManagedUI.DelegateCommand(() => NativeModel.OnOKCommand());
+	CapEnds = new EditableBoolViewModel();
+}
+
 /// <summary>
 /// Handles the unmanaged portion of disposing the module.
 /// </summary>

@@ -15,6 +15,18 @@ namespace ManagedUI.Interop
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public class NativeFilletsViewModelBase : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable
     {
+        public unsafe NativeFilletsViewModelBase(ISolidsRemoveSolidFilletsManager* pNativeModel)
+        {
+            this.m_spNativeModel = new NativeFilletsManagerHandle(pNativeModel);
+            this.m_spModelObserverImpl = new NativeObserverHandle4(null);
+            this.m_PropertyDestroyers = new List<System.Delegate>();
+        }
+
+        /// <summary>
+        /// The native manager, for calls such as NativeModel.OnOKCommand().
+        /// </summary>
+        protected unsafe ref ISolidsRemoveSolidFilletsManager NativeModel => ref *this.RawNativeModel;
+
         /// <summary>
         /// Commands and properties are cleared before the native model is reset, so disposing them
         /// never sees a freed model.
@@ -34,6 +46,7 @@ namespace ManagedUI.Interop
                 // value.
                 propertyDestroyer.DynamicInvoke(new object[] { null });
             }
+            this.m_PropertyDestroyers.Clear();
 
             this.m_spNativeModel.reset();
             if(!this.m_IsDisposed)

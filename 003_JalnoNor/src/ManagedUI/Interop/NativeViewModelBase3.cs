@@ -91,6 +91,18 @@ public partial class NativeViewModelBase3 : INotifyPropertyChanged, INotifyDataE
 	/// </summary>
 	private readonly List<Delegate> m_PropertyDestroyers;
 
+	public unsafe NativeViewModelBase3(ISolidsModifySolidFilletsManager* pNativeModel)
+	{
+		m_spNativeModel = new SolidsFilletsManagerHandle(pNativeModel);
+		m_spModelObserverImpl = new ModelObserverHandle3(null);
+		m_PropertyDestroyers = new List<Delegate>();
+	}
+
+	/// <summary>
+	/// The native manager, for calls such as NativeModel.OnOKCommand().
+	/// </summary>
+	protected unsafe ref ISolidsModifySolidFilletsManager NativeModel => ref *RawNativeModel;
+
 	public unsafe ISolidsModifySolidFilletsManager* RawNativeModel
 	{
 		get
@@ -151,6 +163,7 @@ public partial class NativeViewModelBase3 : INotifyPropertyChanged, INotifyDataE
 					// A one-element array whose element is null, so each setter receives null.
 					propertyDestroyer.DynamicInvoke(parameters);
 				}
+				m_PropertyDestroyers.Clear();
 				// Runs after the managed wrappers are cleared so that none of them can still call
 				// into the manager.
 				m_spNativeModel.reset();
