@@ -57,5 +57,23 @@ namespace JalnoNor.Tests
             new[] { "CapEnds=True", "CancelCommand", "OKNewCommand" },
             vm => Assert.True(vm.CapEnds.Value),
             "OnCancelCommand", "OnOKCommand");
+
+      [Fact]
+      public void HoleEdgeTreatmentOptionsAreSetThroughTheDialog() =>
+         DialogRun.Check<JalnoNor.ViewModels.SolidsHoleManagerViewModel>("SolidsHoleManager",
+            new[]
+            {
+               "EdgeTreatment.TopTreatment.UsingOption.AssignValueCommand=Fillet", "EdgeTreatment.TopTreatment.Fillet.Radius=0.5",
+               "EdgeTreatment.BottomTreatment.UsingOption.AssignValueCommand=Chamfer", "EdgeTreatment.BottomTreatment.Chamfer.Angle=45",
+               "OKCommand",
+            },
+            vm =>
+            {
+               Assert.Equal("Fillet", vm.EdgeTreatment.TopTreatment.UsingOption.Value.ToString());
+               Assert.Equal(0.5, vm.EdgeTreatment.TopTreatment.Fillet.Radius.Value);
+               Assert.Equal("Chamfer", vm.EdgeTreatment.BottomTreatment.UsingOption.Value.ToString());
+               Assert.Equal(45.0, vm.EdgeTreatment.BottomTreatment.Chamfer.Angle.Value);
+            },
+            "OnOKCommand");
    }
 }

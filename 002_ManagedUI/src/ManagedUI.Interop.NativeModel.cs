@@ -6,6 +6,15 @@ using NativeLayouts;
 public sealed partial class NativeModelHandle10 : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe NativeModelHandle10(void* p)
+    {
+        this.pPtr = (NativePlinth*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// The holder's first field is the model pointer, so one dereference yields it. It is null once
     /// reset() has run.
     /// </summary>

@@ -19,6 +19,13 @@ namespace JalnoNor.Interop
 
 		private EditableDoubleViewModel m_Angle;
 
+		public ChamferEdgeTreatmentOptionViewModel()
+		{
+			Diameter = new EditableDoubleViewModel();
+			Distance = new EditableDoubleViewModel();
+			Angle = new EditableDoubleViewModel();
+		}
+
 		public EditableDoubleViewModel Diameter
 		{
 			get

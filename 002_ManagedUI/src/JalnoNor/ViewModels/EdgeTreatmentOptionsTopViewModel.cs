@@ -9,6 +9,21 @@ namespace JalnoNor.ViewModels
 	/// </summary>
 	public class EdgeTreatmentOptionsTopViewModel : EdgeTreatmentOptionsTopViewModel2
 	{
+		/// <summary>
+		/// The host would hand over the chamfer and fillet options and the editable choice between
+		/// them; no member names them, so each starts at its default over a null native pointer.
+		/// </summary>
+		public unsafe EdgeTreatmentOptionsTopViewModel(IEdgeTreatmentOptionsTop* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_Chamfer = new ChamferEdgeTreatmentOptionViewModel();
+			m_Fillet = new FilletEdgeTreatmentOptionViewModel(null);
+			m_UsingOption = new EditableOptionMethodViewModel(null);
+			RegisterPropertyDestroyer(DestroyChamferProperty);
+			RegisterPropertyDestroyer(DestroyFilletProperty);
+			RegisterPropertyDestroyer(DestroyUsingOptionProperty);
+		}
+
 		#region Methods
 
 		/// <summary>
@@ -69,6 +84,8 @@ namespace JalnoNor.ViewModels
 		#region Chamfer
 
 		private ChamferEdgeTreatmentOptionViewModel m_Chamfer;
+		[System.ComponentModel.DisplayName("Chamfer")]
+		public ChamferEdgeTreatmentOptionViewModel Chamfer { get { return m_Chamfer; } }
 		/// <summary>
 		/// Each destroyer nulls its field and raises the change before disposing the old child, so
 		/// bindings never see a disposed child.
@@ -89,6 +106,8 @@ namespace JalnoNor.ViewModels
 		#region Fillet
 
 		private FilletEdgeTreatmentOptionViewModel m_Fillet;
+		[System.ComponentModel.DisplayName("Fillet")]
+		public FilletEdgeTreatmentOptionViewModel Fillet { get { return m_Fillet; } }
 		private void DestroyFilletProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -105,6 +124,8 @@ namespace JalnoNor.ViewModels
 		#region UsingOption
 
 		private EditableOptionMethodViewModel m_UsingOption;
+		[System.ComponentModel.DisplayName("UsingOption")]
+		public EditableOptionMethodViewModel UsingOption { get { return m_UsingOption; } }
 		private void DestroyUsingOptionProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -127,6 +148,11 @@ namespace JalnoNor.ViewModels
 		/// </summary>
 		public class EditableOptionMethodViewModel : TopOptionEditor
 		{
+			public unsafe EditableOptionMethodViewModel(IEdgeTreatmentOptions.IEditableOptionMethod* pNativeModel)
+				: base(pNativeModel)
+			{
+			}
+
 			#region Methods
 
 			[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -21,6 +21,13 @@ namespace JalnoNor.ViewModels
 
 		private EditableDoubleViewModel m_Radius;
 
+		public unsafe FilletEdgeTreatmentOptionViewModel(IFilletEdgeTreatmentOption* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_Radius = new EditableDoubleViewModel();
+			RegisterPropertyDestroyer(DestroyRadiusProperty);
+		}
+
 		private void Initialize()
 		{
 			#region Generated Code
@@ -46,6 +53,12 @@ namespace JalnoNor.ViewModels
 		#region Radius
 
 		#region Property
+
+		[System.ComponentModel.DisplayName("Radius")]
+		public EditableDoubleViewModel Radius
+		{
+			get { return m_Radius; }
+		}
 
 		private void DestroyRadiusProperty()
 		{

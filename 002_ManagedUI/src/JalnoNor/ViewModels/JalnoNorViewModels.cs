@@ -21,6 +21,11 @@ namespace JalnoNor.ViewModels
 
 		public class EditableOptionMethodViewModel : ManagedUI.Interop.OptionEditor
 		{
+			public unsafe EditableOptionMethodViewModel(IEdgeTreatmentOptions.IEditableOptionMethod* pNativeModel)
+				: base(pNativeModel)
+			{
+			}
+
 			private bool m_IsDisposed;
 
 			/// <summary>
@@ -68,6 +73,30 @@ namespace JalnoNor.ViewModels
 		private FilletEdgeTreatmentOptionViewModel m_Fillet;
 
 		private EditableOptionMethodViewModel m_UsingOption;
+
+		/// <summary>
+		/// The host would hand over the chamfer and fillet options and the editable choice between
+		/// them; no member names them, so each starts at its default over a null native pointer.
+		/// </summary>
+		public unsafe EdgeTreatmentOptionsViewModel(IEdgeTreatmentOptions* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_Chamfer = new ChamferEdgeTreatmentOptionViewModel();
+			m_Fillet = new FilletEdgeTreatmentOptionViewModel(null);
+			m_UsingOption = new EditableOptionMethodViewModel(null);
+			RegisterPropertyDestroyer(DestroyChamferProperty);
+			RegisterPropertyDestroyer(DestroyFilletProperty);
+			RegisterPropertyDestroyer(DestroyUsingOptionProperty);
+		}
+
+		[DisplayName("Chamfer")]
+		public ChamferEdgeTreatmentOptionViewModel Chamfer => m_Chamfer;
+
+		[DisplayName("Fillet")]
+		public FilletEdgeTreatmentOptionViewModel Fillet => m_Fillet;
+
+		[DisplayName("UsingOption")]
+		public EditableOptionMethodViewModel UsingOption => m_UsingOption;
 
 		private void DestroyChamferProperty()
 		{
@@ -158,7 +187,19 @@ namespace JalnoNor.ViewModels
 		public unsafe EdgeTreatmentViewModel(IEdgeTreatment* pNativeModel)
 			: base(pNativeModel)
 		{
+			// The host would hand over the top and bottom treatments; no member names them, so
+			// each starts at its default over a null native pointer.
+			m_TopTreatment = new EdgeTreatmentOptionsTopViewModel(null);
+			m_BottomTreatment = new EdgeTreatmentOptionsViewModel(null);
+			RegisterPropertyDestroyer(DestroyTopTreatmentProperty);
+			RegisterPropertyDestroyer(DestroyBottomTreatmentProperty);
 		}
+
+		[DisplayName("TopTreatment")]
+		public EdgeTreatmentOptionsTopViewModel TopTreatment => m_TopTreatment;
+
+		[DisplayName("BottomTreatment")]
+		public EdgeTreatmentOptionsViewModel BottomTreatment => m_BottomTreatment;
 
 		private void DestroyTopTreatmentProperty()
 		{

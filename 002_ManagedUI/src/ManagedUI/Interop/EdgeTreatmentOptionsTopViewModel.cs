@@ -146,6 +146,12 @@ namespace ManagedUI.Interop {
 		private bool m_IsDisposed;
 		private System.Action m_PropertyDestroyer;
 
+		public unsafe NativeBackedViewModel2(global::IEdgeTreatmentOptions* pNativeModel)
+		{
+			m_spNativeModel = new global::EdgeTreatmentOptionsPointer(pNativeModel);
+			m_spModelObserver = new global::ModelObserverPointer(null);
+		}
+
 		private void DestroyProperties()
 		{
 			// Runs each registered property destroyer once.
@@ -157,6 +163,15 @@ namespace ManagedUI.Interop {
 }
 public sealed partial class EdgeTreatmentOptionsPointer : System.IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe EdgeTreatmentOptionsPointer(void* p)
+		{
+			this.pPtr = (NativeLayouts.SharedOptionsPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		private unsafe global::NativeLayouts.SharedOptionsPointer* pPtr;
 
 		/// <summary>
@@ -234,6 +249,15 @@ public sealed partial class EdgeTreatmentOptionsPointer : System.IDisposable
 	}
 public sealed partial class ModelObserverPointer : System.IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe ModelObserverPointer(void* p)
+		{
+			this.pPtr = (NativeLayouts.NativeMullion*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		private unsafe global::NativeLayouts.NativeMullion* pPtr;
 
 		#region Support C++ Pointer Constructs
@@ -286,6 +310,15 @@ public sealed partial class ModelObserverPointer : System.IDisposable
 	}
 public sealed partial class ValuesObserverPointer : System.IDisposable
 	{
+		/// <summary>
+		/// Allocates the holder and stores the pointer it wraps in its first slot.
+		/// </summary>
+		public unsafe ValuesObserverPointer(void* p)
+		{
+			this.pPtr = (NativeLayouts.NativeQuorum*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+			*(void**)this.pPtr = p;
+		}
+
 		private unsafe global::NativeLayouts.NativeQuorum* pPtr;
 
 		#region Support C++ Pointer Constructs
@@ -357,6 +390,13 @@ namespace ManagedUI.Interop {
 	[System.Diagnostics.DebuggerDisplay("{DebuggerDisplay,nq}")]
 	public abstract class OptionEditorBase : EditableOptionMethodViewModel2, System.IDisposable
 	{
+		protected unsafe OptionEditorBase(global::IEdgeTreatmentOptions.IEditableOptionMethod* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new global::ValuesObserverPointer(null);
+			m_spRecentValuesObserver = new global::ValuesObserverPointer(null);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
 		{

@@ -7,6 +7,15 @@ using NativeLayouts;
 public sealed partial class EditableOptionMethodHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe EditableOptionMethodHandle(void* p)
+    {
+        this.pPtr = (NativeEditableOptionPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// The holder stores the interface pointer at its start, so one dereference yields it. It is
     /// null after reset().
     /// </summary>
@@ -96,6 +105,15 @@ public sealed partial class EditableOptionMethodHandle : IDisposable
 public sealed partial class EditableOptionMethodObserverHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe EditableOptionMethodObserverHandle(void* p)
+    {
+        this.pPtr = (NativeLintel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Native holder for the observer watching the editable method.
     /// </summary>
     private unsafe NativeLintel* pPtr;
@@ -173,6 +191,12 @@ namespace ManagedUI.Interop
         private readonly EditableOptionMethodObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        public unsafe EditableOptionMethodViewModel2(IEdgeTreatmentOptions.IEditableOptionMethod* pNativeModel)
+        {
+            this.m_spNativeModel = new EditableOptionMethodHandle(pNativeModel);
+            this.m_spModelObserver = new EditableOptionMethodObserverHandle(null);
+        }
 
         private void Initialize()
         {

@@ -7,6 +7,15 @@ using NativeLayouts;
 public sealed partial class EdgeTreatmentOptionsTopHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe EdgeTreatmentOptionsTopHandle(void* p)
+    {
+        this.pPtr = (NativeEdgeTreatmentTopPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// One dereference of the holder gives the current interface pointer. It is null once reset()
     /// has run.
     /// </summary>
@@ -97,6 +106,15 @@ public sealed partial class EdgeTreatmentOptionsTopHandle : IDisposable
 public sealed partial class EdgeTreatmentTopObserverHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe EdgeTreatmentTopObserverHandle(void* p)
+    {
+        this.pPtr = (NativeNave*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Native holder for the observer of the options-top model.
     /// </summary>
     private unsafe NativeNave* pPtr;
@@ -174,6 +192,12 @@ namespace ManagedUI.Interop
         private readonly EdgeTreatmentTopObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        public unsafe EdgeTreatmentOptionsTopViewModel2(IEdgeTreatmentOptionsTop* pNativeModel)
+        {
+            this.m_spNativeModel = new EdgeTreatmentOptionsTopHandle(pNativeModel);
+            this.m_spModelObserver = new EdgeTreatmentTopObserverHandle(null);
+        }
 
         private void Initialize()
         {

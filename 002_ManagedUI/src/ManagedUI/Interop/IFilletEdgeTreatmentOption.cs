@@ -7,6 +7,15 @@ using NativeLayouts;
 public sealed partial class FilletEdgeTreatmentOptionHandle : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe FilletEdgeTreatmentOptionHandle(void* p)
+    {
+        this.pPtr = (NativeFilletOptionPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// pPtr points to a native holder whose first field is the interface pointer, so one
     /// dereference returns the live interface.
     /// </summary>
@@ -102,6 +111,15 @@ public sealed partial class FilletEdgeTreatmentOptionHandle : IDisposable
 public sealed partial class ModelObserverHandle17 : IDisposable
 {
     /// <summary>
+    /// Allocates the holder and stores the pointer it wraps in its first slot.
+    /// </summary>
+    public unsafe ModelObserverHandle17(void* p)
+    {
+        this.pPtr = (NativeOriel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
+        *(void**)this.pPtr = p;
+    }
+
+    /// <summary>
     /// Native holder for the model observer, released through reset() or Dispose.
     /// </summary>
     private unsafe NativeOriel* pPtr;
@@ -187,6 +205,12 @@ namespace ManagedUI.Interop
         private readonly ModelObserverHandle17 m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        public unsafe NativeModelViewModel6(IFilletEdgeTreatmentOption* pNativeModel)
+        {
+            this.m_spNativeModel = new FilletEdgeTreatmentOptionHandle(pNativeModel);
+            this.m_spModelObserver = new ModelObserverHandle17(null);
+        }
 
         private void Initialize()
         {

@@ -5,6 +5,14 @@ namespace ManagedUI.Interop {
 	/// </summary>
 	public class OptionEditor : OptionEditorBase
 	{
+		public unsafe OptionEditor(global::IEdgeTreatmentOptions.IEditableOptionMethod* pNativeModel)
+			: base(pNativeModel)
+		{
+			// The choice is assigned by name through this class's handler.
+			m_AssignValueCommand = new ManagedUI.DelegateCommand<string>(v => OnAssignValueCommand(v));
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
 		{

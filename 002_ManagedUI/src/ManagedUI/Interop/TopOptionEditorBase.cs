@@ -8,6 +8,13 @@ namespace ManagedUI.Interop {
 	[System.Diagnostics.DebuggerDisplay("{DebuggerDisplay,nq}")]
 	public abstract class TopOptionEditorBase : EditableOptionMethodViewModel2, System.IDisposable
 	{
+		protected unsafe TopOptionEditorBase(global::IEdgeTreatmentOptions.IEditableOptionMethod* pNativeModel)
+			: base(pNativeModel)
+		{
+			m_spStandardValuesObserver = new global::NativeModelHandle10(null);
+			m_spRecentValuesObserver = new global::NativeModelHandle10(null);
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
 		{
