@@ -48,6 +48,10 @@ namespace JalnoNor.Example
          ["SolidsFindHolesManager"] = On<ISolidsFindHolesManager>(p => new JalnoNor.Interop.SolidsFindHolesManagerViewModel((ISolidsFindHolesManager*)p)),
          // fillets
          ["SolidsConstantFilletManager"] = On<ISolidsConstantFilletManager>(p => new JalnoNor.ViewModels.SolidsConstantFilletManagerViewModel((ISolidsConstantFilletManager*)p)),
+         ["SolidsFaceFaceFilletManager"] = On<ISolidsFaceFaceFilletManager>(p => new JalnoNor.Interop.SolidsFaceFaceFilletManagerViewModel((ISolidsFaceFaceFilletManager*)p)),
+         ["SolidsModifySolidFilletsManager"] = On<ISolidsModifySolidFilletsManager>(p => new JalnoNor.Interop.SolidsModifySolidFilletsManagerViewModel((ISolidsModifySolidFilletsManager*)p)),
+         ["SolidsRemoveSolidFilletsManager"] = On<ISolidsRemoveSolidFilletsManager>(p => new JalnoNor.Interop.SolidsRemoveSolidFilletsManagerViewModel((ISolidsRemoveSolidFilletsManager*)p)),
+         ["SolidsVariableFilletManager"] = On<ISolidsVariableFilletManager>(p => new JalnoNor.Interop.SolidsVariableFilletManagerViewModel((ISolidsVariableFilletManager*)p)),
          // extrude, revolve, loft, sweep, from surfaces, thicken, shell
          ["SolidsExtrudeManager"] = On<ISolidsExtrudeManager>(p => new JalnoNor.Interop.SolidsExtrudeManagerViewModel((ISolidsExtrudeManager*)p)),
          ["SolidsLoftManager"] = On<ISolidsLoftManager>(p => new JalnoNor.Interop.SolidsLoftManagerViewModel((ISolidsLoftManager*)p)),

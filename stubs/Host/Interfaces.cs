@@ -551,6 +551,44 @@ public unsafe struct ISolidsExtrudeManager
 public unsafe struct ISolidsFaceFaceFilletManager
 {
    internal nint Self;
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnRemoveSelection1Command() => StandInHost.Call(Self, nameof(OnRemoveSelection1Command));
+
+   public void OnAddSelection1Command() => StandInHost.Call(Self, nameof(OnAddSelection1Command));
+
+   public void OnReselectAllSelection1Command() => StandInHost.Call(Self, nameof(OnReselectAllSelection1Command));
+
+   public void OnSelection1ListGotFocusCommand() => StandInHost.Call(Self, nameof(OnSelection1ListGotFocusCommand));
+
+   public void OnSelection1ListLostFocusCommand() => StandInHost.Call(Self, nameof(OnSelection1ListLostFocusCommand));
+
+   public void OnRemoveSelection2Command() => StandInHost.Call(Self, nameof(OnRemoveSelection2Command));
+
+   public void OnAddSelection2Command() => StandInHost.Call(Self, nameof(OnAddSelection2Command));
+
+   public void OnReselectAllSelection2Command() => StandInHost.Call(Self, nameof(OnReselectAllSelection2Command));
+
+   public void OnSelection2ListGotFocusCommand() => StandInHost.Call(Self, nameof(OnSelection2ListGotFocusCommand));
+
+   public void OnSelection2ListLostFocusCommand() => StandInHost.Call(Self, nameof(OnSelection2ListLostFocusCommand));
+
+   public void OnRemoveEdgesCommand() => StandInHost.Call(Self, nameof(OnRemoveEdgesCommand));
+
+   public void OnAddEdgesCommand() => StandInHost.Call(Self, nameof(OnAddEdgesCommand));
+
+   public void OnReselectAllEdgesCommand() => StandInHost.Call(Self, nameof(OnReselectAllEdgesCommand));
+
+   public void OnEdgesListGotFocusCommand() => StandInHost.Call(Self, nameof(OnEdgesListGotFocusCommand));
+
+   public void OnEdgesListLostFocusCommand() => StandInHost.Call(Self, nameof(OnEdgesListLostFocusCommand));
+
+   public void OnHelpPointCommand() => StandInHost.Call(Self, nameof(OnHelpPointCommand));
 }
 
 public unsafe struct ISolidsFindHolesManager
@@ -923,6 +961,14 @@ public unsafe struct ISolidsModifySolidFeatureManager
 public unsafe struct ISolidsModifySolidFilletsManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
 }
 
 public unsafe struct ISolidsMoveManager
@@ -1025,6 +1071,12 @@ public unsafe struct ISolidsRemoveFacesManager
 public unsafe struct ISolidsRemoveSolidFilletsManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
 }
 
 public unsafe struct ISolidsRepairSmallFacesManager
@@ -1394,6 +1446,40 @@ public unsafe struct ISolidsTrimToSurfaceManagerProxy
 public unsafe struct ISolidsVariableFilletManager
 {
    internal nint Self;
+
+   public void OnOKCommand() => StandInHost.Call(Self, nameof(OnOKCommand));
+
+   public void OnCancelCommand() => StandInHost.Call(Self, nameof(OnCancelCommand));
+
+   public void OnHelpCommand() => StandInHost.Call(Self, nameof(OnHelpCommand));
+
+   public void OnPreviewCommand() => StandInHost.Call(Self, nameof(OnPreviewCommand));
+
+   public void OnOKRegenCommand() => StandInHost.Call(Self, nameof(OnOKRegenCommand));
+
+   public void OnDeleteSolidEntityCommand() => StandInHost.Call(Self, nameof(OnDeleteSolidEntityCommand));
+
+   public void OnAddSelectionCommand() => StandInHost.Call(Self, nameof(OnAddSelectionCommand));
+
+   public void OnReselectAllCommand() => StandInHost.Call(Self, nameof(OnReselectAllCommand));
+
+   public void OnListGotFocusCommand() => StandInHost.Call(Self, nameof(OnListGotFocusCommand));
+
+   public void OnListLostFocusCommand() => StandInHost.Call(Self, nameof(OnListLostFocusCommand));
+
+   public void OnMidpointCommand() => StandInHost.Call(Self, nameof(OnMidpointCommand));
+
+   public void OnDynamicCommand() => StandInHost.Call(Self, nameof(OnDynamicCommand));
+
+   public void OnPositionCommand() => StandInHost.Call(Self, nameof(OnPositionCommand));
+
+   public void OnRemoveVertexCommand() => StandInHost.Call(Self, nameof(OnRemoveVertexCommand));
+
+   public void OnSetAllCommand() => StandInHost.Call(Self, nameof(OnSetAllCommand));
+
+   public void OnCycleCommand() => StandInHost.Call(Self, nameof(OnCycleCommand));
+
+   public void OnRadiusCommand() => StandInHost.Call(Self, nameof(OnRadiusCommand));
 }
 
 public unsafe struct ISolidsVariableFilletManagerProxy
