@@ -63,20 +63,12 @@ public sealed unsafe partial class SolidsChamferManagerHandle : IDisposable
     private unsafe void Destruct()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void FinalizeNative()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

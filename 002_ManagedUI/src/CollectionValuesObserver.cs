@@ -55,20 +55,12 @@ public sealed partial class CollectionValuesObserver : System.IDisposable
     private unsafe void alcs()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void alcr()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

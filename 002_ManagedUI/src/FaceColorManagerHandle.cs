@@ -92,20 +92,12 @@ public sealed partial class FaceColorManagerHandle : IDisposable
     private unsafe void akev()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void akeu()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

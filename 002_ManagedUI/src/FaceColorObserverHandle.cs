@@ -59,20 +59,12 @@ public sealed partial class FaceColorObserverHandle : IDisposable
     private unsafe void akex()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void akew()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

@@ -78,21 +78,13 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
     private unsafe void Destroy()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void DestroyNative()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }
 
@@ -146,20 +138,12 @@ public sealed partial class LoftModelObserverHandle : global::System.IDisposable
     private unsafe void Destroy()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void DestroyNative()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

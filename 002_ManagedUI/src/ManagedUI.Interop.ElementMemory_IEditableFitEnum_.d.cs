@@ -39,20 +39,12 @@ public sealed unsafe partial class ModelPointerHandle : System.IDisposable
    private unsafe void DestroyPointer()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 
    private unsafe void FinalizePointer()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 } // class ModelPointerHandle

@@ -38,20 +38,12 @@ public sealed partial class NativeModelObserver2 : IDisposable
    private unsafe void ReleaseOnDispose()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 
    private unsafe void ReleaseOnFinalize()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 }

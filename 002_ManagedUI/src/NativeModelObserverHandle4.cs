@@ -44,20 +44,12 @@ public sealed partial class NativeModelObserverHandle4 : IDisposable
    private unsafe void DisposeNativePointer()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 
    private unsafe void FinalizeNativePointer()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 }

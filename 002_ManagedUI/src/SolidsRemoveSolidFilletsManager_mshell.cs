@@ -72,21 +72,13 @@ public sealed partial class SolidsRepairSmallFacesNativeModel : IDisposable
    private unsafe void ReleaseManaged()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 
    private unsafe void ReleaseNative()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 }
 
@@ -128,20 +120,12 @@ public sealed partial class SolidsRepairSmallFacesObserverHandle : IDisposable
    private unsafe void ReleaseManaged()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 
    private unsafe void ReleaseNative()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 }

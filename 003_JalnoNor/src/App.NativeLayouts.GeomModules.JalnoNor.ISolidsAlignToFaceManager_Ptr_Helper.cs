@@ -64,21 +64,13 @@ public sealed partial class NativeManagerHandle : IDisposable
 		private unsafe void InternalRelease()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void InternalFinalize()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		// Clears the slot that holds the manager pointer.

@@ -48,21 +48,13 @@ public sealed partial class NativeObserverHandle5 : IDisposable
 	private unsafe void InternalRelease()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void InternalFinalize()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	// Stores the new target in the slot.

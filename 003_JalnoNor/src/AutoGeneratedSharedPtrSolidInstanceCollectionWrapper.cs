@@ -74,21 +74,13 @@ public sealed partial class SolidInstanceCollectionHandle: IDisposable
 	private unsafe void DeterministicDisposeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 
@@ -167,20 +159,12 @@ public sealed partial class InstanceCollectionObserverHandle: IDisposable
 	private unsafe void DeterministicDisposeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 }

@@ -64,21 +64,13 @@ public sealed partial class SolidInstanceHandle: IDisposable
 	private unsafe void DeterministicDisposeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 
@@ -119,20 +111,12 @@ public sealed partial class InstanceObserverHandle: IDisposable
 	private unsafe void DeterministicDisposeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 }

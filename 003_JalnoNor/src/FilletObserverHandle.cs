@@ -43,20 +43,12 @@ public sealed partial class FilletObserverHandle: IDisposable
 	private unsafe void DeterministicDisposeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeImpl()
 	{
 	    // Frees the native holder once.
-	    if (this.pPtr != null)
-	    {
-	        NativeMemory.Free(this.pPtr);
-	        this.pPtr = null;
-	    }
+	    global::Module1.FreeHolder(ref this.pPtr);
 	}
 }

@@ -57,21 +57,13 @@ public sealed partial class EditableOptionMethodHandle : IDisposable
 	private unsafe void DestroyManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DestroyNative()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 
@@ -110,20 +102,12 @@ public sealed partial class EditableOptionObserverHandle : IDisposable
 	private unsafe void DestroyManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DestroyNative()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }

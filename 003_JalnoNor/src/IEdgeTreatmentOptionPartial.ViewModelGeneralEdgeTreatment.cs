@@ -61,21 +61,13 @@ public sealed partial class CopyDataHandle : IDisposable
 	private unsafe void DestroyManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DestroyNative()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 
@@ -113,20 +105,12 @@ public sealed partial class ModelObserverHandle8 : IDisposable
 	private unsafe void DestroyManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DestroyNative()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }

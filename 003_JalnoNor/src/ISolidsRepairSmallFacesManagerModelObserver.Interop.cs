@@ -65,20 +65,12 @@ public void Dispose()
 private unsafe void DisposeManaged()
 {
 	// Frees the native holder once.
-	if (this.pPtr != null)
-	{
-		NativeMemory.Free(this.pPtr);
-		this.pPtr = null;
-	}
+	global::Module1.FreeHolder(ref this.pPtr);
 }
 
 private unsafe void DisposeUnmanaged()
 {
 	// Frees the native holder once.
-	if (this.pPtr != null)
-	{
-		NativeMemory.Free(this.pPtr);
-		this.pPtr = null;
-	}
+	global::Module1.FreeHolder(ref this.pPtr);
 }
 } 

@@ -68,20 +68,12 @@ public sealed partial class NativeModelObserverHandle3: IDisposable
     private unsafe void ReleaseHandle()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void destroy()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

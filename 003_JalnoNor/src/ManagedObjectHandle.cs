@@ -56,20 +56,12 @@ public sealed partial class ManagedObjectHandle : IDisposable
     private unsafe void OnDispose()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void OnFinalize()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

@@ -51,20 +51,12 @@ public sealed partial class ModelObserverHandle11 : IDisposable
   private unsafe void ReleaseOnDispose()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void ReleaseOnFinalize()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }

@@ -81,20 +81,12 @@ public sealed partial class ModelObserverHandle12 : IDisposable
     private unsafe void tex()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void tew()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

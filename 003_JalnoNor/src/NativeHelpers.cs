@@ -566,3 +566,19 @@ namespace JalnoNor.Interop
       }
    }
 }
+
+internal partial class Module1
+{
+   /// <summary>
+   /// Frees a holder this plug-in allocated, once: the pointer is cleared, so a second call does
+   /// nothing.
+   /// </summary>
+   internal static unsafe void FreeHolder<T>(ref T* holder) where T : unmanaged
+   {
+      if (holder != null)
+      {
+         NativeMemory.Free(holder);
+         holder = null;
+      }
+   }
+}

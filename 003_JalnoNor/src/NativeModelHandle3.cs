@@ -91,20 +91,12 @@ public sealed partial class NativeModelHandle3 : IDisposable
   private unsafe void Dispose___()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void Finalize___()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }

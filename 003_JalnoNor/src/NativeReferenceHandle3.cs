@@ -45,20 +45,12 @@ public sealed partial class NativeReferenceHandle3 : IDisposable
     private unsafe void ReleaseManaged()
     {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-        NativeMemory.Free(this.pPtr);
-        this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void ReleaseUnmanaged()
     {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-        NativeMemory.Free(this.pPtr);
-        this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
     }
   }

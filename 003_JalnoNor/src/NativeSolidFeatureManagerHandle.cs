@@ -71,20 +71,12 @@ public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
     private unsafe void DestroyPointer()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 
     private unsafe void FinalizePointer()
     {
         // Frees the native holder once.
-        if (this.pPtr != null)
-        {
-            NativeMemory.Free(this.pPtr);
-            this.pPtr = null;
-        }
+        global::Module1.FreeHolder(ref this.pPtr);
     }
 }

@@ -69,21 +69,13 @@ public sealed partial class NativeModelPointer : IDisposable
   private unsafe void DestroyManaged()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void ReleaseNative()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }
 
@@ -134,20 +126,12 @@ public sealed partial class NativeTargetHolder : IDisposable
   private unsafe void DestroyManaged()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void ReleaseNative()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }

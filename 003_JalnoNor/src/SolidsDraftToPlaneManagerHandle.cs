@@ -63,20 +63,12 @@ public unsafe sealed partial class SolidsDraftToPlaneManagerHandle : IDisposable
 	private unsafe void DisposeManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DisposeNative()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }

@@ -442,21 +442,13 @@ namespace ManagedUI.Interop
 		private unsafe void ahyu()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void ahyt()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 
@@ -502,21 +494,13 @@ namespace ManagedUI.Interop
 		private unsafe void ahyw()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void ahyv()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 
@@ -579,21 +563,13 @@ namespace ManagedUI.Interop
 		private unsafe void aiav()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void aiau()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 
@@ -639,21 +615,13 @@ namespace ManagedUI.Interop
 		private unsafe void aiax()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void aiaw()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 
@@ -716,21 +684,13 @@ namespace ManagedUI.Interop
 		private unsafe void aibk()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void aibj()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 
@@ -776,21 +736,13 @@ namespace ManagedUI.Interop
 		private unsafe void aibm()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void aibl()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 }
@@ -847,21 +799,13 @@ public sealed partial class ValuesObserver : IDisposable
    private unsafe void aibs()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 
    private unsafe void aibr()
    {
       // Frees the native holder once.
-      if (this.pPtr != null)
-      {
-         System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-         this.pPtr = null;
-      }
+      global::Module1.FreeHolder(ref this.pPtr);
    }
 }
 

@@ -230,21 +230,13 @@ public sealed partial class EdgeTreatmentOptionsPointer : System.IDisposable
 		private unsafe void DestroyPointer()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void FinalizePointer()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 public sealed partial class ModelObserverPointer : System.IDisposable
@@ -291,21 +283,13 @@ public sealed partial class ModelObserverPointer : System.IDisposable
 		private unsafe void DestroyPointer()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void FinalizePointer()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 public sealed partial class ValuesObserverPointer : System.IDisposable
@@ -365,21 +349,13 @@ public sealed partial class ValuesObserverPointer : System.IDisposable
 		private unsafe void DestroyPointer()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void FinalizePointer()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 namespace ManagedUI.Interop {

@@ -49,21 +49,13 @@ namespace ManagedUI.Interop
         private unsafe void DestroyNative()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
 
         private unsafe void FinalizeNative()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
     }
 }

@@ -40,21 +40,13 @@ namespace ManagedUI.Interop
         private unsafe void DestroyPointer()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
 
         private unsafe void ReleasePointer()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
     }
 }

@@ -89,21 +89,13 @@ using System.Windows;
         private unsafe void DisposeManaged()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
 
         private unsafe void DisposeUnmanaged()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
     }
 
@@ -140,21 +132,13 @@ using System.Windows;
         private unsafe void DisposeManaged()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
 
         private unsafe void DisposeUnmanaged()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
     }
 namespace ManagedUI.Interop

@@ -85,21 +85,13 @@ namespace ManagedUI.Interop
 		private unsafe void OnDispose()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 
 		private unsafe void OnFinalize()
 		{
 			// Frees the native holder once.
-			if (this.pPtr != null)
-			{
-				System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-				this.pPtr = null;
-			}
+			global::Module1.FreeHolder(ref this.pPtr);
 		}
 	}
 }

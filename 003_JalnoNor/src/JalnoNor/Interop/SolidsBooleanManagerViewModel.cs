@@ -611,21 +611,13 @@ public sealed partial class ChamferManagerHandle : System.IDisposable
   private unsafe void sqc()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void sqb()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }
 
@@ -667,20 +659,12 @@ public sealed partial class NativeReferenceHandle2 : System.IDisposable
   private unsafe void sqe()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void sqd()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }

@@ -58,21 +58,13 @@ public sealed unsafe partial class NativeFeaturesFindMethodHandle : IDisposable
 	private unsafe void DisposeManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DisposeUnmanaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 public sealed unsafe partial class NativeModelObserverHandle5 : IDisposable
@@ -107,21 +99,13 @@ public sealed unsafe partial class NativeModelObserverHandle5 : IDisposable
 	private unsafe void DisposeManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DisposeUnmanaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 namespace ManagedUI.Interop
@@ -379,21 +363,13 @@ public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposab
 	private unsafe void DisposeManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DisposeUnmanaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
@@ -437,21 +413,13 @@ public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
 	private unsafe void DisposeManaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void DisposeUnmanaged()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 namespace ManagedUI.Interop

@@ -54,21 +54,13 @@ public sealed partial class NativeObserverHandle : IDisposable
 	private unsafe void DisposeNative()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeNative()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 

@@ -49,21 +49,13 @@ public sealed partial class NativeModelHandle4 : System.IDisposable
 	private unsafe void DisposeHandle()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeHandle()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 
@@ -104,21 +96,13 @@ public sealed partial class ModelObserverHandle9 : System.IDisposable
 	private unsafe void DisposeHandle()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 
 	private unsafe void FinalizeHandle()
 	{
 		// Frees the native holder once.
-		if (this.pPtr != null)
-		{
-			System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-			this.pPtr = null;
-		}
+		global::Module1.FreeHolder(ref this.pPtr);
 	}
 }
 

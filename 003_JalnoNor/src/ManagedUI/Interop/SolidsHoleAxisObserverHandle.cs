@@ -63,21 +63,13 @@ namespace ManagedUI.Interop {
         private unsafe void Delete()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
 
         private unsafe void ReleaseNative()
         {
             // Frees the native holder once.
-            if (this.pPtr != null)
-            {
-                NativeMemory.Free(this.pPtr);
-                this.pPtr = null;
-            }
+            global::Module1.FreeHolder(ref this.pPtr);
         }
     }
 }

@@ -75,21 +75,13 @@ public sealed partial class ChamferTwoDistanceHandle : System.IDisposable
   private unsafe void ssy()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void ssx()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }
 
@@ -143,21 +135,13 @@ public sealed partial class ObserverHandle : System.IDisposable
   private unsafe void sta()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 
   private unsafe void ssz()
   {
     // Frees the native holder once.
-    if (this.pPtr != null)
-    {
-      System.Runtime.InteropServices.NativeMemory.Free(this.pPtr);
-      this.pPtr = null;
-    }
+    global::Module1.FreeHolder(ref this.pPtr);
   }
 }
 
