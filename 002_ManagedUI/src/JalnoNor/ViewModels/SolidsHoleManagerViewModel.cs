@@ -43,6 +43,12 @@ namespace JalnoNor.ViewModels
          m_DimensionTextSize = new HoleTextSizeViewModel();
          m_PlaneOrientation = new DirectionMethodAssignableValue(null);
          m_SelectionMode = new EditableIntViewModel();
+         m_Name = new EditableStringViewModel();
+         m_Distance = new EditableDoubleViewModel();
+         m_NonThread = new EditableBoolViewModel();
+         m_ThreadedColor = new EditableBoolViewModel();
+         m_DoNotCreateModelHistory = new EditableBoolViewModel();
+         m_Positions = new MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection();
          m_UserLibrary = new SolidsHoleLibraryViewModel(null);
          InitializeLibraryCollection(ref m_Libraries, null);
          InitializeLibrarySubTypeCollection(ref m_LibrarySubTypes, null);
@@ -65,6 +71,12 @@ namespace JalnoNor.ViewModels
          RegisterPropertyDestroyer(DestroyDimensionTextSizeProperty);
          RegisterPropertyDestroyer(DestroyPlaneOrientationProperty);
          RegisterPropertyDestroyer(DestroySelectionModeProperty);
+         RegisterPropertyDestroyer(DestroyNameProperty);
+         RegisterPropertyDestroyer(DestroyDistanceProperty);
+         RegisterPropertyDestroyer(DestroyNonThreadProperty);
+         RegisterPropertyDestroyer(DestroyThreadedColorProperty);
+         RegisterPropertyDestroyer(DestroyDoNotCreateModelHistoryProperty);
+         RegisterPropertyDestroyer(DestroyPositionsProperty);
          RegisterPropertyDestroyer(DestroyUserLibraryProperty);
          RegisterPropertyDestroyer(DestroyLibrariesProperty);
          RegisterPropertyDestroyer(DestroyLibrarySubTypesProperty);
@@ -144,6 +156,39 @@ namespace JalnoNor.ViewModels
       [DisplayName("SelectionMode")]
       public EditableIntViewModel SelectionMode { get { return m_SelectionMode; } }
       private void DestroySelectionModeProperty() { DestroyProperty(ref m_SelectionMode, "SelectionMode"); }
+
+      private EditableStringViewModel m_Name;
+      [DisplayName("Name")]
+      public EditableStringViewModel Name { get { return m_Name; } }
+      private void DestroyNameProperty() { DestroyProperty(ref m_Name, "Name"); }
+
+      private EditableDoubleViewModel m_Distance;
+      [DisplayName("Distance")]
+      public EditableDoubleViewModel Distance { get { return m_Distance; } }
+      private void DestroyDistanceProperty() { DestroyProperty(ref m_Distance, "Distance"); }
+
+      private EditableBoolViewModel m_NonThread;
+      [DisplayName("NonThread")]
+      public EditableBoolViewModel NonThread { get { return m_NonThread; } }
+      private void DestroyNonThreadProperty() { DestroyProperty(ref m_NonThread, "NonThread"); }
+
+      private EditableBoolViewModel m_ThreadedColor;
+      [DisplayName("ThreadedColor")]
+      public EditableBoolViewModel ThreadedColor { get { return m_ThreadedColor; } }
+      private void DestroyThreadedColorProperty() { DestroyProperty(ref m_ThreadedColor, "ThreadedColor"); }
+
+      private EditableBoolViewModel m_DoNotCreateModelHistory;
+      [DisplayName("DoNotCreateModelHistory")]
+      public EditableBoolViewModel DoNotCreateModelHistory { get { return m_DoNotCreateModelHistory; } }
+      private void DestroyDoNotCreateModelHistoryProperty() { DestroyProperty(ref m_DoNotCreateModelHistory, "DoNotCreateModelHistory"); }
+
+      /// <summary>
+      /// The hole positions the host selects; it hands none over, so the list starts empty.
+      /// </summary>
+      private MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection m_Positions;
+      [DisplayName("Positions")]
+      public MCCoreBase.ViewModels.Entity.EntityReferenceViewModelCollection Positions { get { return m_Positions; } }
+      private void DestroyPositionsProperty() { DestroyProperty(ref m_Positions, "Positions"); }
 
       #endregion
 
