@@ -15,5 +15,14 @@ namespace JalnoNor.Tests
          Assert.Equal(2, Program.Main(new[] { "NoSuchManager" }));
          Assert.Contains("Unknown dialog", output.ToString());
       }
+
+      [Fact]
+      public void UnknownValueOrCommandExitsWithTwo()
+      {
+         var output = new StringWriter();
+         Console.SetOut(output);
+         Assert.Equal(2, Program.Main(new[] { "SolidsChangeFaceColorManager", "NoSuchValue=1" }));
+         Assert.Contains("Unknown value or command 'NoSuchValue'", output.ToString());
+      }
    }
 }
