@@ -90,18 +90,27 @@ namespace JalnoNor.Example
       static object Convert(string text, Type type) =>
          type.IsEnum ? Enum.Parse(type, text) : System.Convert.ChangeType(text, Nullable.GetUnderlyingType(type) ?? type);
 
-      /// <summary>Prints each command, editable value, plain value and collection of the view model.</summary>
-      public static void Print(object viewModel, string indent)
+      /// <summary>
+      /// Prints each command, editable value, plain value and collection of the view model, and
+      /// those of its nested view models under their dotted names.
+      /// </summary>
+      public static void Print(object viewModel, string prefix)
       {
          foreach (PropertyInfo property in viewModel.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                      .Where(p => p.GetIndexParameters().Length == 0).GroupBy(p => p.Name).Select(g => g.First()).OrderBy(p => p.Name))
          {
             Type type = property.PropertyType;
-            if (!(typeof(ICommand).IsAssignableFrom(type) || Plain(type) || ValueOf(type) != null || typeof(IEnumerable).IsAssignableFrom(type)))
+            bool nested = type.IsClass && type.Namespace != null && (type.Namespace.StartsWith("JalnoNor") || type.Namespace.StartsWith("ManagedUI"));
+            if (!(typeof(ICommand).IsAssignableFrom(type) || Plain(type) || ValueOf(type) != null || typeof(IEnumerable).IsAssignableFrom(type) || nested))
                continue;
             object value;
             try { value = property.GetValue(viewModel); }
             catch (TargetInvocationException) { continue; }
+            if (value != null && nested && ValueOf(type) == null && !(value is IEnumerable) && prefix.Count(c => c == '.') < 3)
+            {
+               Print(value, prefix + property.Name + ".");
+               continue;
+            }
             string shown = value switch
             {
                null => "(unset)",
@@ -111,7 +120,7 @@ namespace JalnoNor.Example
                _ when Plain(type) => value.ToString(),
                _ => "" + ValueOf(value.GetType()).GetValue(value),
             };
-            Console.WriteLine($"{indent}{property.Name} = {shown}");
+            Console.WriteLine($"{prefix}{property.Name} = {shown}");
          }
       }
    }
