@@ -94,9 +94,6 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
-		/// <summary>For the sweep view model, which still derives from this.</summary>
-		protected unsafe ViewModelBase4() : this(null) { }
-
 		public unsafe ViewModelBase4(ISolidsAlignToPlaneManager* pNativeModel)
 		{
 			m_spNativeModel = new AlignToPlaneNativeHandle(pNativeModel);
@@ -152,12 +149,6 @@ namespace ManagedUI.Interop
 			m_PropertyDestroyers.Add(setter);
 			GC.KeepAlive(this);
 		}
-		protected void RegisterDestroyer<T>(Action<T> setter)
-		{
-			m_PropertyDestroyers.Add(setter);
-			GC.KeepAlive(this);
-		}
-
 
 		protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel?> setter)
 		{

@@ -22,9 +22,6 @@ namespace ManagedUI.Interop
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;
 
-    /// <summary>For the find-holes view model, which still derives from this.</summary>
-    protected unsafe ViewModelBase6() : this(null) { }
-
     public unsafe ViewModelBase6(ISolidsChamferDistanceAndAngleManager* pNativeModel)
     {
       this.m_spNativeModel = new ChamferManagerHandle(pNativeModel);
@@ -149,13 +146,6 @@ namespace ManagedUI.Interop
       this.m_PropertyDestroyers.Add((Delegate) setter);
       GC.KeepAlive((object) this);
     }
-
-    protected void RegisterPropertyDestroyer<T>(Action<T> setter)
-    {
-      this.m_PropertyDestroyers.Add(setter);
-      GC.KeepAlive((object) this);
-    }
-
 
     protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel> setter)
     {
