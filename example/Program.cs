@@ -31,7 +31,14 @@ namespace JalnoNor.Example
          foreach (string arg in args.Skip(1))
          {
             Console.WriteLine($"> {arg}");
-            if (!Apply(dialog.ViewModel, arg))
+            bool applied;
+            try { applied = Apply(dialog.ViewModel, arg); }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException || e is ArgumentException)
+            {
+               Console.WriteLine($"Cannot apply '{arg}': {e.Message}");
+               return 2;
+            }
+            if (!applied)
             {
                Console.WriteLine($"Unknown value or command '{arg.Split('=')[0]}'. Known:");
                Print(dialog.ViewModel, "");

@@ -24,5 +24,14 @@ namespace JalnoNor.Tests
          Assert.Equal(2, Program.Main(new[] { "SolidsChangeFaceColorManager", "NoSuchValue=1" }));
          Assert.Contains("Unknown value or command 'NoSuchValue'", output.ToString());
       }
+
+      [Fact]
+      public void RefusedCommandArgumentExitsWithTwo()
+      {
+         var output = new StringWriter();
+         Console.SetOut(output);
+         Assert.Equal(2, Program.Main(new[] { "SolidsAlignToFaceManager", "EnumAlignBodiesByCommand=Sideways" }));
+         Assert.Contains("Cannot apply 'EnumAlignBodiesByCommand=Sideways': Requested value 'Sideways' was not found.", output.ToString());
+      }
    }
 }
