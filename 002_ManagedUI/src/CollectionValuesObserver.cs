@@ -7,8 +7,7 @@ public sealed partial class CollectionValuesObserver : System.IDisposable
    /// </summary>
    public unsafe CollectionValuesObserver(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeZenith*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeZenith*)Module1.NewHolder(p);
    }
 
 #pragma warning disable 169

@@ -7,8 +7,7 @@ public sealed partial class DirectionMethodObserver : System.IDisposable
    /// </summary>
    public unsafe DirectionMethodObserver(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeMantelpiece*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeMantelpiece*)Module1.NewHolder(p);
    }
 
 #pragma warning disable 169

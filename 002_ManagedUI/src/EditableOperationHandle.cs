@@ -11,8 +11,7 @@ public sealed partial class EditableOperationHandle : global::System.IDisposable
     /// </summary>
     public unsafe EditableOperationHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeOperationHandle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeOperationHandle*)Module1.NewHolder(p);
     }
 
     private unsafe global::NativeLayouts.NativeOperationHandle* pPtr;

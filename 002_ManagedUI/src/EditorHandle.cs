@@ -10,8 +10,7 @@ public sealed partial class EditorHandle : global::System.IDisposable
     /// </summary>
     public unsafe EditorHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeRubble*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeRubble*)Module1.NewHolder(p);
     }
 
     private unsafe global::NativeLayouts.NativeRubble* pPtr;

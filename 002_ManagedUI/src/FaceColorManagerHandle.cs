@@ -10,8 +10,7 @@ public sealed partial class FaceColorManagerHandle : IDisposable
    /// </summary>
    public unsafe FaceColorManagerHandle(void* p)
    {
-      this.pPtr = (NativeLayouts.FaceColorManagerNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.FaceColorManagerNative*)Module1.NewHolder(p);
    }
 
    /// <summary>

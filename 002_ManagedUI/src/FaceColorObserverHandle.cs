@@ -9,8 +9,7 @@ public sealed partial class FaceColorObserverHandle : IDisposable
    /// </summary>
    public unsafe FaceColorObserverHandle(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeEntablature*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeEntablature*)Module1.NewHolder(p);
    }
 
    /// <summary>

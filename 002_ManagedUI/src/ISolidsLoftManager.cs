@@ -13,8 +13,7 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
     /// </summary>
     public unsafe SolidsLoftManagerHandle(void* p)
     {
-        this.pPtr = (App.NativeLayouts.RavenRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.RavenRecord*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -97,8 +96,7 @@ public sealed partial class LoftModelObserverHandle : global::System.IDisposable
     /// </summary>
     public unsafe LoftModelObserverHandle(void* p)
     {
-        this.pPtr = (App.NativeLayouts.PineBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.PineBlock*)Module1.NewHolder(p);
     }
 
     private unsafe App.NativeLayouts.PineBlock* pPtr;

@@ -8,8 +8,7 @@ public sealed partial class SolidsPushPullManagerHandle : System.IDisposable {
     /// </summary>
     public unsafe SolidsPushPullManagerHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeDelta*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeDelta*)Module1.NewHolder(p);
     }
 
     
@@ -81,8 +80,7 @@ public sealed partial class PushPullObserverHandle : System.IDisposable {
     /// </summary>
     public unsafe PushPullObserverHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeBlock16_19*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeBlock16_19*)Module1.NewHolder(p);
     }
 
     

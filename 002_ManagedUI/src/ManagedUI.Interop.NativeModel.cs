@@ -10,8 +10,7 @@ public sealed partial class NativeModelHandle10 : IDisposable
     /// </summary>
     public unsafe NativeModelHandle10(void* p)
     {
-        this.pPtr = (NativePlinth*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativePlinth*)Module1.NewHolder(p);
     }
 
     /// <summary>

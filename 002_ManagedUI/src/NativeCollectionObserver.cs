@@ -13,8 +13,7 @@ public sealed class NativeCollectionObserver : IDisposable
 	/// </summary>
 	public unsafe NativeCollectionObserver(void* p)
 	{
-		this.pPtr = (NativeLayouts.NativeZephyr*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeLayouts.NativeZephyr*)Module1.NewHolder(p);
 	}
 
 	private unsafe NativeLayouts.NativeZephyr* pPtr;

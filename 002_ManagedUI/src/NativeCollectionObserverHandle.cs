@@ -10,8 +10,7 @@ public sealed partial class NativeCollectionObserverHandle : IDisposable
   /// </summary>
   public unsafe NativeCollectionObserverHandle(void* p)
   {
-     this.pPtr = (NativeLayouts.NativeYarrow*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (NativeLayouts.NativeYarrow*)Module1.NewHolder(p);
   }
 
   private unsafe NativeLayouts.NativeYarrow* pPtr;

@@ -13,8 +13,7 @@ public sealed class NativeCollectionWatcher : IDisposable
 	/// </summary>
 	public unsafe NativeCollectionWatcher(void* p)
 	{
-		this.pPtr = (NativeLayouts.NativeDonjon*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeLayouts.NativeDonjon*)Module1.NewHolder(p);
 	}
 
 	private unsafe NativeLayouts.NativeDonjon* pPtr;

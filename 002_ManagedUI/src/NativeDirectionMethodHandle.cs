@@ -7,8 +7,7 @@ public sealed partial class NativeDirectionMethodHandle : System.IDisposable
    /// </summary>
    public unsafe NativeDirectionMethodHandle(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeDirectionMethodModel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeDirectionMethodModel*)Module1.NewHolder(p);
    }
 
 #pragma warning disable 169

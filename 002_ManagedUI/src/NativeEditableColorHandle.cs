@@ -11,8 +11,7 @@ public sealed partial class NativeEditableColorHandle : IDisposable
     /// </summary>
     public unsafe NativeEditableColorHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeEditableColorHandle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeEditableColorHandle*)Module1.NewHolder(p);
     }
 
     #region Constructor(s)

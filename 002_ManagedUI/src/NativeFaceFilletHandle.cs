@@ -8,8 +8,7 @@ public sealed unsafe partial class NativeFaceFilletHandle : IDisposable
 	/// </summary>
 	public unsafe NativeFaceFilletHandle(void* p)
 	{
-		this.pPtr = (NativeFaceFilletData*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeFaceFilletData*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

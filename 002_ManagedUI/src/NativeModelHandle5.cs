@@ -7,8 +7,7 @@ public sealed partial class NativeModelHandle5 : IDisposable
 	/// </summary>
 	public unsafe NativeModelHandle5(void* p)
 	{
-		this.pPtr = (NativeLayouts.NativeIsthmus*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeLayouts.NativeIsthmus*)Module1.NewHolder(p);
 	}
 
 	private unsafe NativeLayouts.NativeIsthmus* pPtr;

@@ -11,8 +11,7 @@ public sealed partial class NativeModelObserver3 : IDisposable
     /// </summary>
     public unsafe NativeModelObserver3(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeQuirk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeQuirk*)Module1.NewHolder(p);
     }
 
     #region Constructor(s)

@@ -7,8 +7,7 @@ public sealed partial class NativeModelObserverHandle4 : IDisposable
 	/// </summary>
 	public unsafe NativeModelObserverHandle4(void* p)
 	{
-		this.pPtr = (NativeLayouts.NativeBlock16_24*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeLayouts.NativeBlock16_24*)Module1.NewHolder(p);
 	}
 
 	private unsafe NativeLayouts.NativeBlock16_24* pPtr;

@@ -10,8 +10,7 @@ public sealed unsafe partial class NativeStyleHandle : IDisposable
   /// </summary>
   public unsafe NativeStyleHandle(void* p)
   {
-     this.pPtr = (NativeLayouts.NativeQuill*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (NativeLayouts.NativeQuill*)Module1.NewHolder(p);
   }
 
   #region Members

@@ -9,8 +9,7 @@ public sealed unsafe partial class NativeStyleObserver : IDisposable
   /// </summary>
   public unsafe NativeStyleObserver(void* p)
   {
-     this.pPtr = (NativeLayouts.NativeBlock16_11*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (NativeLayouts.NativeBlock16_11*)Module1.NewHolder(p);
   }
 
   #region Members

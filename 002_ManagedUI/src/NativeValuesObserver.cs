@@ -11,8 +11,7 @@ public sealed partial class NativeValuesObserver : IDisposable
     /// </summary>
     public unsafe NativeValuesObserver(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeUnion*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeUnion*)Module1.NewHolder(p);
     }
 
     #region Constructor(s)

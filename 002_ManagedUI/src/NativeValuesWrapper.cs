@@ -10,8 +10,7 @@ public sealed partial class NativeValuesWrapper : IDisposable
     /// </summary>
     public unsafe NativeValuesWrapper(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeRampart*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeRampart*)Module1.NewHolder(p);
     }
 
     unsafe NativeLayouts.NativeRampart* pPtr;

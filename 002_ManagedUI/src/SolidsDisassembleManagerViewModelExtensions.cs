@@ -12,8 +12,7 @@ public sealed partial class SolidsExtrudeManagerHandle : IDisposable
     /// </summary>
     public unsafe SolidsExtrudeManagerHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeSolidsExtrudeManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeSolidsExtrudeManager*)Module1.NewHolder(p);
     }
 
     /// <summary>

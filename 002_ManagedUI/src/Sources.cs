@@ -9,8 +9,7 @@ public sealed partial class NativeFilletManagerHandle : IDisposable
     /// </summary>
     public unsafe NativeFilletManagerHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeFilletManagerPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeFilletManagerPointer*)Module1.NewHolder(p);
     }
 
     unsafe private NativeLayouts.NativeFilletManagerPointer* pPtr;
@@ -84,8 +83,7 @@ public sealed partial class NativeCheckMethodHandle : IDisposable
     /// </summary>
     public unsafe NativeCheckMethodHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeCheckMethodPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeCheckMethodPointer*)Module1.NewHolder(p);
     }
 
     unsafe private NativeLayouts.NativeCheckMethodPointer* pPtr;
@@ -142,8 +140,7 @@ public sealed partial class ModelObserverHandle16 : IDisposable
     /// </summary>
     public unsafe ModelObserverHandle16(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeHeadroom*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeHeadroom*)Module1.NewHolder(p);
     }
 
     unsafe private NativeLayouts.NativeHeadroom* pPtr;
@@ -193,8 +190,7 @@ public sealed partial class CollectionObserverHandle2 : IDisposable
     /// </summary>
     public unsafe CollectionObserverHandle2(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeXenon*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeXenon*)Module1.NewHolder(p);
     }
 
     unsafe private NativeLayouts.NativeXenon* pPtr;
@@ -319,8 +315,7 @@ public sealed partial class ValuesObserverHandle2 : IDisposable
     /// </summary>
     public unsafe ValuesObserverHandle2(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeTrellis*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeTrellis*)Module1.NewHolder(p);
     }
 
     unsafe private NativeLayouts.NativeTrellis* pPtr;
@@ -370,8 +365,7 @@ public sealed partial class CheckMethodObserverHandle : IDisposable
     /// </summary>
     public unsafe CheckMethodObserverHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeGrout*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeGrout*)Module1.NewHolder(p);
     }
 
     unsafe private NativeLayouts.NativeGrout* pPtr;

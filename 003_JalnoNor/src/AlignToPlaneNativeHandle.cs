@@ -11,8 +11,7 @@ public sealed partial class AlignToPlaneNativeHandle : IDisposable
     /// </summary>
     public unsafe AlignToPlaneNativeHandle(void* p)
     {
-        this.pPtr = (AlignToPlaneManagerSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (AlignToPlaneManagerSlot*)Module1.NewHolder(p);
     }
 
     private unsafe AlignToPlaneManagerSlot* pPtr;

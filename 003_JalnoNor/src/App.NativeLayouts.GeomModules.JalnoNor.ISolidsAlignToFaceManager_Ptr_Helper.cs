@@ -11,8 +11,7 @@ public sealed partial class NativeManagerHandle : IDisposable
 	/// </summary>
 	public unsafe NativeManagerHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.NativeManagerPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.NativeManagerPointer*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

@@ -10,8 +10,7 @@ public sealed partial class NativeObserverHandle5 : IDisposable
 	/// </summary>
 	public unsafe NativeObserverHandle5(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.GraniteSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.GraniteSlot*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

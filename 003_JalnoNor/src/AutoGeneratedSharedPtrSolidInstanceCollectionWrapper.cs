@@ -91,8 +91,7 @@ public sealed partial class InstanceCollectionObserverHandle: IDisposable
 	/// </summary>
 	public unsafe InstanceCollectionObserverHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.QuartzCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.QuartzCell*)Module1.NewHolder(p);
 	}
 
 	unsafe private App.NativeLayouts.QuartzCell* pPtr; // Reference to the instance of the unmanaged class that this interface instance references.

@@ -14,8 +14,7 @@ public sealed partial class CollectionObserverHandle: IDisposable
 	/// </summary>
 	public unsafe CollectionObserverHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.PineCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.PineCell*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

@@ -11,8 +11,7 @@ public sealed partial class DisassembleManagerHandle : IDisposable
   /// </summary>
   public unsafe DisassembleManagerHandle(void* p)
   {
-     this.pPtr = (NativeDisassembleManagerLayout*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (NativeDisassembleManagerLayout*)Module1.NewHolder(p);
   }
 
   /// <summary>

@@ -10,8 +10,7 @@ public sealed partial class DraftToEdgeManagerHandle : IDisposable
     /// </summary>
     public unsafe DraftToEdgeManagerHandle(void* p)
     {
-        this.pPtr = (App.NativeLayouts.NativeDraftToEdgeManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.NativeDraftToEdgeManager*)Module1.NewHolder(p);
     }
 
     private unsafe App.NativeLayouts.NativeDraftToEdgeManager* pPtr;

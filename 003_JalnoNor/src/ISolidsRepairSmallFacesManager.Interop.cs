@@ -15,8 +15,7 @@ public unsafe sealed partial class SolidsRepairSmallFacesHandle : IDisposable
    /// </summary>
    public unsafe SolidsRepairSmallFacesHandle(void* p)
    {
-      this.pPtr = (App.NativeLayouts.BirchCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (App.NativeLayouts.BirchCell*)Module1.NewHolder(p);
    }
 
 #region Native Pointers

@@ -16,8 +16,7 @@ public unsafe sealed partial class ModelObserverHandle4 : IDisposable
    /// </summary>
    public unsafe ModelObserverHandle4(void* p)
    {
-      this.pPtr = (App.NativeLayouts.AlderBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (App.NativeLayouts.AlderBlock*)Module1.NewHolder(p);
    }
 
 #region Native Pointers

@@ -10,8 +10,7 @@ public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposabl
     /// </summary>
     public unsafe SolidsTrimToSurfaceManagerHandle(void* p)
     {
-        this.pPtr = (App.NativeLayouts.MapleCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.MapleCell*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -87,8 +86,7 @@ public unsafe sealed partial class ModelObserverHandle6 : IDisposable
     /// </summary>
     public unsafe ModelObserverHandle6(void* p)
     {
-        this.pPtr = (App.NativeLayouts.KestrelChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.KestrelChunk*)Module1.NewHolder(p);
     }
 
     private App.NativeLayouts.KestrelChunk* pPtr;

@@ -14,8 +14,7 @@ public sealed partial class NativeFilletManagerHandle : IDisposable
     /// </summary>
     public unsafe NativeFilletManagerHandle(void* p)
     {
-        this.pPtr = (App.NativeLayouts.NimbusCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.NimbusCell*)Module1.NewHolder(p);
     }
 
     

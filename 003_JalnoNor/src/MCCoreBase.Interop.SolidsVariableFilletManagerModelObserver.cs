@@ -10,8 +10,7 @@ public sealed partial class NativeModelObserverHandle3: IDisposable
 	/// </summary>
 	public unsafe NativeModelObserverHandle3(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.LumenChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.LumenChunk*)Module1.NewHolder(p);
 	}
 
 	

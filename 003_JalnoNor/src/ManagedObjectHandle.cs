@@ -11,8 +11,7 @@ public sealed partial class ManagedObjectHandle : IDisposable
     /// </summary>
     public unsafe ManagedObjectHandle(void* p)
     {
-        this.pPtr = (BirchChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (BirchChunk*)Module1.NewHolder(p);
     }
 
     private unsafe BirchChunk* pPtr;

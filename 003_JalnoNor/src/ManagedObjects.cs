@@ -11,8 +11,7 @@ public sealed partial class NativeModelPointer3 : IDisposable
 	/// </summary>
 	public unsafe NativeModelPointer3(void* p)
 	{
-		this.pPtr = (KestrelCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (KestrelCell*)Module1.NewHolder(p);
 	}
 
 	private unsafe KestrelCell* pPtr;
@@ -85,8 +84,7 @@ public sealed partial class ModelObserverHandle13 : IDisposable
 	/// </summary>
 	public unsafe ModelObserverHandle13(void* p)
 	{
-		this.pPtr = (IronChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (IronChunk*)Module1.NewHolder(p);
 	}
 
 	private unsafe IronChunk* pPtr;

@@ -10,8 +10,7 @@ public unsafe sealed partial class ModelObserverHandle10 : IDisposable
 	/// </summary>
 	public unsafe ModelObserverHandle10(void* p)
 	{
-		this.pPtr = (UmberSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (UmberSlot*)Module1.NewHolder(p);
 	}
 
 	private UmberSlot* pPtr;

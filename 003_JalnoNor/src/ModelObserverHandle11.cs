@@ -11,8 +11,7 @@ public sealed partial class ModelObserverHandle11 : IDisposable
   /// </summary>
   public unsafe ModelObserverHandle11(void* p)
   {
-     this.pPtr = (QuartzSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (QuartzSlot*)Module1.NewHolder(p);
   }
 
   /// <summary>

@@ -11,8 +11,7 @@ public sealed partial class ModelObserverHandle12 : IDisposable
     /// </summary>
     public unsafe ModelObserverHandle12(void* p)
     {
-        this.pPtr = (App.NativeLayouts.VelvetSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.VelvetSlot*)Module1.NewHolder(p);
     }
 
     #region Fields

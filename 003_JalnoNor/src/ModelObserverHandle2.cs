@@ -9,8 +9,7 @@ public sealed unsafe partial class ModelObserverHandle2 : IDisposable
 	/// </summary>
 	public unsafe ModelObserverHandle2(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.QuartzBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.QuartzBlock*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

@@ -10,8 +10,7 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 	/// </summary>
 	public unsafe ModelObserverHandle3(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.SlateBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.SlateBlock*)Module1.NewHolder(p);
 	}
 
 	private unsafe App.NativeLayouts.SlateBlock* pPtr;

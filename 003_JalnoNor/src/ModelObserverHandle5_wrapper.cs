@@ -7,8 +7,7 @@ public sealed partial class ModelObserverHandle5 : System.IDisposable
 	/// </summary>
 	public unsafe ModelObserverHandle5(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.HollowChunk2*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.HollowChunk2*)Module1.NewHolder(p);
 	}
 
 	private unsafe global::App.NativeLayouts.HollowChunk2* pPtr;

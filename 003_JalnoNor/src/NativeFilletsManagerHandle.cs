@@ -13,8 +13,7 @@ public sealed partial class NativeFilletsManagerHandle : IDisposable
     /// </summary>
     public unsafe NativeFilletsManagerHandle(void* p)
     {
-        this.pPtr = (App.NativeLayouts.AmberCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.AmberCell*)Module1.NewHolder(p);
     }
 
     unsafe private App.NativeLayouts.AmberCell* pPtr;

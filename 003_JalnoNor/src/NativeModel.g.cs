@@ -11,8 +11,7 @@ public sealed partial class NativeModel : System.IDisposable {
     /// </summary>
     public unsafe NativeModel(void* p)
     {
-        this.pPtr = (App.NativeLayouts.NativeModelHandleLayout*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.NativeModelHandleLayout*)Module1.NewHolder(p);
     }
 
     

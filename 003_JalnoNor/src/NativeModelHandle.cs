@@ -11,8 +11,7 @@ public sealed unsafe partial class NativeModelHandle : IDisposable {
     /// </summary>
     public unsafe NativeModelHandle(void* p)
     {
-        this.pPtr = (EmberRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (EmberRecord*)Module1.NewHolder(p);
     }
 
 

@@ -11,8 +11,7 @@ public sealed partial class NativeModelHandle2 : IDisposable
     /// </summary>
     public unsafe NativeModelHandle2(void* p)
     {
-        this.pPtr = (ZephyrRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (ZephyrRecord*)Module1.NewHolder(p);
     }
 
     unsafe private ZephyrRecord* pPtr;

@@ -22,8 +22,7 @@ public sealed partial class NativeModelHandle3 : IDisposable
   /// </summary>
   public unsafe NativeModelHandle3(void* p)
   {
-    this.pPtr = (CedarRecord*)NativeMemory.AllocZeroed(16);
-    *(void**)this.pPtr = p;
+    this.pPtr = (CedarRecord*)Module1.NewHolder(p);
   }
 
   /// <summary>

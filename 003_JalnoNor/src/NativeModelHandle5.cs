@@ -12,8 +12,7 @@ public sealed partial class NativeModelHandle5 : IDisposable
     /// </summary>
     public unsafe NativeModelHandle5(void* p)
     {
-        this.pPtr = (ModelSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (ModelSlot*)Module1.NewHolder(p);
     }
 
     /// <summary>

@@ -11,8 +11,7 @@ public sealed partial class NativeModelObserver : IDisposable
     /// </summary>
     public unsafe NativeModelObserver(void* p)
     {
-        this.pPtr = (IronSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (IronSlot*)Module1.NewHolder(p);
     }
 
     private unsafe IronSlot* pPtr;

@@ -10,8 +10,7 @@ public sealed partial class NativeModelObserver2 : System.IDisposable {
     /// </summary>
     public unsafe NativeModelObserver2(void* p)
     {
-        this.pPtr = (App.NativeLayouts.OnyxSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.OnyxSlot*)Module1.NewHolder(p);
     }
 
     

@@ -12,8 +12,7 @@ public sealed partial class NativeModelObserverHandle : IDisposable
     /// </summary>
     public unsafe NativeModelObserverHandle(void* p)
     {
-        this.pPtr = (RavenBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (RavenBlock*)Module1.NewHolder(p);
     }
 
     /// <summary>

@@ -9,8 +9,7 @@ public sealed unsafe partial class NativeModelObserverHandle2 : IDisposable
     /// </summary>
     public unsafe NativeModelObserverHandle2(void* p)
     {
-        this.pPtr = (GraniteChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (GraniteChunk*)Module1.NewHolder(p);
     }
 
     /// <summary>

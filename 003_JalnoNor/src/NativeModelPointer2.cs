@@ -5,8 +5,7 @@ public sealed partial class NativeModelPointer2: System.IDisposable
     /// </summary>
     public unsafe NativeModelPointer2(void* p)
     {
-        this.pPtr = (App.NativeLayouts.vu*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.vu*)Module1.NewHolder(p);
     }
 
     #region Fields

@@ -11,8 +11,7 @@ public sealed partial class NativeObjectHandle : IDisposable
     /// </summary>
     public unsafe NativeObjectHandle(void* p)
     {
-        this.pPtr = (BirchBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (BirchBlock*)Module1.NewHolder(p);
     }
 
     private unsafe BirchBlock* pPtr;

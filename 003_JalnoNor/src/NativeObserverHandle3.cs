@@ -11,8 +11,7 @@ public sealed partial class NativeObserverHandle3 : IDisposable
     /// </summary>
     public unsafe NativeObserverHandle3(void* p)
     {
-        this.pPtr = (WillowBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (WillowBlock*)Module1.NewHolder(p);
     }
 
     unsafe private WillowBlock* pPtr;

@@ -13,8 +13,7 @@ public sealed partial class NativeObserverHandle4 : IDisposable
     /// </summary>
     public unsafe NativeObserverHandle4(void* p)
     {
-        this.pPtr = (App.NativeLayouts.ZephyrBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.ZephyrBlock*)Module1.NewHolder(p);
     }
 
     unsafe private App.NativeLayouts.ZephyrBlock* pPtr;

@@ -11,8 +11,7 @@ public sealed partial class NativeObserverHandle6 : IDisposable
     /// </summary>
     public unsafe NativeObserverHandle6(void* p)
     {
-        this.pPtr = (ThistleSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (ThistleSlot*)Module1.NewHolder(p);
     }
 
     /// <summary>

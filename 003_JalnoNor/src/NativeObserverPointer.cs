@@ -5,8 +5,7 @@ public sealed partial class NativeObserverPointer: System.IDisposable
     /// </summary>
     public unsafe NativeObserverPointer(void* p)
     {
-        this.pPtr = (App.NativeLayouts.SlateSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.SlateSlot*)Module1.NewHolder(p);
     }
 
     #region Fields

@@ -9,8 +9,7 @@ public sealed unsafe partial class NativePatternManagerHandle : IDisposable
 	/// </summary>
 	public unsafe NativePatternManagerHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.SlateRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.SlateRecord*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

@@ -11,8 +11,7 @@ public sealed partial class NativePositionObserver : IDisposable
     /// </summary>
     public unsafe NativePositionObserver(void* p)
     {
-        this.pPtr = (CedarChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (CedarChunk*)Module1.NewHolder(p);
     }
 
     private unsafe CedarChunk* pPtr;

@@ -9,8 +9,7 @@ public sealed partial class NativeReferenceHandle : IDisposable
     /// </summary>
     public unsafe NativeReferenceHandle(void* p)
     {
-        this.pPtr = (YarrowBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (YarrowBlock*)Module1.NewHolder(p);
     }
 
     /// <summary>

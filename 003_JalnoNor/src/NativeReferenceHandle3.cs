@@ -11,8 +11,7 @@ public sealed partial class NativeReferenceHandle3 : IDisposable
     /// </summary>
     public unsafe NativeReferenceHandle3(void* p)
     {
-        this.pPtr = (App.NativeLayouts.RavenSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (App.NativeLayouts.RavenSlot*)Module1.NewHolder(p);
     }
 
     private unsafe App.NativeLayouts.RavenSlot* pPtr;

@@ -11,8 +11,7 @@ public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
     /// </summary>
     public unsafe NativeSolidFeatureManagerHandle(void* p)
     {
-        this.pPtr = (ThistleRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (ThistleRecord*)Module1.NewHolder(p);
     }
 
     /// <summary>

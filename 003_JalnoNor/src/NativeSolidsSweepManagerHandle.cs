@@ -8,8 +8,7 @@ public sealed unsafe partial class NativeSolidsSweepManagerHandle : IDisposable
     /// </summary>
     public unsafe NativeSolidsSweepManagerHandle(void* p)
     {
-        this.pPtr = (IronCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (IronCell*)Module1.NewHolder(p);
     }
 
     private IronCell* pPtr;

@@ -9,8 +9,7 @@ public sealed partial class RemoveFacesHandle : IDisposable
     /// </summary>
     public unsafe RemoveFacesHandle(void* p)
     {
-        this.pPtr = (AlderRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (AlderRecord*)Module1.NewHolder(p);
     }
 
     /// <summary>

@@ -12,8 +12,7 @@ public sealed unsafe partial class NativeModelReference: IDisposable
     /// </summary>
     public unsafe NativeModelReference(void* p)
     {
-        this.pPtr = (NativePointerState*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativePointerState*)Module1.NewHolder(p);
     }
 
     private NativePointerState* pPtr;
@@ -91,8 +90,7 @@ public sealed unsafe partial class NativeTargetBinding: IDisposable
     /// </summary>
     public unsafe NativeTargetBinding(void* p)
     {
-        this.pPtr = (JuniperSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (JuniperSlot*)Module1.NewHolder(p);
     }
 
     private JuniperSlot* pPtr;

@@ -11,8 +11,7 @@ public sealed partial class SolidPositionNativeHandle : IDisposable
     /// </summary>
     public unsafe SolidPositionNativeHandle(void* p)
     {
-        this.pPtr = (EmberCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (EmberCell*)Module1.NewHolder(p);
     }
 
     private unsafe EmberCell* pPtr;

@@ -13,8 +13,7 @@ public sealed partial class NativeModelPointer : IDisposable
   /// </summary>
   public unsafe NativeModelPointer(void* p)
   {
-     this.pPtr = (App.NativeLayouts.ModelPointerSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (App.NativeLayouts.ModelPointerSlot*)Module1.NewHolder(p);
   }
 
   /// <summary>
@@ -87,8 +86,7 @@ public sealed partial class NativeTargetHolder : IDisposable
   /// </summary>
   public unsafe NativeTargetHolder(void* p)
   {
-     this.pPtr = (App.NativeLayouts.LumenSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (App.NativeLayouts.LumenSlot*)Module1.NewHolder(p);
   }
 
   private unsafe App.NativeLayouts.LumenSlot* pPtr;

@@ -10,8 +10,7 @@ public unsafe sealed partial class SolidsDraftToPlaneManagerHandle : IDisposable
 	/// </summary>
 	public unsafe SolidsDraftToPlaneManagerHandle(void* p)
 	{
-		this.pPtr = (NativeSolidsDraftToPlaneManager*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeSolidsDraftToPlaneManager*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

@@ -10,8 +10,7 @@ public sealed partial class SolidsFilletsManagerHandle : IDisposable
 	/// </summary>
 	public unsafe SolidsFilletsManagerHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.UmberRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.UmberRecord*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

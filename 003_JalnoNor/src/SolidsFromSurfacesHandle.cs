@@ -11,8 +11,7 @@ public sealed partial class SolidsFromSurfacesHandle : IDisposable
     /// </summary>
     public unsafe SolidsFromSurfacesHandle(void* p)
     {
-        this.pPtr = (DuskRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (DuskRecord*)Module1.NewHolder(p);
     }
 
     private unsafe DuskRecord* pPtr;

@@ -11,8 +11,7 @@ public sealed partial class SolidsShellHandle : IDisposable
     /// </summary>
     public unsafe SolidsShellHandle(void* p)
     {
-        this.pPtr = (DuskCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (DuskCell*)Module1.NewHolder(p);
     }
 
     private unsafe DuskCell* pPtr;

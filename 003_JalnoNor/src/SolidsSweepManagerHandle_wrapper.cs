@@ -7,8 +7,7 @@ public sealed partial class SolidsSweepManagerHandle : System.IDisposable
 	/// </summary>
 	public unsafe SolidsSweepManagerHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.JuniperCell2*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.JuniperCell2*)Module1.NewHolder(p);
 	}
 
 	/// <summary>

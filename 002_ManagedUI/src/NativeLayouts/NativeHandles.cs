@@ -149,8 +149,7 @@ public sealed partial class NativeSimpleStyleHandle : IDisposable
     /// </summary>
     public unsafe NativeSimpleStyleHandle(void* p)
     {
-        this.pPtr = (NativeProbe*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeProbe*)Module1.NewHolder(p);
     }
 
     private unsafe NativeProbe* pPtr;
@@ -204,8 +203,7 @@ public sealed partial class NativeModelObserverHandle : IDisposable
     /// </summary>
     public unsafe NativeModelObserverHandle(void* p)
     {
-        this.pPtr = (NativeBlock16_04*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeBlock16_04*)Module1.NewHolder(p);
     }
 
     private unsafe NativeBlock16_04* pPtr;

@@ -381,8 +381,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe EdgeTreatmentNativeHandle(void* p)
 		{
-			this.pPtr = (EdgeTreatmentNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (EdgeTreatmentNative*)Module1.NewHolder(p);
 		}
 
 		public unsafe IEdgeTreatment* @get()
@@ -459,8 +458,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe EdgeTreatmentObserverHandle(void* p)
 		{
-			this.pPtr = (NativeKeystone*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeKeystone*)Module1.NewHolder(p);
 		}
 
 		public unsafe void reset()
@@ -511,8 +509,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe SolidsAddHistoryNativeHandle(void* p)
 		{
-			this.pPtr = (SolidsAddHistoryNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (SolidsAddHistoryNative*)Module1.NewHolder(p);
 		}
 
 		public unsafe ISolidsAddHistoryManager* @get()
@@ -580,8 +577,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe SolidsAddHistoryObserverHandle(void* p)
 		{
-			this.pPtr = (NativeTransom*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeTransom*)Module1.NewHolder(p);
 		}
 
 		public unsafe void reset()
@@ -632,8 +628,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe EditableOperationNativeHandle(void* p)
 		{
-			this.pPtr = (EditableOperationNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (EditableOperationNative*)Module1.NewHolder(p);
 		}
 
 		public unsafe ISolidsAddHistoryManager.IEditableOperationType* @get()
@@ -701,8 +696,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe EditableOperationObserverHandle(void* p)
 		{
-			this.pPtr = (NativeSill*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeSill*)Module1.NewHolder(p);
 		}
 
 		public unsafe void reset()
@@ -754,8 +748,7 @@ public sealed partial class ValuesObserver : IDisposable
 	/// </summary>
 	public unsafe ValuesObserver(void* p)
 	{
-		this.pPtr = (NativeSpar*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeSpar*)Module1.NewHolder(p);
 	}
 
 	[SpecialName]

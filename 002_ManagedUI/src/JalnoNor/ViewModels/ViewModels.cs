@@ -1235,8 +1235,7 @@ public sealed partial class NativeSolidsSplitManagerHandle : IDisposable
     /// </summary>
     public unsafe NativeSolidsSplitManagerHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeNimbus*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeNimbus*)Module1.NewHolder(p);
     }
 
     unsafe NativeLayouts.NativeNimbus* pPtr;
@@ -1303,8 +1302,7 @@ public sealed partial class NativeModelObserverHandle5 : IDisposable
     /// </summary>
     public unsafe NativeModelObserverHandle5(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeBlock16_29*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeBlock16_29*)Module1.NewHolder(p);
     }
 
     unsafe NativeLayouts.NativeBlock16_29* pPtr;
@@ -1351,8 +1349,7 @@ public sealed partial class NativeEditableOperationHandle : IDisposable
     /// </summary>
     public unsafe NativeEditableOperationHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeMarrow*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeMarrow*)Module1.NewHolder(p);
     }
 
     unsafe NativeLayouts.NativeMarrow* pPtr;
@@ -1415,8 +1412,7 @@ public sealed partial class NativeEditableObserverHandle : IDisposable
     /// </summary>
     public unsafe NativeEditableObserverHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeBlock16_28*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeBlock16_28*)Module1.NewHolder(p);
     }
 
     unsafe NativeLayouts.NativeBlock16_28* pPtr;

@@ -168,8 +168,7 @@ public sealed partial class EdgeTreatmentOptionsPointer : System.IDisposable
 		/// </summary>
 		public unsafe EdgeTreatmentOptionsPointer(void* p)
 		{
-			this.pPtr = (NativeLayouts.SharedOptionsPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeLayouts.SharedOptionsPointer*)Module1.NewHolder(p);
 		}
 
 		private unsafe global::NativeLayouts.SharedOptionsPointer* pPtr;
@@ -246,8 +245,7 @@ public sealed partial class ModelObserverPointer : System.IDisposable
 		/// </summary>
 		public unsafe ModelObserverPointer(void* p)
 		{
-			this.pPtr = (NativeLayouts.NativeMullion*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeLayouts.NativeMullion*)Module1.NewHolder(p);
 		}
 
 		private unsafe global::NativeLayouts.NativeMullion* pPtr;
@@ -299,8 +297,7 @@ public sealed partial class ValuesObserverPointer : System.IDisposable
 		/// </summary>
 		public unsafe ValuesObserverPointer(void* p)
 		{
-			this.pPtr = (NativeLayouts.NativeQuorum*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeLayouts.NativeQuorum*)Module1.NewHolder(p);
 		}
 
 		private unsafe global::NativeLayouts.NativeQuorum* pPtr;

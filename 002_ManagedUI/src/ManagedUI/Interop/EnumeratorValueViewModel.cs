@@ -569,8 +569,7 @@ public sealed partial class NativeModelWrapper : IDisposable
     /// </summary>
     public unsafe NativeModelWrapper(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeModel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeModel*)Module1.NewHolder(p);
     }
 
     unsafe NativeLayouts.NativeModel* pPtr;
@@ -666,8 +665,7 @@ public sealed partial class NativeObserverWrapper : IDisposable
     /// </summary>
     public unsafe NativeObserverWrapper(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeRafter*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeRafter*)Module1.NewHolder(p);
     }
 
     unsafe NativeLayouts.NativeRafter* pPtr;

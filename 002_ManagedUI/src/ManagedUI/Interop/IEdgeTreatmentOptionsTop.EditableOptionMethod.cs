@@ -11,8 +11,7 @@ public sealed partial class EditableOptionMethodHandle : IDisposable
     /// </summary>
     public unsafe EditableOptionMethodHandle(void* p)
     {
-        this.pPtr = (NativeEditableOptionPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeEditableOptionPointer*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -101,8 +100,7 @@ public sealed partial class EditableOptionMethodObserverHandle : IDisposable
     /// </summary>
     public unsafe EditableOptionMethodObserverHandle(void* p)
     {
-        this.pPtr = (NativeLintel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLintel*)Module1.NewHolder(p);
     }
 
     /// <summary>

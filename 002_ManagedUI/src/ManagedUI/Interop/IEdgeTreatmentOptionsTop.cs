@@ -11,8 +11,7 @@ public sealed partial class EdgeTreatmentOptionsTopHandle : IDisposable
     /// </summary>
     public unsafe EdgeTreatmentOptionsTopHandle(void* p)
     {
-        this.pPtr = (NativeEdgeTreatmentTopPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeEdgeTreatmentTopPointer*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -102,8 +101,7 @@ public sealed partial class EdgeTreatmentTopObserverHandle : IDisposable
     /// </summary>
     public unsafe EdgeTreatmentTopObserverHandle(void* p)
     {
-        this.pPtr = (NativeNave*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeNave*)Module1.NewHolder(p);
     }
 
     /// <summary>

@@ -11,8 +11,7 @@ public sealed partial class FilletEdgeTreatmentOptionHandle : IDisposable
     /// </summary>
     public unsafe FilletEdgeTreatmentOptionHandle(void* p)
     {
-        this.pPtr = (NativeFilletOptionPointer*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeFilletOptionPointer*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -107,8 +106,7 @@ public sealed partial class ModelObserverHandle17 : IDisposable
     /// </summary>
     public unsafe ModelObserverHandle17(void* p)
     {
-        this.pPtr = (NativeOriel*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeOriel*)Module1.NewHolder(p);
     }
 
     /// <summary>

@@ -18,8 +18,7 @@ public sealed unsafe class NativeModelHandle7: IDisposable
     /// </summary>
     public unsafe NativeModelHandle7(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeRiddle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeRiddle*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -866,8 +865,7 @@ public sealed unsafe class ModelObserverHandle14: IDisposable
     /// </summary>
     public unsafe ModelObserverHandle14(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeBlock16_33*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeBlock16_33*)Module1.NewHolder(p);
     }
 
     /// <summary>

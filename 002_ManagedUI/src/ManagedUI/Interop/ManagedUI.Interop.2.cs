@@ -534,8 +534,7 @@ public sealed partial class SolidsMoveManagerHandle : System.IDisposable {
     /// </summary>
     public unsafe SolidsMoveManagerHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeTimber*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeTimber*)Module1.NewHolder(p);
     }
 
     
@@ -608,8 +607,7 @@ public sealed partial class ModelObserverHandle11 : System.IDisposable {
     /// </summary>
     public unsafe ModelObserverHandle11(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeBlock16_17*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeBlock16_17*)Module1.NewHolder(p);
     }
 
     

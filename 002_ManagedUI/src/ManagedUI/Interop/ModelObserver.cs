@@ -13,8 +13,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe ModelObserver(void* p)
         {
-            this.pPtr = (NativeBlock16_08*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-            *(void**)this.pPtr = p;
+            this.pPtr = (NativeBlock16_08*)Module1.NewHolder(p);
         }
 
         private unsafe NativeBlock16_08* pPtr;

@@ -630,8 +630,7 @@ public sealed partial class NativeModelHandle8 : IDisposable
 	/// </summary>
 	public unsafe NativeModelHandle8(void* p)
 	{
-		this.pPtr = (NativeLayouts.NativeSelectionMethodHandle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeLayouts.NativeSelectionMethodHandle*)Module1.NewHolder(p);
 	}
 
 	private unsafe NativeLayouts.NativeSelectionMethodHandle* pPtr;
@@ -697,8 +696,7 @@ public sealed partial class SelectionModelObserver : IDisposable
 	/// </summary>
 	public unsafe SelectionModelObserver(void* p)
 	{
-		this.pPtr = (NativeLayouts.NativeSlate*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeLayouts.NativeSlate*)Module1.NewHolder(p);
 	}
 
 	private unsafe NativeLayouts.NativeSlate* pPtr;
@@ -914,8 +912,7 @@ public sealed partial class SelectionValuesObserver : IDisposable
 	/// </summary>
 	public unsafe SelectionValuesObserver(void* p)
 	{
-		this.pPtr = (NativeLayouts.NativeWharf*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (NativeLayouts.NativeWharf*)Module1.NewHolder(p);
 	}
 
 	private unsafe NativeLayouts.NativeWharf* pPtr;

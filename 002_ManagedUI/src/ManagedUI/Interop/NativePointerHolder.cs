@@ -15,8 +15,7 @@ public sealed partial class NativePointerHolder : IDisposable
     /// </summary>
     public unsafe NativePointerHolder(void* p)
     {
-        this.pPtr = (NativeBlock16_46*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeBlock16_46*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -91,8 +90,7 @@ public sealed partial class CollectionObserverHandle : IDisposable
     /// </summary>
     public unsafe CollectionObserverHandle(void* p)
     {
-        this.pPtr = (NativeEclipse*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeEclipse*)Module1.NewHolder(p);
     }
 
     private unsafe NativeEclipse* pPtr;
@@ -242,8 +240,7 @@ public sealed partial class OperationObserverHandle : IDisposable
     /// </summary>
     public unsafe OperationObserverHandle(void* p)
     {
-        this.pPtr = (NativeCalyx*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeCalyx*)Module1.NewHolder(p);
     }
 
     private unsafe NativeCalyx* pPtr;
@@ -314,8 +311,7 @@ public sealed partial class SolidsHoleManagerHandle : IDisposable
     /// </summary>
     public unsafe SolidsHoleManagerHandle(void* p)
     {
-        this.pPtr = (NativeHandle2*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeHandle2*)Module1.NewHolder(p);
     }
 
     private unsafe NativeHandle2* pPtr;
@@ -386,8 +382,7 @@ public sealed partial class NativeStateHandle : IDisposable
     /// </summary>
     public unsafe NativeStateHandle(void* p)
     {
-        this.pPtr = (NativeQuatrefoil*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeQuatrefoil*)Module1.NewHolder(p);
     }
 
     private unsafe NativeQuatrefoil* pPtr;

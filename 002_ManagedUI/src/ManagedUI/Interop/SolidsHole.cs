@@ -95,8 +95,7 @@ public sealed partial class CollectionObserverHandle3 : IDisposable
    /// </summary>
    public unsafe CollectionObserverHandle3(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeBastion*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeBastion*)Module1.NewHolder(p);
    }
 
    public unsafe ManagedUI.Interop.InteropNodeF* GetNativeHandle()
@@ -245,8 +244,7 @@ public sealed partial class SolidsHoleLibraryHandle : IDisposable
    /// </summary>
    public unsafe SolidsHoleLibraryHandle(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeLibraryRef*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeLibraryRef*)Module1.NewHolder(p);
    }
 
    public unsafe ISolidsHoleLibrary* GetNativeHandle()
@@ -300,8 +298,7 @@ public sealed partial class ModelObserverHandle21 : IDisposable
    /// </summary>
    public unsafe ModelObserverHandle21(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeInglenook*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeInglenook*)Module1.NewHolder(p);
    }
 
    public unsafe void reset()
@@ -426,8 +423,7 @@ public sealed partial class EditableLibrarySourceHandle : IDisposable
    /// </summary>
    public unsafe EditableLibrarySourceHandle(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeCursorB*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeCursorB*)Module1.NewHolder(p);
    }
 
    public unsafe ISolidsHoleLibrary.IEditableLibrarySource* GetNativeHandle()
@@ -481,8 +477,7 @@ public sealed partial class EditableSourceObserverHandle : IDisposable
    /// </summary>
    public unsafe EditableSourceObserverHandle(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeHelix*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeHelix*)Module1.NewHolder(p);
    }
 
    public unsafe void reset()
@@ -593,8 +588,7 @@ public sealed partial class ValuesObserverHandle3 : IDisposable
    /// </summary>
    public unsafe ValuesObserverHandle3(void* p)
    {
-      this.pPtr = (NativeLayouts.NativeJunction*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-      *(void**)this.pPtr = p;
+      this.pPtr = (NativeLayouts.NativeJunction*)Module1.NewHolder(p);
    }
 
    [SpecialName] public unsafe ManagedUI.Interop.InteropNodeI* op_MemberSelection()

@@ -10,8 +10,7 @@ public sealed partial class CounterboreStyleHandle : IDisposable
     /// </summary>
     public unsafe CounterboreStyleHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.CounterboreStyleNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.CounterboreStyleNative*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -81,8 +80,7 @@ public sealed partial class CounterboreObserverHandle : IDisposable
     /// </summary>
     public unsafe CounterboreObserverHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeYew*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeYew*)Module1.NewHolder(p);
     }
 
     /// <summary>

@@ -10,8 +10,7 @@ public sealed partial class CountersinkStyleHandle : IDisposable
     /// </summary>
     public unsafe CountersinkStyleHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.CountersinkStyleNative*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.CountersinkStyleNative*)Module1.NewHolder(p);
     }
 
     /// <summary>
@@ -75,8 +74,7 @@ public sealed partial class CountersinkObserverHandle : IDisposable
     /// </summary>
     public unsafe CountersinkObserverHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeZinc*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeZinc*)Module1.NewHolder(p);
     }
 
     private unsafe NativeLayouts.NativeZinc* pPtr;

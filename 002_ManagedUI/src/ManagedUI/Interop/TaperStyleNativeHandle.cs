@@ -14,8 +14,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe TaperStyleNativeHandle(void* p)
 		{
-			this.pPtr = (NativeSpindle*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeSpindle*)Module1.NewHolder(p);
 		}
 
 		private unsafe NativeSpindle* pPtr;

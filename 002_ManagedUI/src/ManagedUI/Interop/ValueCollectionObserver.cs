@@ -16,8 +16,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		public unsafe ValueCollectionObserver(void* p)
 		{
-			this.pPtr = (NativeEaves*)NativeMemory.AllocZeroed(16);
-			*(void**)this.pPtr = p;
+			this.pPtr = (NativeEaves*)Module1.NewHolder(p);
 		}
 
 		[SpecialName]

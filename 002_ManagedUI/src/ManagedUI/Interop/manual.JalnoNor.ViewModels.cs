@@ -227,8 +227,7 @@ public sealed partial class EdgeMethodHandle : IDisposable {
     /// </summary>
     public unsafe EdgeMethodHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeCobalt*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeCobalt*)Module1.NewHolder(p);
     }
 
     private unsafe NativeLayouts.NativeCobalt* pPtr;
@@ -286,8 +285,7 @@ public sealed partial class ValueObserverHandle : IDisposable {
     /// </summary>
     public unsafe ValueObserverHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeBlock16_18*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeBlock16_18*)Module1.NewHolder(p);
     }
 
     private unsafe NativeLayouts.NativeBlock16_18* pPtr;
@@ -425,8 +423,7 @@ public sealed partial class ValuesObserverHandle : IDisposable {
     /// </summary>
     public unsafe ValuesObserverHandle(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeFacade*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeFacade*)Module1.NewHolder(p);
     }
 
     private unsafe NativeLayouts.NativeFacade* pPtr;

@@ -879,8 +879,7 @@ public sealed partial class CollectionObserverHandle4 : IDisposable
     /// </summary>
     public unsafe CollectionObserverHandle4(void* p)
     {
-        this.pPtr = (NativeLayouts.NativeWillow*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-        *(void**)this.pPtr = p;
+        this.pPtr = (NativeLayouts.NativeWillow*)Module1.NewHolder(p);
     }
 
     // Methods

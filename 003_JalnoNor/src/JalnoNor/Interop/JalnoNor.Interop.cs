@@ -865,8 +865,7 @@ public sealed partial class WireframeManagerHandle : IDisposable
 	/// </summary>
 	public unsafe WireframeManagerHandle(void* p)
 	{
-		this.pPtr = (OnyxCell*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (OnyxCell*)Module1.NewHolder(p);
 	}
 
 	private unsafe OnyxCell* pPtr;
@@ -945,8 +944,7 @@ public sealed partial class EntityHandleHolder : IDisposable
 	/// </summary>
 	public unsafe EntityHandleHolder(void* p)
 	{
-		this.pPtr = (MapleChunk*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (MapleChunk*)Module1.NewHolder(p);
 	}
 
 	private unsafe MapleChunk* pPtr;

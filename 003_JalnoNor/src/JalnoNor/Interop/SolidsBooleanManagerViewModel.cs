@@ -566,8 +566,7 @@ public sealed partial class ChamferManagerHandle : System.IDisposable
   /// </summary>
   public unsafe ChamferManagerHandle(void* p)
   {
-     this.pPtr = (App.NativeLayouts.ra*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (App.NativeLayouts.ra*)Module1.NewHolder(p);
   }
 
   private unsafe App.NativeLayouts.ra* pPtr;
@@ -628,8 +627,7 @@ public sealed partial class NativeReferenceHandle2 : System.IDisposable
   /// </summary>
   public unsafe NativeReferenceHandle2(void* p)
   {
-     this.pPtr = (App.NativeLayouts.KestrelSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (App.NativeLayouts.KestrelSlot*)Module1.NewHolder(p);
   }
 
   private unsafe App.NativeLayouts.KestrelSlot* pPtr;

@@ -313,8 +313,7 @@ public sealed unsafe partial class NativeAlignToFaceParametersHandle : IDisposab
 	/// </summary>
 	public unsafe NativeAlignToFaceParametersHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.NativeParametersSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.NativeParametersSlot*)Module1.NewHolder(p);
 	}
 
 	/// <summary>
@@ -379,8 +378,7 @@ public sealed unsafe partial class NativeAlignToFaceObserverHandle : IDisposable
 	/// </summary>
 	public unsafe NativeAlignToFaceObserverHandle(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.HollowSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.HollowSlot*)Module1.NewHolder(p);
 	}
 
 	[HandleProcessCorruptedStateExceptions]

@@ -15,8 +15,7 @@ public sealed partial class NativeObserverHandle : IDisposable
 	/// </summary>
 	public unsafe NativeObserverHandle(void* p)
 	{
-		this.pPtr = (CedarBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (CedarBlock*)Module1.NewHolder(p);
 	}
 
 	unsafe CedarBlock* pPtr;

@@ -66,8 +66,7 @@ public sealed partial class ModelObserverHandle9 : System.IDisposable
 	/// </summary>
 	public unsafe ModelObserverHandle9(void* p)
 	{
-		this.pPtr = (App.NativeLayouts.NimbusSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-		*(void**)this.pPtr = p;
+		this.pPtr = (App.NativeLayouts.NimbusSlot*)Module1.NewHolder(p);
 	}
 
 	private unsafe App.NativeLayouts.NimbusSlot* pPtr;

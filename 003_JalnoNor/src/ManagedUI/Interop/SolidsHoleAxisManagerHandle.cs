@@ -18,8 +18,7 @@ namespace ManagedUI.Interop {
         /// </summary>
         public unsafe SolidsHoleAxisManagerHandle(void* p)
         {
-            this.pPtr = (FernRecord*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-            *(void**)this.pPtr = p;
+            this.pPtr = (FernRecord*)Module1.NewHolder(p);
         }
 
 

@@ -18,8 +18,7 @@ namespace ManagedUI.Interop {
         /// </summary>
         public unsafe SolidsHoleAxisObserverHandle(void* p)
         {
-            this.pPtr = (DuskBlock*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-            *(void**)this.pPtr = p;
+            this.pPtr = (DuskBlock*)Module1.NewHolder(p);
         }
 
 

@@ -10,8 +10,7 @@ public sealed partial class ChamferTwoDistanceHandle : System.IDisposable
   /// </summary>
   public unsafe ChamferTwoDistanceHandle(void* p)
   {
-     this.pPtr = (App.NativeLayouts.sh*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (App.NativeLayouts.sh*)Module1.NewHolder(p);
   }
 
   private unsafe App.NativeLayouts.sh* pPtr;
@@ -92,8 +91,7 @@ public sealed partial class ObserverHandle : System.IDisposable
   /// </summary>
   public unsafe ObserverHandle(void* p)
   {
-     this.pPtr = (App.NativeLayouts.MapleSlot*)System.Runtime.InteropServices.NativeMemory.AllocZeroed(16);
-     *(void**)this.pPtr = p;
+     this.pPtr = (App.NativeLayouts.MapleSlot*)Module1.NewHolder(p);
   }
 
   private unsafe App.NativeLayouts.MapleSlot* pPtr;
