@@ -36,6 +36,10 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ReleaseObservers()
         {
+            if (m_IsDisposed)
+            {
+                return;
+            }
             // Each observer is disconnected from the native side before its handle is reset, so
             // the native object is still alive while it is detached.
             Module1.DisconnectDepthMethodObserver(m_spStandardValuesObserver.op_MemberSelection());
