@@ -415,6 +415,10 @@ namespace ManagedUI.Interop {
 		/// </summary>
 		private unsafe void DisposeRawNativeModel()
 		{
+			if (System.Convert.ToBoolean(m_IsDisposed))
+			{
+				return;
+			}
 			global::Module1.DetachValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			global::Module1.DetachValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
