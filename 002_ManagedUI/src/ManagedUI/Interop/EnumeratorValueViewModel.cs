@@ -63,6 +63,11 @@ namespace ManagedUI.Interop
         /// </summary>
         unsafe void releaseNativeReferences()
         {
+            if (m_IsDisposed)
+            {
+                return;
+            }
+
             global::Module1.ReleaseOperationValues(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
 
