@@ -26,6 +26,13 @@ public sealed partial class CollectionObserverHandle: IDisposable
 	[SpecialName]
 	unsafe public CollectionObserverHandle op_Assign(ManagedUI.Interop.CollectionObserverSource* ptr)
 	{
+		if (pPtr != null)
+		{
+			// An existing holder is reused; the reset releases the reference it held.
+			global::Module1.mjl(pPtr, ptr);
+			GC.KeepAlive(this);
+			return this;
+		}
 		// Same 16-byte allocate-then-construct pattern as the collection handle; size must match
 		// the delete below.
 		App.NativeLayouts.PineCell* new_ptr = (App.NativeLayouts.PineCell*)global::Module1.@new((ulong)16);
@@ -41,7 +48,7 @@ public sealed partial class CollectionObserverHandle: IDisposable
 		}
 		finally
 		{if (!new_smart_ptr) global::Module1.delete(new_ptr, (ulong)16);}
-		// Replaces pPtr without releasing the holder it pointed to before.
+		// Stores the newly allocated holder in pPtr.
 		pPtr = result;
 		GC.KeepAlive(this);
 		return this;
