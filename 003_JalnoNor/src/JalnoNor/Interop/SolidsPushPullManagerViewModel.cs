@@ -447,11 +447,10 @@ namespace JalnoNor.Interop
         }
 
         /// <summary>
-        /// Works like the grow method, but its starting value is None, the first StepMethod member.
-        /// Turning the switch on before any method was saved therefore restores None while the
-        /// switch reads true.
+        /// Works like the grow method, but starts at All, since None is what marks the step method
+        /// as unused.
         /// </summary>
-        private StepMethod m_PreviousStepMethod;
+        private StepMethod m_PreviousStepMethod = StepMethod.All;
         private bool m_UseStepMethod;
         public bool UseStepMethod
         {
