@@ -31,10 +31,21 @@ namespace ManagedUI.Interop
 	public class EditableOperationTypeBase2 : OperationTypeViewModelBase
 	{
 		#region Properties
+		private SolidsAddHistoryManagerViewModel.OperationType m_Value;
 		public override SolidsAddHistoryManagerViewModel.OperationType Value
 		{
-			get;
-			set;
+			get
+			{
+				return m_Value;
+			}
+			set
+			{
+				if (m_Value != value)
+				{
+					m_Value = value;
+					RaisePropertyChanged(@"Value");
+				}
+			}
 		}
 		#endregion
 
@@ -127,10 +138,21 @@ namespace ManagedUI.Interop
 	public class FeaturesFindMethodEditor : FeaturesFindMethodViewModelBase
 	{
 		#region Properties
+		private SolidsAddHistoryManagerViewModel.FeaturesFindMethod m_Value;
 		public override SolidsAddHistoryManagerViewModel.FeaturesFindMethod Value
 		{
-			get;
-			set;
+			get
+			{
+				return m_Value;
+			}
+			set
+			{
+				if (m_Value != value)
+				{
+					m_Value = value;
+					RaisePropertyChanged(@"Value");
+				}
+			}
 		}
 		#endregion
 
