@@ -30,6 +30,13 @@ public sealed partial class SolidInstanceCollectionHandle: IDisposable
 	[SpecialName]
 	unsafe public SolidInstanceCollectionHandle op_Assign(App.NativeLayouts.InstanceCollectionSource* ptr)
 	{
+		if (pPtr != null)
+		{
+			// An existing holder is reused; the reset releases the reference it held.
+			global::Module1.mzs(pPtr, ptr);
+			GC.KeepAlive(this);
+			return this;
+		}
 		// The block size, 16, must equal the size passed to delete below or the free is
 		// mismatched.
 		App.NativeLayouts.OnyxChunk* new_ptr = (App.NativeLayouts.OnyxChunk*)global::Module1.@new((ulong)16);
@@ -45,7 +52,7 @@ public sealed partial class SolidInstanceCollectionHandle: IDisposable
 		}
 		finally
 		{if (!new_smart_ptr) global::Module1.delete(new_ptr, (ulong)16);}
-		// Overwrites the previous holder without freeing it.
+		// Stores the newly allocated holder in pPtr.
 		pPtr = result;
 		GC.KeepAlive(this);
 		return this;
@@ -99,6 +106,13 @@ public sealed partial class InstanceCollectionObserverHandle: IDisposable
 	[SpecialName]
 	unsafe public InstanceCollectionObserverHandle op_Assign(ManagedUI.Interop.InstanceCollectionObserverSource* ptr)
 	{
+		if (pPtr != null)
+		{
+			// An existing holder is reused; the reset releases the reference it held.
+			global::Module1.naw(pPtr, ptr);
+			GC.KeepAlive(this);
+			return this;
+		}
 		// Same allocate-construct-or-free pattern; the 16 bytes must match delete.
 		App.NativeLayouts.QuartzCell* new_ptr = (App.NativeLayouts.QuartzCell*)global::Module1.@new((ulong)16);
 		bool new_smart_ptr = false;
@@ -113,7 +127,7 @@ public sealed partial class InstanceCollectionObserverHandle: IDisposable
 		}
 		finally
 		{if (!new_smart_ptr) global::Module1.delete(new_ptr, (ulong)16);}
-		// The old holder is not released by this assignment.
+		// Stores the newly allocated holder in pPtr.
 		pPtr = result;
 		GC.KeepAlive(this);
 		return this;

@@ -32,6 +32,13 @@ public sealed partial class SolidEntityCollectionHandle: IDisposable
 	[SpecialName]
 	unsafe public SolidEntityCollectionHandle op_Assign(App.NativeLayouts.CollectionSource* ptr)
 	{
+		if (pPtr != null)
+		{
+			// An existing holder is reused; the reset releases the reference it held.
+			global::Module1.mle(pPtr, ptr);
+			GC.KeepAlive(this);
+			return this;
+		}
 		// Allocates 16 bytes, the holder size that delete below must match.
 		App.NativeLayouts.NimbusChunk* new_ptr = (App.NativeLayouts.NimbusChunk*)global::Module1.@new((ulong)16);
 		bool new_smart_ptr = false;
@@ -46,7 +53,7 @@ public sealed partial class SolidEntityCollectionHandle: IDisposable
 		}
 		finally
 		{if (!new_smart_ptr) global::Module1.delete(new_ptr, (ulong)16);}
-		// The previous holder is overwritten without being released here.
+		// Stores the newly allocated holder in pPtr.
 		pPtr = result;
 		GC.KeepAlive(this);
 		return this;
