@@ -13,6 +13,10 @@ namespace JalnoNor.Tests
                Assert.Equal("Draft 1", vm.Name.Value);
                Assert.Equal(3.5, vm.Angle.Value);
                Assert.Empty(vm.SolidEntityReferences);
+               // A second Dispose of the reference collection returns instead of reading its
+               // released observer.
+               vm.SolidEntityReferences.Dispose();
+               vm.SolidEntityReferences.Dispose();
             },
             "OnReverseCommand", "OnOKCommand");
 

@@ -112,13 +112,13 @@ namespace ManagedUI.Interop
 
         private unsafe void ReleaseManagedResources()
         {
+            if (m_IsDisposed) return;
             // Each observer's native collection is handed to acxc before the observer is reset.
             // Resetting first would leave nothing to pass.
             global::Module1.acxc(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             global::Module1.acxc(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
-            // The steps above run on every call and are not guarded by the flag.
             if (!m_IsDisposed)
             {
                 m_IsDisposed = true;

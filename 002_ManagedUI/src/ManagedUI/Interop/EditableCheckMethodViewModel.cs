@@ -29,14 +29,13 @@ namespace ManagedUI.Interop
 		/// </summary>
 		unsafe private void DisposeResources()
 		{
+			if (m_IsDisposed) return;
 			Module1.ReleaseValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 
 			Module1.ReleaseValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
 
-			// The flag is set once; a repeated Dispose only re-runs the releases on slots that are
-			// already cleared.
 			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;

@@ -95,15 +95,13 @@ namespace ManagedUI.Interop
         /// </summary>
         unsafe void Cleanup()
         {
+            if (m_IsDisposed) return;
             NativeMethods.RemoveHandlerOnObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
 
             NativeMethods.RemoveHandlerOnObserver(m_spRecentValuesObserver.op_MemberSelection());
             m_spRecentValuesObserver.reset();
 
-            // The guard comes after the native release, so a repeated call would run the unhook
-            // and reset again.
-            if (m_IsDisposed) return;
             m_IsDisposed = true;
             return;
         }

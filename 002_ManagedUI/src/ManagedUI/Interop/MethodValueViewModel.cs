@@ -48,6 +48,7 @@ namespace ManagedUI.Interop
         /// </summary>
         unsafe void releaseNativeReferences()
         {
+            if (m_IsDisposed) return;
             global::Module1.ReleaseFindMethodFeatures(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
 

@@ -283,12 +283,11 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void ReleaseValueObservers()
 		{
+			if (m_IsDisposed) return;
 			Module1.agnp(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			Module1.agnp(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
-			// The flag is set after both observers are reset. It is not checked at entry, so a
-			// second call repeats the release calls.
 			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;
@@ -984,6 +983,7 @@ namespace ManagedUI.Interop
 
 		private unsafe void ReleaseValueObservers()
 		{
+			if (m_IsDisposed) return;
 			// Entry pointers are read before reset because op_MemberSelection dereferences the
 			// same handle. The standard collection is handled first, then the recent one.
 			Module1.agnw(m_spStandardValuesObserver.op_MemberSelection());

@@ -464,6 +464,7 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void Destruct()
         {
+            if (m_IsDisposed) return;
             m_spWrapping.reset();
             m_ProxyWrapping = null;
 
@@ -583,6 +584,7 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void Destruct()
         {
+            if (m_IsDisposed) return;
             m_spWrapping.reset();
             m_ProxyWrapping = null;
 

@@ -44,6 +44,7 @@ public class SegmentViewModelCollectionBase : System.Collections.ObjectModel.Rea
   /// </summary>
   private unsafe void DestroyCollection()
   {
+    if (m_IsDisposed) return;
     m_spWrapping.reset();
     m_ProxyWrapping = null;
     Module1.ReleaseCollectionObserver(m_spCollectionObserver.op_MemberSelection());

@@ -188,6 +188,7 @@ namespace ManagedUI.Interop
     private readonly CollectionObserverHandle3 m_spCollectionObserver;
     private unsafe void Destruct()
     {
+      if (m_IsDisposed) return;
       // Resetting the wrapper and clearing the delegate first stops any later native callback from
       // wrapping new proxies into view models while teardown is running.
       m_spWrapping.reset();
@@ -704,6 +705,7 @@ namespace ManagedUI.Interop
    protected abstract unsafe void RemoveCollectionValue(ObservableCollection<JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource> collection, NativeLayouts.NativeNodeRef* spValue);
     private unsafe void Destruct()
     {
+      if (m_IsDisposed) return;
       // Each values observer is detached from the native side before its handle is reset, so no
       // callback can reach a reset observer.
       Module1.DetachValuesObserver(m_spStandardValuesObserver.op_MemberSelection());

@@ -74,6 +74,7 @@ namespace ManagedUI.Interop {
 		/// </summary>
 		private unsafe void DisposeRawNativeModel()
 		{
+			if (m_IsDisposed) return;
 			global::Module1.DetachTopValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			global::Module1.DetachTopValuesObserver(m_spRecentValuesObserver.op_MemberSelection());

@@ -12,6 +12,7 @@ namespace ManagedUI.Interop {
     [DefaultMember("Item")]
     public partial class ViewModelCollection : ReadOnlyObservableCollection<IViewModelBase>, IDisposable {
         private unsafe void DisposeManaged() {
+            if (m_IsDisposed) return;
             m_spWrapping.reset();
 
             m_ProxyWrapping = null;

@@ -44,6 +44,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		unsafe private void DisposeResources()
 		{
+            if (m_IsDisposed) return;
             m_spWrapping.reset();
             m_ProxyWrapping = null;
 

@@ -607,6 +607,7 @@ namespace ManagedUI.Interop {
         /// before recent values.
         /// </summary>
         private unsafe void ReleaseManagedResources() {
+            if (m_IsDisposed) return;
             global::NativeMethods.DetachValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             global::NativeMethods.DetachValuesObserver(m_spRecentValuesObserver.op_MemberSelection());

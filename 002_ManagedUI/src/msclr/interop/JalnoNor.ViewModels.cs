@@ -972,6 +972,7 @@ namespace ManagedUI.Interop
         // Methods
         private unsafe void ReleaseCollection()
         {
+            if (m_IsDisposed) return;
             // The wrapping state is reset and the factory delegate is dropped before the observer
             // and the items are torn down.
             m_spWrapping.reset();

@@ -42,6 +42,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void DeterministicDisposeImpl()
 		{
+			if (m_IsDisposed) return;
 			m_spWrapping.op_Assign(null);
 			m_ProxyWrapping = null;
 			// Detaches the observer from the native side before its handle is cleared.

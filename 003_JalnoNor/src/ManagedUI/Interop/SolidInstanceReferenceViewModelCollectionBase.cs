@@ -39,6 +39,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void DeterministicDisposeImpl()
 		{
+			if (m_IsDisposed) return;
 			m_spWrapping.op_Assign(null);
 			m_ProxyWrapping = null;
 			// Unhooks the native observer before clearing its handle.
