@@ -13,6 +13,10 @@ namespace JalnoNor.Tests
                Assert.Equal(2.5, vm.VectorLength.Value);
                Assert.Equal(JalnoNor.Interop.SolidsHoleAxisManagerViewModel.Orientation.Axis, vm.OrientationBy.Value);
                Assert.Equal(2, vm.PointsLocation);
+               string changed = null;
+               vm.OrientationBy.PropertyChanged += (sender, e) => changed = e.PropertyName;
+               vm.OrientationBy.AssignValueCommand.Execute("Cplane");
+               Assert.Equal("Value", changed);
             },
             "OnSelectAxisCommand", "OnOKCommand");
 

@@ -36,7 +36,22 @@ namespace ManagedUI.Interop
       System.GC.KeepAlive((object) this);
     }
 
-    public override JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum Value { get; set; }
+    private JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum m_Value;
+    public override JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum Value
+    {
+      get
+      {
+        return this.m_Value;
+      }
+      set
+      {
+        if (this.m_Value != value)
+        {
+          this.m_Value = value;
+          this.RaisePropertyChanged("Value");
+        }
+      }
+    }
 
     private void OnAssignValueCommand(string value)
     {

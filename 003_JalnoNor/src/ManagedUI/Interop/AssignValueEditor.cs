@@ -44,7 +44,22 @@ namespace ManagedUI.Interop
 			}
 		}
 
-		public override SolidsHoleAxisManagerViewModel.Orientation Value { get; set; }
+		private SolidsHoleAxisManagerViewModel.Orientation m_Value;
+		public override SolidsHoleAxisManagerViewModel.Orientation Value
+		{
+			get
+			{
+				return m_Value;
+			}
+			set
+			{
+				if (m_Value != value)
+				{
+					m_Value = value;
+					RaisePropertyChanged("Value");
+				}
+			}
+		}
 
 		private void OnAssignValueCommand(String value)
 		{

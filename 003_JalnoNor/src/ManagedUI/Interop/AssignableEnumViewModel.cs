@@ -36,7 +36,22 @@ namespace ManagedUI.Interop
         }
 
         // Virtual Properties
-        public override JalnoNor.Interop.SolidsSplitManagerViewModel.FlowlineMethod Value { get; set; }
+        private JalnoNor.Interop.SolidsSplitManagerViewModel.FlowlineMethod m_Value;
+        public override JalnoNor.Interop.SolidsSplitManagerViewModel.FlowlineMethod Value
+        {
+            get
+            {
+                return m_Value;
+            }
+            set
+            {
+                if (m_Value != value)
+                {
+                    m_Value = value;
+                    RaisePropertyChanged("Value");
+                }
+            }
+        }
 
         /// <summary>
         /// Enum.Parse matches names such as "AlongU" or "Both" and throws on null, an empty string
