@@ -29,7 +29,7 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
       global::ISolidsLoftManager* nativeModel = *(global::ISolidsLoftManager**) this.pPtr;
       // Keeps the handle alive past the read, so finalization cannot free the storage during the
       // dereference.
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return nativeModel;
     }
 
@@ -37,7 +37,7 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
     public unsafe global::ISolidsLoftManager* op_MemberSelection()
     {
       global::ISolidsLoftManager* nativeModel = *(global::ISolidsLoftManager**) this.pPtr;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return nativeModel;
     }
 
@@ -48,7 +48,7 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
     public unsafe void reset()
     {
       global::Module1.pix(this.pPtr);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -70,8 +70,8 @@ public sealed partial class SolidsLoftManagerHandle : global::System.IDisposable
     {
       this.Dispose(true);
       // Explicit disposal has already cleaned up, so the finalizer is skipped.
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     private unsafe void Destroy()
@@ -107,7 +107,7 @@ public sealed partial class LoftModelObserverHandle : global::System.IDisposable
     public unsafe void reset(global::ManagedUI.Interop.NativeObserverSink* ptr)
     {
       global::Module1.pjl(this.pPtr, ptr);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -129,8 +129,8 @@ public sealed partial class LoftModelObserverHandle : global::System.IDisposable
     {
       this.Dispose(true);
       // Explicit disposal has already cleaned up, so the finalizer is skipped.
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     private unsafe void Destroy()

@@ -26,7 +26,7 @@ public sealed partial class DisassembleManagerHandle : IDisposable
   public unsafe ISolidsDisassembleManager* GetHandle()
   {
     ISolidsDisassembleManager* managerPtr = *(ISolidsDisassembleManager**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return managerPtr;
   }
 
@@ -37,7 +37,7 @@ public sealed partial class DisassembleManagerHandle : IDisposable
   public unsafe ISolidsDisassembleManager* op_MemberSelection()
   {
     ISolidsDisassembleManager* managerPtr = *(ISolidsDisassembleManager**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return managerPtr;
   }
 
@@ -47,7 +47,7 @@ public sealed partial class DisassembleManagerHandle : IDisposable
   public unsafe void reset()
   {
     NativeModule.ResetDisassembleManager(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -66,8 +66,8 @@ public sealed partial class DisassembleManagerHandle : IDisposable
   {
     this.Dispose(true);
     // Once released explicitly, the finalizer must not release again.
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void ReleaseOnDispose()

@@ -24,14 +24,14 @@ public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposabl
         // Reads the stored pointer each time, so callers see whatever the cell holds after a
         // reset.
         ISolidsTrimToSurfaceManager* result = *(ISolidsTrimToSurfaceManager**)pPtr;
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
         return result;
     }
 
     public ISolidsTrimToSurfaceManager* op_MemberSelection()
     {
         ISolidsTrimToSurfaceManager* result = *(ISolidsTrimToSurfaceManager**)pPtr;
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
         return result;
     }
 
@@ -40,7 +40,7 @@ public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposabl
         // Called by the base view model after all commands and properties are set to null, so the
         // wrappers are released before the native model is reset.
         global::Module1.qwx(pPtr);
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -62,8 +62,8 @@ public unsafe sealed partial class SolidsTrimToSurfaceManagerHandle : IDisposabl
         // SuppressFinalize follows the managed release, so the finalizer path never runs a second
         // release afterwards.
         Dispose(true);
-        GC.SuppressFinalize((object)this);
-        GC.KeepAlive((object)this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
     }
 
     private unsafe void vbs()
@@ -97,7 +97,7 @@ public unsafe sealed partial class ModelObserverHandle6 : IDisposable
     public void reset(ModelObserverSink* ptr)
     {
         global::Module1.qxl(pPtr, ptr);
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -117,8 +117,8 @@ public unsafe sealed partial class ModelObserverHandle6 : IDisposable
     {
         // Same order as the model handle: release first, then suppress finalization.
         Dispose(true);
-        GC.SuppressFinalize((object)this);
-        GC.KeepAlive((object)this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
     }
 
     private unsafe void vbu()

@@ -25,7 +25,7 @@ public sealed partial class ModelObserverHandle11 : IDisposable
   public unsafe void reset(ModelObserverTarget* ptr)
   {
     NativeModule.ResetModelObserver(this.pPtr, ptr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -43,8 +43,8 @@ public sealed partial class ModelObserverHandle11 : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void ReleaseOnDispose()

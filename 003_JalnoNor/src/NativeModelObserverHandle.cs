@@ -26,7 +26,7 @@ public sealed partial class NativeModelObserverHandle : IDisposable
     public unsafe void reset(ModelObserverImpl* ptr)
     {
         NativeModule.ResetModelObserverPointer(this.pPtr, ptr);
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -45,8 +45,8 @@ public sealed partial class NativeModelObserverHandle : IDisposable
     public void Dispose()
     {
         this.Dispose(true);
-        GC.SuppressFinalize((object)this);
-        GC.KeepAlive((object)this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
     }
 
     private unsafe void DestroyPointer()

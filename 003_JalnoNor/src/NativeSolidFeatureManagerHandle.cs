@@ -24,7 +24,7 @@ public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
         // Reads the first 64-bit word of the record as the interface pointer, so this assumes a
         // 64-bit process.
         ISolidsModifySolidFeatureManager* ptr = (ISolidsModifySolidFeatureManager*)*(long*)this.pPtr;
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
         return ptr;
     }
 
@@ -32,7 +32,7 @@ public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
     public unsafe ISolidsModifySolidFeatureManager* op_MemberSelection()
     {
         ISolidsModifySolidFeatureManager* ptr = (ISolidsModifySolidFeatureManager*)*(long*)this.pPtr;
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
         return ptr;
     }
 
@@ -43,7 +43,7 @@ public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
     public unsafe void reset()
     {
         NativeModule.ResetSolidFeatureManagerPointer(this.pPtr);
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -63,8 +63,8 @@ public sealed partial class NativeSolidFeatureManagerHandle : IDisposable
     public void Dispose()
     {
         this.Dispose(true);
-        GC.SuppressFinalize((object)this);
-        GC.KeepAlive((object)this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
     }
 
     private unsafe void DestroyPointer()

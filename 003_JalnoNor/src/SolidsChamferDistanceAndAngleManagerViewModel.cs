@@ -26,7 +26,7 @@ public sealed partial class NativeModelPointer : IDisposable
     // The slot is dereferenced on every call, so a reset is seen at once. After a reset the
     // returned pointer is whatever the slot then holds.
     ISolidsChamferOneDistanceManager* distanceManagerPtr = *(ISolidsChamferOneDistanceManager**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return distanceManagerPtr;
   }
 
@@ -34,14 +34,14 @@ public sealed partial class NativeModelPointer : IDisposable
   public unsafe ISolidsChamferOneDistanceManager* op_MemberSelection()
   {
     ISolidsChamferOneDistanceManager* distanceManagerPtr = *(ISolidsChamferOneDistanceManager**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return distanceManagerPtr;
   }
 
   public unsafe void reset()
   {
     NativeMethods.ResetModelPointer(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -61,8 +61,8 @@ public sealed partial class NativeModelPointer : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void DestroyManaged()
@@ -98,7 +98,7 @@ public sealed partial class NativeTargetHolder : IDisposable
   public unsafe void reset(ManagedUI.Interop.NativeEntityReferenceCollection* ptr)
   {
     NativeMethods.ResetTarget(this.pPtr, ptr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -117,8 +117,8 @@ public sealed partial class NativeTargetHolder : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void DestroyManaged()

@@ -415,7 +415,7 @@ namespace ManagedUI.Interop {
 		/// </summary>
 		private unsafe void DisposeRawNativeModel()
 		{
-			if (System.Convert.ToBoolean(m_IsDisposed))
+			if (m_IsDisposed)
 			{
 				return;
 			}
@@ -423,7 +423,7 @@ namespace ManagedUI.Interop {
 			m_spStandardValuesObserver.reset();
 			global::Module1.DetachValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
-			if (!System.Convert.ToBoolean(m_IsDisposed))
+			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;
 			}

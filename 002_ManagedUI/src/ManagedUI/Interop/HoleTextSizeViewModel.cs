@@ -33,7 +33,7 @@ namespace ManagedUI.Interop
       System.IDisposable disposable = (object) m_AssignValueCommand as System.IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      System.GC.KeepAlive((object) this);
+      System.GC.KeepAlive(this);
     }
 
     private JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum m_Value;
@@ -57,8 +57,8 @@ namespace ManagedUI.Interop
     {
       // Enum.Parse is case-sensitive and throws when the text names no member or is null; numeric
       // text is accepted even if it matches no defined member.
-      this.Value = (JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum) System.Enum.Parse((System.Type) typeof (JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum), value);
-      System.GC.KeepAlive((object) this);
+      this.Value = (JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum) System.Enum.Parse(typeof (JalnoNor.ViewModels.SolidsHoleManagerViewModel.HoleTextSizeEnum), value);
+      System.GC.KeepAlive(this);
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -49,7 +49,7 @@ namespace ManagedUI.Interop
 
     public virtual void RaisePropertyChanged(String propertyName)
     {
-      raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+      raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 
     private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
@@ -80,7 +80,7 @@ namespace ManagedUI.Interop
 
     public void RaiseErrorsChanged(String propertyName)
     {
-      raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+      raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
     }
 
     #region members

@@ -23,7 +23,7 @@ namespace ManagedUI.Interop {
 			{
 				try
 				{
-					if (!System.Convert.ToBoolean(m_IsDisposed))
+					if (!m_IsDisposed)
 					{
 						m_IsDisposed = true;
 					}

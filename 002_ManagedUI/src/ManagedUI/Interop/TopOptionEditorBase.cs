@@ -81,7 +81,7 @@ namespace ManagedUI.Interop {
 			m_spRecentValuesObserver.reset();
 			// Sets only this class's own flag; the bases and derived classes each keep a separate
 			// m_IsDisposed.
-			if (!System.Convert.ToBoolean(m_IsDisposed))
+			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;
 			}

@@ -54,7 +54,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -80,7 +80,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -106,7 +106,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 

@@ -68,7 +68,7 @@ namespace JalnoNor.Interop
         // Assigning the same reference again must not dispose the command still in use.
         if (this.m_OKCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -95,7 +95,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_CancelCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -122,7 +122,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_HelpCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {

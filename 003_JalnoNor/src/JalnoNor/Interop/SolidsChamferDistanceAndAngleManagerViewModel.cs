@@ -78,7 +78,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -104,7 +104,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -130,7 +130,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -156,7 +156,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -182,7 +182,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -208,7 +208,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -234,7 +234,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -260,7 +260,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -286,7 +286,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -312,7 +312,7 @@ namespace JalnoNor.Interop
         }
         if (disposable1 != null)
           disposable1.Dispose();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -339,7 +339,7 @@ namespace JalnoNor.Interop
           if (boolViewModel != null)
             boolViewModel.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -362,7 +362,7 @@ namespace JalnoNor.Interop
           if (boolViewModel != null)
             boolViewModel.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -385,7 +385,7 @@ namespace JalnoNor.Interop
           if (boolViewModel != null)
             boolViewModel.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -408,7 +408,7 @@ namespace JalnoNor.Interop
           if (stringViewModel != null)
             stringViewModel.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -431,7 +431,7 @@ namespace JalnoNor.Interop
           if (editableDoubleViewModel != null)
             editableDoubleViewModel.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -454,7 +454,7 @@ namespace JalnoNor.Interop
           if (editableDoubleViewModel != null)
             editableDoubleViewModel.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -477,7 +477,7 @@ namespace JalnoNor.Interop
           if (boolViewModel != null)
             boolViewModel.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -501,7 +501,7 @@ namespace JalnoNor.Interop
           this.RaisePropertyChanged("SolidEntityReferences");
           collection?.Dispose();
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 

@@ -43,7 +43,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = this.m_OKCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -66,7 +66,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -76,7 +76,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = this.m_CancelCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -97,7 +97,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -107,7 +107,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = this.m_HelpCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -128,7 +128,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 

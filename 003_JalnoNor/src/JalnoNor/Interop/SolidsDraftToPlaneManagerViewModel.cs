@@ -114,7 +114,7 @@ namespace JalnoNor.Interop
         // this check, the command still in use would be disposed.
         if (this.m_PreviewCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -145,7 +145,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_OKNewCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -174,7 +174,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_OKRegenCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -201,7 +201,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_RemoveSolidEntityCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -228,7 +228,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_ReverseAllSolidEntitiesCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -255,7 +255,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_AddSelectionCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -282,7 +282,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_ReselectAllCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -309,7 +309,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_PlaneByLineCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -336,7 +336,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_PlaneByEntitiesCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -363,7 +363,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_NamedPlaneCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -390,7 +390,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_ListGotFocusCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -417,7 +417,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_ListLostFocusCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -444,7 +444,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_PlaneNameGotFocusCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -471,7 +471,7 @@ namespace JalnoNor.Interop
         IDisposable disposable;
         if (this.m_PlaneNameLostFocusCommand == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -499,7 +499,7 @@ namespace JalnoNor.Interop
         // Reassigning the same instance must not dispose it, because the property still holds it.
         if (this.m_Preview == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -526,7 +526,7 @@ namespace JalnoNor.Interop
         EditableBoolViewModel editableBoolViewModel;
         if (this.m_MakeAssociative == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -552,7 +552,7 @@ namespace JalnoNor.Interop
         EditableStringViewModel editableStringViewModel;
         if (this.m_Name == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -577,7 +577,7 @@ namespace JalnoNor.Interop
         EditableStringViewModel editableStringViewModel;
         if (this.m_PlaneName == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -602,7 +602,7 @@ namespace JalnoNor.Interop
         EditableDoubleViewModel editableDoubleViewModel;
         if (this.m_Angle == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -627,7 +627,7 @@ namespace JalnoNor.Interop
         EditableBoolViewModel editableBoolViewModel;
         if (this.m_DoNotCreateModelHistory == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {
@@ -653,7 +653,7 @@ namespace JalnoNor.Interop
         SolidEntityReferenceViewModelCollection entityReferences1;
         if (this.m_SolidEntityReferences == value)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         else
         {

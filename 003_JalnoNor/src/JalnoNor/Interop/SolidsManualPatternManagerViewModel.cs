@@ -94,7 +94,7 @@ namespace JalnoNor.Interop
                 ICommand command = m_PreviewCommand;
                 // Keeps this object reachable until the field has been read, so a finalizer cannot
                 // release native state while the getter still runs.
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -125,7 +125,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -138,7 +138,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_OKNewCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -159,7 +159,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -172,7 +172,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_OKRegenCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -193,7 +193,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -206,7 +206,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_SetPatternTypeCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -227,7 +227,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -237,7 +237,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_SelectSolidBodyCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -258,7 +258,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -268,7 +268,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_TargetBodyNameGotFocusCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -289,7 +289,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -299,7 +299,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_TargetBodyNameLostFocusCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -320,7 +320,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -330,7 +330,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_AddSelectionCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -351,7 +351,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -361,7 +361,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_MakeSelectionCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -382,7 +382,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -392,7 +392,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_DeleteEntityCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -413,7 +413,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -423,7 +423,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_AddInstanceCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -444,7 +444,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -454,7 +454,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_RemoveInstanceCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -475,7 +475,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -485,7 +485,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_ListGotFocusCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -506,7 +506,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -516,7 +516,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_ListLostFocusCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -537,7 +537,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -547,7 +547,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_ResultListGotFocusCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -568,7 +568,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -578,7 +578,7 @@ namespace JalnoNor.Interop
             get
             {
                 ICommand command = m_ResultListLostFocusCommand;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return command;
             }
             private set
@@ -599,7 +599,7 @@ namespace JalnoNor.Interop
                         disp.Dispose();
                     }
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -612,7 +612,7 @@ namespace JalnoNor.Interop
             get
             {
                 EditableBoolViewModel boolViewModel = m_Preview;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return boolViewModel;
             }
             private set
@@ -635,7 +635,7 @@ namespace JalnoNor.Interop
                     // have no old value to dispose.
                     old?.Dispose();
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -644,7 +644,7 @@ namespace JalnoNor.Interop
             get
             {
                 EditableStringViewModel stringViewModel = m_Name;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return stringViewModel;
             }
             private set
@@ -662,7 +662,7 @@ namespace JalnoNor.Interop
                     RaisePropertyChanged("Name");
                     old?.Dispose();
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -671,7 +671,7 @@ namespace JalnoNor.Interop
             get
             {
                 EditableBoolViewModel boolViewModel = m_DoNotCreateModelHistory;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return boolViewModel;
             }
             private set
@@ -687,7 +687,7 @@ namespace JalnoNor.Interop
                     RaisePropertyChanged("DoNotCreateModelHistory");
                     old?.Dispose();
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -696,7 +696,7 @@ namespace JalnoNor.Interop
             get
             {
                 EditableStringViewModel stringViewModel = m_TargetBodyName;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return stringViewModel;
             }
             private set
@@ -712,7 +712,7 @@ namespace JalnoNor.Interop
                     RaisePropertyChanged("TargetBodyName");
                     old?.Dispose();
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -725,7 +725,7 @@ namespace JalnoNor.Interop
             get
             {
                 SolidInstanceReferenceViewModelCollection references = m_SolidInstanceReferences;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return references;
             }
             private set
@@ -741,7 +741,7 @@ namespace JalnoNor.Interop
                     RaisePropertyChanged("SolidInstanceReferences");
                     old?.Dispose();
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -750,7 +750,7 @@ namespace JalnoNor.Interop
             get
             {
                 SolidEntityReferenceViewModelCollection references = m_SolidEntityReferences;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return references;
             }
             private set
@@ -766,7 +766,7 @@ namespace JalnoNor.Interop
                     RaisePropertyChanged("SolidEntityReferences");
                     old?.Dispose();
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 

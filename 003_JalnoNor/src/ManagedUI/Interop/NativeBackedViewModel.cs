@@ -91,12 +91,12 @@ namespace ManagedUI.Interop
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
         this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
         this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -113,19 +113,19 @@ namespace ManagedUI.Interop
       propertyChangedEventHandler(value0, value1);
     }
 
-    public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+    public virtual void RaisePropertyChanged(string propertyName) => this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 
     public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
     {
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
         this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
         this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -138,14 +138,14 @@ namespace ManagedUI.Interop
       eventHandler(value0, value1);
     }
 
-    public void RaiseErrorsChanged(string propertyName) => this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+    public void RaiseErrorsChanged(string propertyName) => this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 
     public unsafe global::ISolidsLoftManager* RawNativeModel
     {
       get
       {
         global::ISolidsLoftManager* nativeModel = this.m_spNativeModel.GetNativeModel();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return nativeModel;
       }
     }
@@ -153,20 +153,20 @@ namespace ManagedUI.Interop
     protected void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterStringDestroyer(Action<EditableStringViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterChainDestroyer(
       Action<ChainReferenceViewModelCollection> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -175,7 +175,7 @@ namespace ManagedUI.Interop
     protected void RegisterCommandDestroyer(Action<ICommand> setter)
     {
       this.m_CommandDestroyer = (Action<ICommand>) Delegate.Combine((Delegate) this.m_CommandDestroyer, (Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -207,8 +207,8 @@ namespace ManagedUI.Interop
     {
       this.Dispose(true);
       // Teardown is complete, so the finalizer is suppressed.
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
       public virtual bool HasErrors => false;

@@ -42,12 +42,12 @@ namespace ManagedUI.Interop
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
         this.mPropertyChanged = (PropertyChangedEventHandler) System.Delegate.Combine((System.Delegate) this.mPropertyChanged, (System.Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
         this.mPropertyChanged = (PropertyChangedEventHandler) System.Delegate.Remove((System.Delegate) this.mPropertyChanged, (System.Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -61,7 +61,7 @@ namespace ManagedUI.Interop
 
     public virtual void RaisePropertyChanged(string propertyName)
     {
-      this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+      this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 
     public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -69,12 +69,12 @@ namespace ManagedUI.Interop
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
         this.mErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) System.Delegate.Combine((System.Delegate) this.mErrorsChanged, (System.Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
         this.mErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) System.Delegate.Remove((System.Delegate) this.mErrorsChanged, (System.Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -86,7 +86,7 @@ namespace ManagedUI.Interop
 
     public void RaiseErrorsChanged(string propertyName)
     {
-      this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+      this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
     }
 
     /// <summary>
@@ -97,7 +97,7 @@ namespace ManagedUI.Interop
       get
       {
         ISolidsDisassembleManager* rawNativeModel = this.m_spNativeModel.GetHandle();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return rawNativeModel;
       }
     }
@@ -105,25 +105,25 @@ namespace ManagedUI.Interop
     protected void RegisterBoolPropertyDestroyer(Action<EditableBoolViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterDoublePropertyDestroyer(Action<EditableDoubleViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterIntPropertyDestroyer(Action<EditableIntViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -133,7 +133,7 @@ namespace ManagedUI.Interop
     protected void RegisterCommandDestroyer(Action<ICommand> setter)
     {
       this.m_CommandDestroyer = (Action<ICommand>) System.Delegate.Combine((System.Delegate) this.m_CommandDestroyer, (System.Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -186,8 +186,8 @@ namespace ManagedUI.Interop
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
       public virtual bool HasErrors => false;

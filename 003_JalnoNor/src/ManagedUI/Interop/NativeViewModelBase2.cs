@@ -77,13 +77,13 @@ namespace ManagedUI.Interop
             add
             {
                 this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine((Delegate)this.m_PropertyChangedHandler, (Delegate)value);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Remove((Delegate)this.m_PropertyChangedHandler, (Delegate)value);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -100,7 +100,7 @@ namespace ManagedUI.Interop
 
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            this.raise_PropertyChanged((object)this, new PropertyChangedEventArgs(propertyName));
+            this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -109,13 +109,13 @@ namespace ManagedUI.Interop
             add
             {
                 this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine((Delegate)this.m_ErrorsChangedHandler, (Delegate)value);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove((Delegate)this.m_ErrorsChangedHandler, (Delegate)value);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -130,7 +130,7 @@ namespace ManagedUI.Interop
 
         public void RaiseErrorsChanged(string propertyName)
         {
-            this.raise_ErrorsChanged((object)this, new DataErrorsChangedEventArgs(propertyName));
+            this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
         public unsafe ISolidsModifySolidFeatureManager* RawNativeModel
@@ -138,7 +138,7 @@ namespace ManagedUI.Interop
             get
             {
                 ISolidsModifySolidFeatureManager* ptr = this.m_spNativeModel.GetNativeModel();
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return ptr;
             }
         }
@@ -148,7 +148,7 @@ namespace ManagedUI.Interop
             // Combines the setter with earlier ones; registering the same setter twice makes it
             // run twice at teardown.
             this.m_CommandDestroyer += setter;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -187,8 +187,8 @@ namespace ManagedUI.Interop
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
 
         public virtual bool HasErrors => false;

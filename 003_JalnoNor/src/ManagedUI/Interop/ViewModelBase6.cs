@@ -68,12 +68,12 @@ namespace ManagedUI.Interop
         this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChanged, (Delegate) value);
         // KeepAlive keeps this object reachable until the field write ends, so a finalizer cannot
         // run while the handler list is being changed.
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
         this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -90,7 +90,7 @@ namespace ManagedUI.Interop
 
     public virtual void RaisePropertyChanged(string propertyName)
     {
-      this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+      this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 
     public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -98,12 +98,12 @@ namespace ManagedUI.Interop
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
         this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
         this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -120,7 +120,7 @@ namespace ManagedUI.Interop
 
     public void RaiseErrorsChanged(string propertyName)
     {
-      this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+      this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
     }
 
     /// <summary>
@@ -132,7 +132,7 @@ namespace ManagedUI.Interop
       get
       {
         ISolidsChamferDistanceAndAngleManager* managerPtr = this.m_spNativeModel.GetChamferManager();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return managerPtr;
       }
     }
@@ -144,25 +144,25 @@ namespace ManagedUI.Interop
     protected void RegisterBoolPropertyDestroyer(Action<EditableBoolViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterStringPropertyDestroyer(Action<EditableStringViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterDoublePropertyDestroyer(Action<EditableDoubleViewModel> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected void RegisterCollectionPropertyDestroyer(Action<SolidEntityReferenceViewModelCollection> setter)
     {
       this.m_PropertyDestroyers.Add((Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -172,7 +172,7 @@ namespace ManagedUI.Interop
     protected void RegisterCommandDestroyer(Action<ICommand> setter)
     {
       this.m_CommandDestroyer = (Action<ICommand>) Delegate.Combine((Delegate) this.m_CommandDestroyer, (Delegate) setter);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected unsafe void SetEntityCollection(
@@ -182,7 +182,7 @@ namespace ManagedUI.Interop
       // The new wrapper goes through the setter, so any earlier collection is disposed and a
       // destroyer is registered for the new one.
       setter(new SolidEntityReferenceViewModelCollection(collection));
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -218,8 +218,8 @@ namespace ManagedUI.Interop
     {
       this.Dispose(true);
       // Dispose(true) has already released everything, so finalization is suppressed.
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
       public virtual bool HasErrors => false;
