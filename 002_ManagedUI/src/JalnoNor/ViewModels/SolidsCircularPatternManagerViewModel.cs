@@ -430,8 +430,7 @@ namespace JalnoNor.ViewModels {
 		/// </summary>
 		private	void OnSetPatternTypeCommand(int value)
 	        {
-		    // The cast is a no-op because value is already an int.
-		    OperationType = (int)value;
+		    OperationType = value;
 		}
 
 	        /// <summary>
@@ -440,7 +439,7 @@ namespace JalnoNor.ViewModels {
 	        /// </summary>
 	        private	void OnSetDistributionCommand(int value)
 	        {
-		    Distribution = (int)value;
+		    Distribution = value;
 		}
 
         	/// <summary>

@@ -576,7 +576,7 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private void OnAssignValueCommand(string value)
 		{
-			Value = (OperationType)Enum.Parse(((object)OperationType.HoleOperations).GetType(), value);
+			Value = (OperationType)Enum.Parse(typeof(OperationType), value);
 			GC.KeepAlive(this);
 		}
 

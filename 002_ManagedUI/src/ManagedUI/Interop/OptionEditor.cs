@@ -82,7 +82,7 @@ namespace ManagedUI.Interop {
 		{
 			// Accepts only names of EdgeTreatmentOptionsViewModel.OptionMethod members; any other
 			// text throws from Enum.Parse.
-			Value = (global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod)Enum.Parse((((System.Object)((global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod)(global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod.Chamfer))).GetType()), value);
+			Value = (global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod)Enum.Parse(typeof(global::JalnoNor.ViewModels.EdgeTreatmentOptionsViewModel.OptionMethod), value);
 			GC.KeepAlive(this);
 			return;
 		}

@@ -743,7 +743,7 @@ namespace ManagedUI.Interop
     /// The string must be the exact name of a LibrarySource member, since Enum.Parse is
     /// case-sensitive here; an unknown name throws ArgumentException and leaves Value unchanged.
     /// </summary>
-    private void OnAssignValueCommand(string value) { Value = (JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource)Enum.Parse(((JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource)JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource.UserDefined).GetType(), value); GC.KeepAlive(this); }
+    private void OnAssignValueCommand(string value) { Value = (JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource)Enum.Parse(typeof(JalnoNor.ViewModels.SolidsHoleLibraryViewModel.LibrarySource), value); GC.KeepAlive(this); }
    [HandleProcessCorruptedStateExceptions] protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
       if(disposing)

@@ -86,7 +86,7 @@ namespace ManagedUI.Interop {
 			// The type comes from a boxed Chamfer only to get the enum Type; the text must name a
 			// member, such as "Fillet", or Enum.Parse throws ArgumentException, and null throws
 			// ArgumentNullException.
-			Value = (global::JalnoNor.ViewModels.EdgeTreatmentOptionsTopViewModel.OptionMethod)Enum.Parse((((System.Object)((global::JalnoNor.ViewModels.EdgeTreatmentOptionsTopViewModel.OptionMethod)(global::JalnoNor.ViewModels.EdgeTreatmentOptionsTopViewModel.OptionMethod.Chamfer))).GetType()), value);
+			Value = (global::JalnoNor.ViewModels.EdgeTreatmentOptionsTopViewModel.OptionMethod)Enum.Parse(typeof(global::JalnoNor.ViewModels.EdgeTreatmentOptionsTopViewModel.OptionMethod), value);
 			GC.KeepAlive(this);
 			return;
 		}

@@ -482,19 +482,19 @@ namespace JalnoNor.Interop
         /// </summary>
         private void OnSetDefineGrowMethodByCommand(string value)
         {
-            DefineGrowMethodBy = (GrowMethod)Enum.Parse(((GrowMethod)GrowMethod.Auto).GetType(), value);
+            DefineGrowMethodBy = (GrowMethod)Enum.Parse(typeof(GrowMethod), value);
         }
 
         private void OnSetDefineStepMethodByCommand(string value)
         {
             // Accepts StepMethod names only, for example "Pierce"; unknown or null strings throw.
-            DefineStepMethodBy = (StepMethod)Enum.Parse(((StepMethod)StepMethod.None).GetType(), value);
+            DefineStepMethodBy = (StepMethod)Enum.Parse(typeof(StepMethod), value);
         }
 
         private void OnSetDefineTypeMethodByCommand(string value)
         {
             // Accepts "Move" or "Copy"; any other string throws.
-            DefineTypeMethodBy = (TypeMethod)Enum.Parse(((TypeMethod)TypeMethod.Move).GetType(), value);
+            DefineTypeMethodBy = (TypeMethod)Enum.Parse(typeof(TypeMethod), value);
         }
         #endregion
         #region Enum "GrowMethod"
