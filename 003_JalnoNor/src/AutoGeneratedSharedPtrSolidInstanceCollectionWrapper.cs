@@ -109,8 +109,7 @@ public sealed partial class InstanceCollectionObserverHandle: IDisposable
 		if (pPtr != null)
 		{
 			// An existing holder is reused; the reset releases the reference it held.
-			global::Module1.naw(pPtr, ptr);
-			GC.KeepAlive(this);
+			reset(ptr);
 			return this;
 		}
 		// Same allocate-construct-or-free pattern; the 16 bytes must match delete.

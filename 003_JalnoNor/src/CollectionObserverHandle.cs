@@ -29,8 +29,7 @@ public sealed partial class CollectionObserverHandle: IDisposable
 		if (pPtr != null)
 		{
 			// An existing holder is reused; the reset releases the reference it held.
-			global::Module1.mjl(pPtr, ptr);
-			GC.KeepAlive(this);
+			reset(ptr);
 			return this;
 		}
 		// Same 16-byte allocate-then-construct pattern as the collection handle; size must match
