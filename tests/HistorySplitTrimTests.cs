@@ -12,6 +12,13 @@ namespace JalnoNor.Tests
             {
                Assert.Equal(12.5, vm.MaximumRadius.Value);
                Assert.Equal(JalnoNor.ViewModels.SolidsAddHistoryManagerViewModel.FeaturesFindMethod.ExtrudedHoles, vm.FeaturesFindAs.Value);
+               // The later copy's editors assign from text as well.
+               var operationType = new JalnoNor.Interop.SolidsAddHistoryManagerViewModel.EditableOperationTypeViewModel();
+               operationType.AssignValueCommand.Execute("RemoveFeatures");
+               Assert.Equal(JalnoNor.Interop.SolidsAddHistoryManagerViewModel.OperationType.RemoveFeatures, operationType.Value);
+               var findMethod = new JalnoNor.Interop.SolidsAddHistoryManagerViewModel.EditableFeaturesFindMethodViewModel();
+               findMethod.AssignValueCommand.Execute("ExtrudedHoles");
+               Assert.Equal(JalnoNor.Interop.SolidsAddHistoryManagerViewModel.FeaturesFindMethod.ExtrudedHoles, findMethod.Value);
             },
             "OnOKCommand");
 

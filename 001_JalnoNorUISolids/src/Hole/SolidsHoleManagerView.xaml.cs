@@ -13,10 +13,9 @@ namespace JalnoNor.UI.Solids.Hole
 		#region private fields
 
 		/// <summary>
-		/// Static, so the name column gets its initial width once per process, not once per view
-		/// instance.
+		/// Per view, so each new view's name column gets its initial width once.
 		/// </summary>
-		private static bool isNameColumnInitialSizeSet = false;
+		private bool isNameColumnInitialSizeSet = false;
 
 		#endregion private fields
 

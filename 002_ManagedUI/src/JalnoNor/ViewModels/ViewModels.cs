@@ -1265,8 +1265,7 @@ public sealed partial class NativeSolidsSplitManagerHandle : IDisposable
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        // On the disposing path only managed resources are released. The native side is released
-        // only on the finalizer path.
+        // Either path frees the native holder, once.
         if (disposing)
             ReleaseManagedResources();
         else

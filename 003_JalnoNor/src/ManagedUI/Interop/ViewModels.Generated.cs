@@ -30,6 +30,11 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public class EditableOperationTypeBase2 : OperationTypeViewModelBase
 	{
+		public EditableOperationTypeBase2()
+		{
+			AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+		}
+
 		#region Properties
 		private SolidsAddHistoryManagerViewModel.OperationType m_Value;
 		public override SolidsAddHistoryManagerViewModel.OperationType Value
@@ -137,6 +142,11 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public class FeaturesFindMethodEditor : FeaturesFindMethodViewModelBase
 	{
+		public FeaturesFindMethodEditor()
+		{
+			AssignValueCommand = new ManagedUI.DelegateCommand<string>(value => OnAssignValueCommand(value));
+		}
+
 		#region Properties
 		private SolidsAddHistoryManagerViewModel.FeaturesFindMethod m_Value;
 		public override SolidsAddHistoryManagerViewModel.FeaturesFindMethod Value
